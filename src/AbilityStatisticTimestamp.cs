@@ -1,0 +1,19 @@
+using UnityEngine;
+[System.Serializable]
+public class AbilityStatisticTimestamp {
+
+    private string sid;
+
+    public string Sid
+    {
+        get { return sid; }
+        set { sid = value; }
+    }
+    private int lastUpdateTime;
+
+    public int LastUpdateTime
+    {
+        get { return lastUpdateTime; }
+        set { lastUpdateTime = value; }
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class CharacterSetStudyFlag : MonoBehaviour {
+	
+	
+	// Use this for initialization
+	void Start () {
+		// Sets CharacterStudied to 1 only for an unstudied task whose day is the current day.
+		// DayContentObjectContral reads this flag on start.
+		StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+		//如果学生 未学习 那么开启 字诊断
+		if(studentInfoManager.StudyTask.StudyState.Equals("0")){
+			object con = GlobalParameterDict.getValue(GlobalStaticParameter.GLOBAL_NOWDAY);
+			
+			if(con!=null){
+				DayContent dayContent = con as DayContent;
+				if(studentInfoManager.StudyTask.DayId.Equals(dayContent.DayId)){
+					GlobalParameterDict.setValue("CharacterStudied",1);
+				}
+			}else{
+				GlobalParameterDict.setValue("CharacterStudied",null);
+			}
+		}else{
+			GlobalParameterDict.setValue("CharacterStudied",null);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

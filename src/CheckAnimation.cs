@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// A squash and recover that uses 80% and then 20% of animTime.
+/// </summary>
+public class CheckAnimation : AnimationBase {
+
+    public float animTime = 0.5f;
+
+    public void Reset()
+    {
+        if (GetComponent<TweenScale>() != null)
+        {
+            GetComponent<TweenScale>().enabled = false;
+        }
+        this.transform.localScale = Vector3.one;
+    }
+
+    public void PlayAnim()
+    {
+        Reset();
+        TweenScale scale = TweenScale.Begin(this.gameObject, animTime*0.8f, new Vector3(0.8f, 1.1f, 1f));
+        scale.callWhenFinished = "anim2";
+        scale.eventReceiver = this.gameObject;
+    }
+
+    void anim2()
+    {
+        TweenScale scale = TweenScale.Begin(this.gameObject, animTime * 0.2f, Vector3.one);
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,75 @@
+using UnityEngine;
+
+public class ShakeAnimation : AnimationBase {
+	
+	public GameObject finishCallTarget;
+	public string finishCallMethod;
+	public float animTime = 0.5f;
+	
+	public void Reset(){
+		if (GetComponent<TweenPosition> ()!=null) {
+			GetComponent<TweenPosition>().enabled = false;
+		}
+		// Shake positions are absolute, so the object is reset to the parent's origin and must
+		// rest there.
+		transform.localPosition = Vector3.zero;
+		transform.localScale = Vector3.one;
+	}
+	
+	public void PlayAnim(){
+		Reset ();
+		// Six steps, each animTime/6; with 0.5 each lasts about 0.083s. Offsets shrink 35, -30,
+		// 20, -5, 5, 0.
+		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (35, 0, 0));
+		ts.callWhenFinished = "back1";
+		ts.eventReceiver = gameObject;
+	}
+	
+	void back1(){
+		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (-30, 0, 0));
+		ts.callWhenFinished = "forward1";
+		ts.eventReceiver= gameObject;
+	}
+	
+	void forward1(){
+		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (20, 0, 0));
+		ts.callWhenFinished = "back2";
+		ts.eventReceiver = gameObject;
+	}
+	
+	void back2(){
+		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (-5, 0, 0));
+		ts.callWhenFinished = "forward2";
+		ts.eventReceiver= gameObject;
+	}
+
+	void forward2(){
+		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (5, 0, 0));
+		ts.callWhenFinished = "back3";
+		ts.eventReceiver= gameObject;
+	}
+	
+	void back3(){
+		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (0, 0, 0));
+		ts.callWhenFinished = "finish";
+		ts.eventReceiver= gameObject;
+	}
+
+	
+	void finish(){
+		if (finishCallTarget != null && finishCallMethod != string.Empty) {
+			finishCallTarget.SendMessage(finishCallMethod,SendMessageOptions.DontRequireReceiver);
+		}
+	}
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	void OnEnable(){
+	}
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
