@@ -247,5 +247,5 @@ public class DayContentObjectContral : MonoBehaviour {
 	}
 	
 	
-	public enum StudyType{learn,review,preview};
+	public enum StudyType{learn,review,preview,character};
 }

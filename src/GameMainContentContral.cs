@@ -22,7 +22,7 @@ public class GameMainContentContral : MonoBehaviour {
 	/// to the query; a null result shows nothing here.
 	/// </summary>
 	public void ShowContent(){
-		if(abilityStatisticsList!=null && abilityStatisticsList.Count>0){
+		if(this.abilityStatisticsList!=null && this.abilityStatisticsList.Count>0){
 			Show();
 			return;
 		}

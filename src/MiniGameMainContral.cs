@@ -243,6 +243,7 @@ public class MiniGameMainContral : MonoBehaviour {
 		DailySort = 8, 			//生活排序
 		ColorGraphics = 9, 		//按色绘图
 		LookingShadow = 10, 	//找影子
-		DescriptionCorrespondence = 11	//看图写谜语
+		DescriptionCorrespondence = 11,	//看图写谜语
+		Advertisement = 12
 	}
 }

@@ -21,7 +21,7 @@ public class ProficiencyGrid : MonoBehaviour {
 	/// A cached list is reused as is. A fetched list is sorted once, by score, before showing.
 	/// </summary>
 	public void ShowContent(){
-		if(characterStatisticsList!=null && characterStatisticsList.Count>0){
+		if(this.characterStatisticsList!=null && this.characterStatisticsList.Count>0){
 			ShowByProficiency();
 			return;
 		}

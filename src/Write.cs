@@ -283,7 +283,7 @@ public class Write : MonoBehaviour {
 		
 		relines=new List<VectorLine>();
 		// Replay reads a fresh array, so earlier strokes cannot mix into the loaded attempt.
-		linePointss=new Vector2Serializable[maxBi,maxPoints];
+		this.linePointss=new Vector2Serializable[maxBi,maxPoints];
 
 		
 		
@@ -417,7 +417,7 @@ public class Write : MonoBehaviour {
 		}
 
 
-		linePointss=new Vector2Serializable[maxBi,maxPoints];
+		this.linePointss=new Vector2Serializable[maxBi,maxPoints];
 		WriteData wd=sqlManager.Query<WriteData>(sql,student.Sid,character.Id)[0];
 		MemoryStream stream=new MemoryStream();
 		BinaryFormatter binFormat=new BinaryFormatter();
