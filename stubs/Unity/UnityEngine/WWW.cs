@@ -56,7 +56,7 @@ namespace UnityEngine
             {
                 try
                 {
-                    if (url.StartsWith("file://")) result = File.ReadAllBytes(new Uri(url).LocalPath);
+                    if (url.StartsWith("file://")) result = File.ReadAllBytes(Uri.UnescapeDataString(url.Substring(7)));
                     else
                     {
                         HttpResponseMessage r = form == null ? await client.GetAsync(url) : await client.PostAsync(url, form.Content());
@@ -76,9 +76,15 @@ namespace UnityEngine
         public byte[] bytes { get { return done ? result ?? new byte[0] : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
         public Texture2D texture { get { return new Texture2D(2, 2) { name = Path.GetFileName(url) }; } }
+        AssetBundle bundle;
         public AssetBundle assetBundle
         {
-            get { return done && failure == null ? new AssetBundle { mainAsset = Assets.FromJson(text, Path.GetFileNameWithoutExtension(url)) } : null; }
+            get
+            {
+                if (bundle == null && done && failure == null)
+                    bundle = new AssetBundle { mainAsset = Assets.FromJson(text, Path.GetFileNameWithoutExtension(url)) };
+                return bundle;
+            }
         }
         public AudioClip GetAudioClip(bool threeD, bool stream) { return AudioClip.FromWav(Path.GetFileNameWithoutExtension(url), bytes); }
         public AudioClip audioClip { get { return GetAudioClip(false, false); } }
