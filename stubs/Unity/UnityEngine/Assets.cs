@@ -105,6 +105,7 @@ namespace UnityEngine
             foreach (FieldInfo f in Engine.SerializedFields(comp.GetType()))
             {
                 JToken v = values[f.Name];
+                if (f.Name == "type" && v is JValue jv && (jv.Value as string) == comp.GetType().Name) v = null;
                 if (v != null) f.SetValue(comp, Convert(v, f.FieldType, named));
                 else if (f.GetValue(comp) == null) f.SetValue(comp, Default(f, comp, values["blank"] != null));
             }
@@ -117,6 +118,9 @@ namespace UnityEngine
             if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
             if (blank || !f.IsPublic) return null;
+            Transform named = owner.transform.children.FirstOrDefault(c => c.name == f.Name);
+            if (named != null && t == typeof(GameObject)) return named.gameObject;
+            if (named != null && typeof(Component).IsAssignableFrom(t)) return named.gameObject.GetComponent(t);
             if (t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract))
             {
                 GameObject child = new GameObject(f.Name, false) { inScene = owner.gameObject.inScene };
@@ -143,7 +147,7 @@ namespace UnityEngine
                 string s = (string)v;
                 Object o = s.StartsWith("@") ? Resources.Load(s.Substring(1))
                     : s.StartsWith("#") && named != null && named.TryGetValue(s.Substring(1), out GameObject g) ? g : null;
-                if (o == null) throw new InvalidOperationException("unresolved " + s);
+                if (o == null) { Debug.LogError("unresolved " + s); return null; }
                 if (o is GameObject go && t != typeof(GameObject) && t != typeof(Object)) return go.GetComponent(t);
                 return o;
             }
