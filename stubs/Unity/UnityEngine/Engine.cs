@@ -64,6 +64,11 @@ namespace UnityEngine
         /// <summary>Clears the world and the clock: a new run of the player or a test.</summary>
         public static void Reset()
         {
+            foreach (GameObject g in AllObjects())
+            {
+                g.destroyed = true;
+                foreach (Component c in g.components) c.destroyed = true;
+            }
             roots.Clear(); coroutines.Clear(); waits.Clear(); invokes.Clear(); pendingDestroy.Clear();
             pendingLevel = null; pendingOperation = null; Time.time = 0; Time.frameCount = 0;
             Resources.cache.Clear(); Application.loadedLevelName = null; PlayerPrefs.Reload();
