@@ -69,11 +69,21 @@ public static class Player
         Settle(1);
     }
 
-    /// <summary>The active object of that path (or name), else an inactive one.</summary>
+    /// <summary>
+    /// The active object of that path (or path end), else an inactive one; "[n]" at the end picks
+    /// the n-th of objects that share the path, as show numbers them.
+    /// </summary>
     public static GameObject Find(string path)
     {
+        int index = 0;
+        if (path.EndsWith("]"))
+        {
+            index = int.Parse(path.Substring(path.LastIndexOf('[') + 1).TrimEnd(']'));
+            path = path.Substring(0, path.LastIndexOf('['));
+        }
         List<GameObject> all = Engine.AllObjects().Where(g => Engine.PathOf(g) == path || Engine.PathOf(g).EndsWith("/" + path)).ToList();
-        GameObject found = all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
+        List<GameObject> active = all.Where(g => g.activeInHierarchy).ToList();
+        GameObject found = index < active.Count ? active[index] : all.ElementAtOrDefault(index);
         if (found == null) throw new ArgumentException("no object " + path);
         return found;
     }
@@ -113,8 +123,11 @@ public static class Player
     public static string Screen()
     {
         StringBuilder sb = new StringBuilder("== " + Application.loadedLevelName + " ==\n");
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (GameObject g in Engine.AllObjects().Where(g => g.activeInHierarchy))
         {
+            string path = Engine.PathOf(g);
+            seen[path] = seen.TryGetValue(path, out int n) ? n + 1 : 0;
             List<string> shown = new List<string>();
             foreach (Component c in g.GetComponents<Component>())
             {
@@ -125,7 +138,8 @@ public static class Player
                 else if (c is UIToggle t) shown.Add("toggle " + t.value);
                 else if (c is UIProgressBar p) shown.Add("value " + p.value);
             }
-            if (shown.Count > 0) sb.Append(Engine.PathOf(g)).Append(": ").Append(string.Join(", ", shown)).Append('\n');
+            if (seen[path] > 0) path += "[" + seen[path] + "]";
+            if (shown.Count > 0) sb.Append(path).Append(": ").Append(string.Join(", ", shown)).Append('\n');
         }
         return sb.ToString();
     }
