@@ -78,18 +78,17 @@ public class Util
         return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     }
 
-    //0:PC 1:iOS 2:Android
+    //1:iOS 2:Android 3:PC 4:Mac
     public static string getSystemType()
     {
-        if (Application.platform == RuntimePlatform.Android)
+        switch (Application.platform)
         {
-            return "2";
+            case RuntimePlatform.Android: return "2";
+            case RuntimePlatform.IPhonePlayer: return "1";
+            case RuntimePlatform.OSXPlayer:
+            case RuntimePlatform.OSXEditor: return "4";
+            default: return "3";
         }
-        if (Application.platform == RuntimePlatform.IPhonePlayer)
-        {
-            return "1";
-        }
-        return "0";
     }
 
     public static string GetPlatform()
@@ -98,6 +97,7 @@ public class Util
         {
             case "2": return "Android";
             case "1": return "iOS";
+            case "4": return "Mac";
             default: return "PC";
         }
     }
