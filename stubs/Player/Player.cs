@@ -45,12 +45,20 @@ public static class Player
         Settle(1);
     }
 
-    /// <summary>Runs frames for the given seconds, then on until no request is pending.</summary>
+    /// <summary>
+    /// Runs frames for the given seconds, then on until a second passes with no request pending
+    /// (a frame waits for the network while a request is out).
+    /// </summary>
     public static void Settle(float seconds)
     {
-        Engine.Run(seconds);
-        for (int i = 0; i < 20 && WWW.Pending > 0; i++) Engine.RunUntil(() => WWW.Pending == 0, 5);
-        Engine.Run(0.5f);
+        float end = Time.time + seconds;
+        int quiet = 0;
+        while ((Time.time < end || quiet < 30) && Time.time < end + 120)
+        {
+            if (WWW.Pending > 0) { quiet = 0; System.Threading.Thread.Sleep(1); }
+            else quiet++;
+            Engine.Step();
+        }
     }
 
     public static void Command(string line)

@@ -245,6 +245,7 @@ public static class RealTime
 public class UICamera : MonoBehaviour
 {
     public static Camera currentCamera;
+    void Awake() { currentCamera = GetComponent<Camera>(); }
     public static Vector2 lastTouchPosition;
 }
 

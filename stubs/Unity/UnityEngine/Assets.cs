@@ -93,6 +93,7 @@ namespace UnityEngine
                 Component comp = (Component)Activator.CreateInstance(FindType((string)c["type"]), true);
                 comp.go = g;
                 g.components.Add(comp);
+                if (c["enabled"] != null && comp is Behaviour b) b.enabled = (bool)c["enabled"];
                 pending.Add(new KeyValuePair<Component, JObject>(comp, c));
             }
             foreach (JObject c in o["children"]?.Children<JObject>() ?? Enumerable.Empty<JObject>())
