@@ -31,6 +31,38 @@ public static class World
         return server;
     }
 
+    /// <summary>Starts the player in a fresh world against a new server and logs the student in.</summary>
+    public static GameServer Play(string sid, string password)
+    {
+        string dir = Fresh();
+        GameServer server = Server();
+        Player.Start(server.Address, dir);
+        LogIn(sid, password);
+        return server;
+    }
+
+    public static void LogIn(string sid, string password)
+    {
+        Player.Command("type LoginWindow(Clone)/sidInput " + sid);
+        Player.Command("type LoginWindow(Clone)/passwordInput " + password);
+        Player.Command("call LoginWindow(Clone) Login");
+    }
+
+    public static StudentInfoManager Students()
+    {
+        return GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+    }
+
+    public static T Field<T>(object o, string name)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            System.Reflection.FieldInfo f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+            if (f != null) return (T)f.GetValue(o);
+        }
+        throw new ArgumentException(name);
+    }
+
     /// <summary>Runs frames until the receiver has an answer.</summary>
     public static System.Collections.Hashtable Await(Receiver receiver)
     {

@@ -35,7 +35,7 @@ namespace UnityEngine
         public static string DataRoot = Path.Combine(Path.GetTempPath(), "game-data");
         public static string persistentDataPath { get { return Dir("persistent"); } }
         public static string temporaryCachePath { get { return Dir("cache"); } }
-        public static string dataPath { get { return Assets.Root; } }
+        public static string dataPath { get { return Dir("data"); } }
         public static string streamingAssetsPath { get { return Path.Combine(Assets.Root, "StreamingAssets"); } }
         static string Dir(string name)
         {
