@@ -162,6 +162,13 @@ namespace UnityEngine
                 list.CopyTo(a, 0);
                 return a;
             }
+            if (v is JObject fields && t.IsClass && t != typeof(string))
+            {
+                object o = Activator.CreateInstance(t, true);
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
+                    if (fields[f.Name] != null) f.SetValue(o, Convert(fields[f.Name], f.FieldType, named));
+                return o;
+            }
             return v.ToObject(t);
         }
     }
