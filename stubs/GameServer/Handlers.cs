@@ -336,7 +336,7 @@ public partial class GameServer
                 student["RecordVersion"] = (int)(student["RecordVersion"] ?? 0) + 1;
                 return Ok(null);
             case "getPoemRecord":
-                if (Data["records"][(string)student["Sid"]]?[Get(form, "poemId")] == null) return Refuse("没有录音");
+                if (Data["records"][(string)student["Sid"]]?[Get(form, "poemId")] == null) return Ok(null);
                 return Ok(DownloadUrl("http://" + Address + "/records/" + student["Sid"] + "/" + Get(form, "poemId") + ".wav", (int)student["RecordVersion"], Get(form, "poemId"), "12"));
             case "getAbilityStatisticByDayId":
                 return Ok(new JArray(student["AbilityStatistics"].Where(s => (string)s["DayId"] == Get(form, "dayId"))));

@@ -75,7 +75,7 @@ namespace UnityEngine
                 : AudioClip.Create("record", lengthSec * frequency, 1, frequency, false, false);
             return recording;
         }
-        public static bool IsRecording(string device) { return recording != null; }
+        public static bool IsRecording(string device) { return recording != null && Time.time - startedAt < recording.length; }
         public static void End(string device) { recording = null; }
         public static int GetPosition(string device)
         {
