@@ -83,13 +83,17 @@ public class PinyinMainBaseContrral : MonoBehaviour {
 
     /// <summary>
     /// Sets hasObject, which the step controller uses to skip this page. For any type but
-    /// Shengdiao, i stays 0, so hasObject is false. For Shengdiao it is true only if at least one
-    /// syllable is not on the exclusion list.
+    /// Shengdiao it is true when the day has syllables. For Shengdiao it is true only if at least
+    /// one syllable is not on the exclusion list.
     /// </summary>
     void CheckHasObj()
     {
         int i = 0;
         InitList();
+        if (pinyinType != PinyinType.Shengdiao)
+        {
+            i = pinyinList.Count;
+        }
         if (pinyinType == PinyinType.Shengdiao)
         {
             InitShengdiaoExceptList();
