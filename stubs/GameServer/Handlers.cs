@@ -221,7 +221,7 @@ public partial class GameServer
                     List("orders").Add(new JObject
                     {
                         ["Id"] = id, ["Sid"] = student["Sid"], ["Products"] = show["Title"], ["Amount"] = show["Price"],
-                        ["MarkPrice"] = show["Price"], ["State"] = "0", ["DispatchState"] = "0",
+                        ["MarkPrice"] = show["Price"], ["State"] = "2", ["DispatchState"] = "0",
                         ["Address"] = Get(form, "Address"), ["Contact"] = Get(form, "Contact"), ["Phone"] = Get(form, "Phone"),
                         ["CreateTime"] = Now().ToString()
                     });
