@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using System.Linq;
+using SimpleSQL;
+using UnityEngine;
+using Xunit;
+
+public class ParentTests
+{
+    [Fact]
+    public void ParentCentreFillsGridsAndChartsFromTheServersStatistics()
+    {
+        GameServer server = World.Play("SZ1002", "654321");
+        Player.Command("call mainCamera ShowDict");
+        Player.Command("call mainCamera ParentContral");
+        string screen = Player.Screen();
+        Assert.Contains("proficiency/proficiencyGrid/CharacterProficiencyItem(Clone)/characterLabel: \"人\"", screen);
+        Assert.Contains("abilityGrid/abilityGridGrid/AbilityShowItem(Clone)/abilityName: \"记忆力\"", screen);
+        Assert.Contains("gameMain/gameCount: \"2\"", screen);
+        Assert.Contains("window/learning: \"天\"", screen);
+        Player.Command("call ShowAllButton(Clone) OnClick");
+        Assert.Equal(3, Player.Find("ShowAllProficiencyWindow(Clone)/grid").transform.childCount);
+        server.Stop();
+    }
+
+    [Fact]
+    public void EarnedAchievementShowsTheBadgeAndTheNewPopupClearsIt()
+    {
+        GameServer server = World.Play("SZ1002", "654321");
+        Player.Command("call mainCamera ShowDayList");
+        Player.Command("call SceneContralor ShowDayContent 2");
+        Player.Command("call mainCamera ParentContral");
+        Assert.Contains("achievementButton/newFlags/newCount: \"1\"", Player.Screen());
+        Player.Command("call achievementButton ShowAchievementWindow");
+        Assert.Contains("AchievementNewWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", Player.Screen());
+        Player.Command("call AchievementWindow(Clone) ShowPage");
+        Assert.Contains("AchievementWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", Player.Screen());
+        Assert.Empty(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_MISSION).GetComponent<MissionManager>().newAchievementList);
+        server.Stop();
+    }
+
+    [Fact]
+    public void OrdersOpenAndDeleteUntilTheListIsEmpty()
+    {
+        GameServer server = World.Play("SZ1002", "654321");
+        Player.Command("call mainCamera ParentContral");
+        Player.Command("call OrderItem(Clone) ShowDetail");
+        Assert.Contains("OrderDetail(Clone)/window/payPrice: \"58元\"", Player.Screen());
+        Assert.Contains("OrderDetail(Clone)/window/orderState: \"未支付\"", Player.Screen());
+        Player.Command("call OrderItem(Clone) DeleteOrder");
+        Assert.DoesNotContain("orderGrid/OrderItem(Clone)", Player.Screen());
+        Assert.Empty(server.Data["orders"]);
+        server.Stop();
+    }
+
+    [Fact]
+    public void ParentalGateRefusesAWrongAnswerAndTheGoodsOrderStaysUnpaid()
+    {
+        GameServer server = World.Play("SZ1002", "654321");
+        Player.Command("call mainCamera ShowGoods");
+        Assert.Contains("VIPInfoWindow(Clone)/window/price: \"198元/年\"", Player.Screen());
+        Player.Command("call VIPInfoWindow(Clone) ShowGoods");
+        AnswerQuestionToConfirm gate = Player.Find("AnswerQuestion(Clone)").GetComponent<AnswerQuestionToConfirm>();
+        int answer = World.Field<int>(gate, "answerNum");
+        Player.Command("type AnswerQuestion(Clone)/answer " + (answer + 1));
+        Player.Command("call AnswerQuestion(Clone) ToAnswer");
+        Assert.Equal("答案错误", GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_MESSAGE).GetComponent<MessageCenter>().messageLabel.text);
+        Assert.DoesNotContain("GoodDetail(Clone)", Player.Screen());
+        Player.Command("type AnswerQuestion(Clone)/answer " + answer);
+        Player.Command("call AnswerQuestion(Clone) ToAnswer");
+        Assert.Contains("GoodDetail(Clone)/title: \"VIP会员一年\"", Player.Screen());
+        Player.Command("call GoodDetail(Clone) Buy");
+        Assert.Equal("2", (string)server.Data["orders"].Last()["State"]);
+        Assert.False(World.Students().IsVIPWithOutLog);
+        server.Stop();
+    }
+
+    [Fact]
+    public void ReadingAMessageDropsTheUnreadBadge()
+    {
+        GameServer server = World.Play("SZ1002", "654321");
+        Player.Command("call mainCamera ParentContral");
+        Assert.Contains("messageButton/newMessageNum: \"3\"", Player.Screen());
+        Player.Command("call messageButton ShowMessageWindow");
+        Player.Command("call SystemMessageItem(Clone) ShowContent");
+        Assert.Contains("messageButton/newMessageNum: \"2\"", Player.Screen());
+        server.Stop();
+    }
+
+    [Fact]
+    public void CacheDownloadIsRefusedToANonVipAndClearingEmptiesTheDownloadLog()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        Player.Command("call mainCamera ShowDayList");
+        Player.Command("call DayButton(Clone) ShowDayContent");
+        Player.Command("call cardButton StartCardStudy");
+        SimpleSQLManager sql = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<SimpleSQLManager>();
+        Assert.NotEmpty(sql.Query<Downloadlog>("select * from Downloadlog"));
+        Player.Command("call study Next");
+        Player.Command("call study Next");
+        Player.Command("call study Next");
+        Player.Command("call study Next");
+        Player.Command("call mainCamera ParentContral");
+        Player.Command("call cacheButton DownWeek");
+        Assert.Contains("UpdateWindow(Clone)", Player.Screen());
+        Player.Command("call cacheButton ClearDown");
+        Assert.Empty(sql.Query<Downloadlog>("select * from Downloadlog"));
+        server.Stop();
+    }
+}
