@@ -1,0 +1,72 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GameTests
+{
+    static void StartDayGames()
+    {
+        Player.Command("call mainCamera ShowDayList");
+        Player.Command("call DayButton(Clone) ShowDayContent");
+        Player.Command("call gameButton StartGame");
+        Player.Command("wait 3");
+    }
+
+    // Taps the answer button of the step's grid whose character is (or is not) the asked one.
+    static void Answer<T>(gameContralBase game, bool right) where T : MonoBehaviour
+    {
+        System.Func<T, bool> wanted = b => (World.Field<Character>(b, "character").Id == game.nowCharacter.Id) == right && b.GetComponent<BoxCollider>().enabled;
+        for (int i = 0; i < 15 && !game.GetComponentsInChildren<T>().Any(wanted); i++) Player.Command("wait 1");
+        T button = game.GetComponentsInChildren<T>().First(wanted);
+        button.gameObject.name = "answer" + Time.frameCount;
+        Player.Command("call " + Engine.PathOf(button.gameObject) + " SendSelf");
+        Player.Command("wait 3");
+    }
+
+    [Fact]
+    public void CharacterVoiceGameCountsAWrongAnswerScoresTheRightOnesAndSubmitsTheStars()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        StartDayGames();
+        gameCharacterVoiceContral game = Player.Find("characterVoiceGame").GetComponent<gameCharacterVoiceContral>();
+        Assert.Equal("人", game.nowCharacter.Source);
+        Answer<CharacterLabelButtonContral>(game, false);
+        Assert.Equal("人", game.nowCharacter.Source);
+        Answer<CharacterLabelButtonContral>(game, true);
+        Assert.Equal("口", game.nowCharacter.Source);
+        Answer<CharacterLabelButtonContral>(game, true);
+        Answer<CharacterLabelButtonContral>(game, true);
+        Assert.Contains("ScoresWindow(Clone)", Player.Screen());
+        int stars = Player.Find("ScoresWindow(Clone)").GetComponent<ScoresWindowContral>().num;
+        Assert.True(stars > 0);
+        Assert.Equal(stars, (int)server.Data["students"][0]["DayStars"]["1"]);
+        Player.Command("call ScoresWindow(Clone) Continue");
+        Assert.True(Player.Find("phraseGame").activeSelf);
+        server.Stop();
+    }
+
+    [Fact]
+    public void PhraseAndSentenceGamesTakeAWrongAndARightAnswer()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        StartDayGames();
+        Player.Command("call study ShowStep 1");
+        Player.Command("wait 3");
+        gamePhraseContral phrase = Player.Find("phraseGame").GetComponent<gamePhraseContral>();
+        Assert.Equal("人", phrase.nowCharacter.Source);
+        Answer<BubbleButtonContral>(phrase, false);
+        Assert.Equal("人", phrase.nowCharacter.Source);
+        Answer<BubbleButtonContral>(phrase, true);
+        Assert.Equal("口", phrase.nowCharacter.Source);
+
+        Player.Command("call study ShowStep 2");
+        Player.Command("wait 3");
+        gameSentenceChoiceContral sentence = Player.Find("sentenceGame").GetComponent<gameSentenceChoiceContral>();
+        Assert.Equal("人", sentence.nowCharacter.Source);
+        Answer<SentenceSectButtonContral>(sentence, false);
+        Assert.Equal("人", sentence.nowCharacter.Source);
+        Answer<SentenceSectButtonContral>(sentence, true);
+        Assert.Equal("口", sentence.nowCharacter.Source);
+        server.Stop();
+    }
+}
