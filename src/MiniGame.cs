@@ -1,8 +1,7 @@
 using UnityEngine;
 /// <summary>
-/// A day game: its type name and bundle urls.
+/// A day game: its type code (as MiniGameMainContral reads it) and bundle urls.
 /// </summary>
-[System.Serializable]
 public class MiniGame
 {
     private string id;

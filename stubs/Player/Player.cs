@@ -105,7 +105,8 @@ public static class Player
             for (Type t = b.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (m.Name == method && m.GetParameters().Length == 1 && arg != null)
-                        value = Convert.ChangeType(arg, m.GetParameters()[0].ParameterType);
+                        value = m.GetParameters()[0].ParameterType == typeof(GameObject) ? Find(arg)
+                            : Convert.ChangeType(arg, m.GetParameters()[0].ParameterType);
         if (arg == null) target.SendMessage(method);
         else target.SendMessage(method, value);
     }
@@ -145,6 +146,7 @@ public static class Player
                 else if (c is UIInput i) shown.Add("input \"" + i.value + "\"");
                 else if (c is UIToggle t) shown.Add("toggle " + t.value);
                 else if (c is UIProgressBar p) shown.Add("value " + p.value);
+                else if (c is SpriteRenderer sr && sr.sprite != null) shown.Add("sprite2d " + sr.sprite.name);
             }
             if (seen[path] > 0) path += "[" + seen[path] + "]";
             if (shown.Count > 0) sb.Append(path).Append(": ").Append(string.Join(", ", shown)).Append('\n');
