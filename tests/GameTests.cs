@@ -69,4 +69,41 @@ public class GameTests
         Assert.Equal("口", sentence.nowCharacter.Source);
         server.Stop();
     }
+
+    [Fact]
+    public void MemoryflopScoresPairsCountsAMismatchAndSendsTheAbilityStatistics()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        Player.Command("call mainCamera ShowDayList");
+        Player.Command("call DayButton(Clone) ShowDayContent");
+        Player.Command("wait 1");
+        Player.Command("call intellectButton StartIntellectGame");
+        Player.Command("call miniGames StartGame");
+        Player.Command("wait 4");
+        MemoryflopMainContral game = Player.Find("Memoryflop(Clone)").GetComponent<MemoryflopMainContral>();
+        MemoryflopCard[] cards = game.GetComponentsInChildren<MemoryflopCard>();
+        Assert.Equal(8, cards.Length);
+        MemoryflopCard first = cards[0], other = cards.First(c => c.cardSprite.name != first.cardSprite.name);
+        Flip(first, other);
+        Assert.Equal(0, game.rightCount);
+        foreach (string name in cards.Select(c => c.cardSprite.name).Distinct().ToList())
+        {
+            MemoryflopCard[] pair = cards.Where(c => c.cardSprite.name == name).ToArray();
+            Flip(pair[0], pair[1]);
+        }
+        Assert.Equal(4, game.rightCount);
+        Assert.Contains("ScoresWindow(Clone)", Player.Screen());
+        Assert.Contains(server.Data["students"][0]["AbilityStatistics"], a => (string)a["AbilityType"] == "Memoryflop");
+        Player.Command("call ScoresWindow(Clone) Continue");
+        Player.Command("wait 3");
+        Assert.Equal("2/8", Player.Find("miniStep").GetComponent<UILabel>().text);
+        server.Stop();
+    }
+
+    static void Flip(MemoryflopCard a, MemoryflopCard b)
+    {
+        a.FlowBack();
+        b.FlowBack();
+        Player.Command("wait 2");
+    }
 }
