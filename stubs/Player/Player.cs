@@ -147,6 +147,7 @@ public static class Player
                 else if (c is UIToggle t) shown.Add("toggle " + t.value);
                 else if (c is UIProgressBar p) shown.Add("value " + p.value);
                 else if (c is SpriteRenderer sr && sr.sprite != null) shown.Add("sprite2d " + sr.sprite.name);
+                else if (c is UI2DSprite s2 && s2.sprite2D != null) shown.Add("sprite2d " + s2.sprite2D.name);
             }
             if (seen[path] > 0) path += "[" + seen[path] + "]";
             if (shown.Count > 0) sb.Append(path).Append(": ").Append(string.Join(", ", shown)).Append('\n');

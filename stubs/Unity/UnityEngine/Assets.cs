@@ -90,7 +90,7 @@ namespace UnityEngine
             if (!named.ContainsKey(g.name)) named[g.name] = g;
             foreach (JObject c in o["components"]?.Children<JObject>() ?? Enumerable.Empty<JObject>())
             {
-                Component comp = (Component)Activator.CreateInstance(FindType((string)c["type"]), true);
+                Component comp = (Component)Activator.CreateInstance(FindType((string)(c["component"] ?? c["type"])), true);
                 comp.go = g;
                 g.components.Add(comp);
                 if (c["enabled"] != null && comp is Behaviour b) b.enabled = (bool)c["enabled"];
@@ -106,7 +106,7 @@ namespace UnityEngine
             foreach (FieldInfo f in Engine.SerializedFields(comp.GetType()))
             {
                 JToken v = values[f.Name];
-                if (f.Name == "type" && v is JValue jv && (jv.Value as string) == comp.GetType().Name) v = null;
+                if (f.Name == "type" && values["component"] == null) v = null;
                 if (v != null) f.SetValue(comp, Convert(v, f.FieldType, named));
                 else if (f.GetValue(comp) == null) f.SetValue(comp, Default(f, comp, values["blank"] != null));
             }
