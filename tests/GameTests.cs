@@ -106,4 +106,52 @@ public class GameTests
         b.FlowBack();
         Player.Command("wait 2");
     }
+
+    // Opens the intellect games of day 1 and moves to the game at that place of the day's list.
+    static T OpenMiniGame<T>(int index) where T : GameBaseContral
+    {
+        Player.Command("call mainCamera ShowDayList");
+        Player.Command("call DayButton(Clone) ShowDayContent");
+        Player.Command("wait 1");
+        Player.Command("call intellectButton StartIntellectGame");
+        Player.Command("call miniGames StartGame");
+        Player.Command("wait 3");
+        MiniGameMainContral main = Player.Find("miniGames").GetComponent<MiniGameMainContral>();
+        typeof(MiniGameMainContral).GetMethod("InitGame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { index });
+        Player.Command("wait 4");
+        return main.nowGame.GetComponent<T>();
+    }
+
+    [Fact]
+    public void FindSameTakesAWrongPictureThenTheRightOneAndMovesOn()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        FindSameMainContral game = OpenMiniGame<FindSameMainContral>(2);
+        string asked = game.questionTexture.mainTexture.name;
+        UITexture wrong = game.answersList.First(a => a.mainTexture.name != asked);
+        Player.Command("call FindSame(Clone) CheckClick " + Engine.PathOf(wrong.gameObject));
+        Assert.Equal(0, game.nowStep);
+        Assert.False(wrong.GetComponent<BoxCollider>().enabled);
+        UITexture right = game.answersList.First(a => a.mainTexture.name == asked);
+        Player.Command("call FindSame(Clone) CheckClick " + Engine.PathOf(right.gameObject));
+        Player.Command("wait 2");
+        Assert.Equal(1, game.nowStep);
+        server.Stop();
+    }
+
+    [Fact]
+    public void DescriptionCorrespondenceChecksThePictureOfTheDescription()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        DescriptionCorrespondenceMainContral game = OpenMiniGame<DescriptionCorrespondenceMainContral>(3);
+        Assert.Equal("会飞的小鸟", game.desLabel.text);
+        DescriptionCorrespondenceItem wrong = game.itemList.First(i => !i.isRight);
+        Player.Command("call DescriptionCorrespondence(Clone) CheckAnswerWithObj " + Engine.PathOf(wrong.gameObject));
+        Assert.Equal(0, game.nowStep);
+        DescriptionCorrespondenceItem right = game.itemList.First(i => i.isRight);
+        Player.Command("call DescriptionCorrespondence(Clone) CheckAnswerWithObj " + Engine.PathOf(right.gameObject));
+        Player.Command("wait 2");
+        Assert.Equal("红红的太阳", game.desLabel.text);
+        server.Stop();
+    }
 }
