@@ -154,4 +154,25 @@ public class GameTests
         Assert.Equal("红红的太阳", game.desLabel.text);
         server.Stop();
     }
+
+    [Fact]
+    public void MemorySortChecksThePicturesDraggedIntoTheRow()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        MemorySortMainContral game = OpenMiniGame<MemorySortMainContral>(7);
+        for (int i = 0; i < 3; i++)
+        {
+            string wanted = i == 0 ? game.itemList[1].textureName : game.itemList[i == 1 ? 0 : 2].textureName;
+            MemorySortDragItem drag = game.dragList.First(d => d.textureName == wanted);
+            Player.Command("call " + Engine.PathOf(drag.gameObject) + " OnDragDropRelease " + Engine.PathOf(game.containerList[i].gameObject));
+        }
+        Player.Command("call MemorySort(Clone) CheckAnswer");
+        Player.Command("wait 1");
+        Assert.Equal("crossMark(Clone)", game.itemList[0].mark.name);
+        Assert.Equal("crossMark(Clone)", game.itemList[1].mark.name);
+        Assert.Equal("checkMark(Clone)", game.itemList[2].mark.name);
+        Player.Command("wait 3");
+        Assert.Equal(1, game.nowStep);
+        server.Stop();
+    }
 }

@@ -229,11 +229,23 @@ public class UICenterOnClick : MonoBehaviour
     }
 }
 
+public class UIDragDropContainer : MonoBehaviour { public Transform reparentTarget; }
+
+/// <summary>A drag that ends on surface: the item moves into the surface's drop container.</summary>
 public class UIDragDropItem : MonoBehaviour
 {
     public bool cloneOnDrag;
     protected virtual void OnDragDropStart() { }
-    protected virtual void OnDragDropRelease(GameObject surface) { }
+    protected virtual void OnDragDropRelease(GameObject surface)
+    {
+        UIDragDropContainer container = surface == null ? null : surface.GetComponentInParent<UIDragDropContainer>();
+        if (container != null)
+        {
+            transform.parent = container.reparentTarget != null ? container.reparentTarget : container.transform;
+            transform.localPosition = Vector3.zero;
+        }
+        if (surface != null) surface.SendMessage("OnDrop", gameObject, SendMessageOptions.DontRequireReceiver);
+    }
 }
 
 public static class RealTime
