@@ -175,4 +175,43 @@ public class GameTests
         Assert.Equal(1, game.nowStep);
         server.Stop();
     }
+
+    [Fact]
+    public void LookingShadowSendsAWrongShadowBackAndFinishesWhenAllFit()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        LookingShadowMainContral game = OpenMiniGame<LookingShadowMainContral>(6);
+        ShadowQuestion question = game.nowInitQuestion.GetComponent<ShadowQuestion>();
+        ShadowDragItem wrong = question.dragItemList.First(d => d.sprite.sprite2D.name != question.containerList[0].sprite.sprite2D.name);
+        Player.Command("call " + Engine.PathOf(wrong.gameObject) + " OnDragDropRelease " + Engine.PathOf(question.containerList[0].gameObject));
+        Assert.False(question.containerList[0].isRight);
+        Assert.Equal(question.transform, wrong.transform.parent);
+        foreach (ShadowContainer container in question.containerList)
+        {
+            ShadowDragItem right = question.dragItemList.First(d => d.sprite.sprite2D.name == container.sprite.sprite2D.name);
+            Player.Command("call " + Engine.PathOf(right.gameObject) + " OnDragDropRelease " + Engine.PathOf(container.gameObject));
+        }
+        Assert.True(question.containerList.All(c => c.isRight));
+        Player.Command("wait 3");
+        Assert.Contains("ScoresWindow(Clone)", Player.Screen());
+        server.Stop();
+    }
+
+    [Fact]
+    public void InterestingLiteracyTakesTheWordOfEachPicture()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        InterestingLiteracyMainContral game = OpenMiniGame<InterestingLiteracyMainContral>(5);
+        Player.Command("wait 8");
+        InterestingLiteracyContainer first = game.containerList[0];
+        InterestingLiteracyDragItem wrong = game.containerList.First(c => c.item.type != first.item.type).dragItem;
+        Player.Command("call " + Engine.PathOf(wrong.gameObject) + " OnDragDropRelease " + Engine.PathOf(first.gameObject));
+        Assert.False(first.isRight);
+        foreach (InterestingLiteracyContainer container in game.containerList)
+            Player.Command("call " + Engine.PathOf(container.dragItem.gameObject) + " OnDragDropRelease " + Engine.PathOf(container.gameObject));
+        Assert.True(game.containerList.All(c => c.isRight));
+        Player.Command("wait 3");
+        Assert.Contains("ScoresWindow(Clone)", Player.Screen());
+        server.Stop();
+    }
 }
