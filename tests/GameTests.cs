@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -210,6 +211,25 @@ public class GameTests
         foreach (InterestingLiteracyContainer container in game.containerList)
             Player.Command("call " + Engine.PathOf(container.dragItem.gameObject) + " OnDragDropRelease " + Engine.PathOf(container.gameObject));
         Assert.True(game.containerList.All(c => c.isRight));
+        Player.Command("wait 3");
+        Assert.Contains("ScoresWindow(Clone)", Player.Screen());
+        server.Stop();
+    }
+
+    [Fact]
+    public void GroupingSendsAWrongPictureBackAndTakesThreeOfTheGroup()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        GroupingMainContral game = OpenMiniGame<GroupingMainContral>(4);
+        string basket = Engine.PathOf(game.dragContainers[0]);
+        List<DragItemType> items = game.dragItems.Select(d => d.GetComponent<DragItemType>()).ToList();
+        DragItemType wrong = items.First(i => i.type != "红");
+        Player.Command("call " + Engine.PathOf(wrong.gameObject) + " OnDragDropRelease " + basket);
+        Player.Command("call " + Engine.PathOf(items.First(i => i.type == "红").gameObject) + " OnDragDropRelease " + basket);
+        Player.Command("call " + Engine.PathOf(items.Where(i => i.type == "红").ElementAt(1).gameObject) + " OnDragDropRelease " + basket);
+        Assert.Equal(0, game.nowStep);
+        Assert.Equal(wrong.position.transform, wrong.transform.parent);
+        Player.Command("call " + Engine.PathOf(items.Where(i => i.type == "红").ElementAt(2).gameObject) + " OnDragDropRelease " + basket);
         Player.Command("wait 3");
         Assert.Contains("ScoresWindow(Clone)", Player.Screen());
         server.Stop();
