@@ -234,4 +234,18 @@ public class GameTests
         Assert.Contains("ScoresWindow(Clone)", Player.Screen());
         server.Stop();
     }
+
+    [Fact]
+    public void FindDifferentMarksBothPicturesAndEndsAfterAllDifferences()
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        FindDifferentMainContral game = OpenMiniGame<FindDifferentMainContral>(1);
+        Player.Command("tap rightPic/q1(Clone)/clicks/diff1");
+        Assert.True(Player.Find("leftPic/q1(Clone)/clicks/diff1").GetComponent<ClickItem>().isRight);
+        Assert.Equal(1, game.rightCount);
+        Player.Command("tap rightPic/q1(Clone)/clicks/diff2");
+        Player.Command("wait 3");
+        Assert.Contains("ScoresWindow(Clone)", Player.Screen());
+        server.Stop();
+    }
 }

@@ -314,6 +314,7 @@ namespace UnityEngine
                         && !typeof(Delegate).IsAssignableFrom(f.FieldType))
                         yield return f;
         }
+        static readonly MethodInfo MemberwiseCopy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
             foreach (FieldInfo f in SerializedFields(from.GetType())) f.SetValue(to, CloneValue(f.GetValue(from), map));
@@ -331,6 +332,13 @@ namespace UnityEngine
             {
                 IList n = (IList)Activator.CreateInstance(v.GetType());
                 foreach (object e in l) n.Add(CloneValue(e, map));
+                return n;
+            }
+            if (v != null && v.GetType().IsClass && v.GetType().IsSerializable && !(v is string) && !(v is Delegate))
+            {
+                object n = MemberwiseCopy.Invoke(v, null);
+                foreach (FieldInfo f in v.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+                    f.SetValue(n, CloneValue(f.GetValue(v), map));
                 return n;
             }
             return v;
