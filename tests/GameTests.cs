@@ -98,6 +98,11 @@ public class GameTests
         Player.Command("call ScoresWindow(Clone) Continue");
         Player.Command("wait 3");
         Assert.Equal("2/8", Player.Find("miniStep").GetComponent<UILabel>().text);
+        Player.Command("call miniGames Home");
+        Player.Command("call mainCamera ParentContral");
+        string screen = Player.Screen();
+        Assert.True(screen.Contains("gameMain/gameCount: \"1\""), screen);
+        Assert.True(screen.Contains("window/recentGame: \"记忆力翻牌\""), screen);
         server.Stop();
     }
 

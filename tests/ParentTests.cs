@@ -31,9 +31,12 @@ public class ParentTests
         Player.Command("call mainCamera ParentContral");
         Assert.Contains("achievementButton/newFlags/newCount: \"1\"", Player.Screen());
         Player.Command("call achievementButton ShowAchievementWindow");
-        Assert.Contains("AchievementNewWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", Player.Screen());
-        Player.Command("call AchievementWindow(Clone) ShowPage");
-        Assert.Contains("AchievementWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", Player.Screen());
+        Player.Command("call AchievementWindow(Clone) Close");
+        Player.Command("call achievementButton ShowAchievementWindow");
+        string screen = Player.Screen();
+        Assert.Contains("AchievementWindow(Clone)/window/grid/AchievementItem(Clone)/giftSprite: sprite 礼物-1", screen);
+        Assert.Contains("AchievementWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", screen);
+        Assert.Contains("AchievementNewWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", screen);
         Assert.Empty(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_MISSION).GetComponent<MissionManager>().newAchievementList);
         server.Stop();
     }

@@ -246,6 +246,7 @@ public partial class GameServer
                     s["Sid"] = student["Sid"];
                     s["DayId"] = int.Parse(Get(form, "dayId") ?? "0");
                     s["CreateTime"] = Now();
+                    s["GameCount"] = Math.Max(1, (int)(s["GameCount"] ?? 0));
                     ((JArray)student["AbilityStatistics"]).Add(s);
                 }
                 student["AbilityTime"] = (int)student["AbilityTime"] + 1;

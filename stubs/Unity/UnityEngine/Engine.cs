@@ -310,9 +310,16 @@ namespace UnityEngine
         {
             for (; t != null && t != typeof(Component) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly
-                        && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly && Serializable(f.FieldType))
                         yield return f;
+        }
+        // The types Unity's serializer keeps: others stay as the constructor left them.
+        static bool Serializable(Type t)
+        {
+            if (t.IsArray) return Serializable(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
+            if (typeof(Delegate).IsAssignableFrom(t) || t.IsGenericType || t.IsInterface || t == typeof(object)) return false;
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || t.IsSerializable;
         }
         static readonly MethodInfo MemberwiseCopy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
