@@ -33,4 +33,31 @@ public class StartTests
         Assert.Contains("LoginWindow(Clone)/sidInput", Player.Screen());
         server.Stop();
     }
+
+    [Fact]
+    public void ANewerVersionOpensTheVersionWindowWithItsDownload()
+    {
+        string dir = World.Fresh();
+        GameServer server = World.Server();
+        foreach (Newtonsoft.Json.Linq.JToken version in server.Data["versions"]) version["Version"] = "1.0.1";
+        Player.Start(server.Address, dir);
+        World.LogIn("SZ1001", "123456");
+        GlobalParameterDict.setValue("hasShowNewVersion", 0);
+        Player.Start(server.Address, dir);
+        Assert.Contains("VersionWindow(Clone)/window/newVersionNum: \"1.0.1\"", Player.Screen());
+        Player.Command("tap VersionWindow(Clone)/window/updateButton");
+        Assert.Contains("http://" + server.Address + "/download", Application.OpenedUrls);
+        server.Stop();
+    }
+
+    [Fact]
+    public void TheRestReminderOpensAfterTheStudentsStudyTime()
+    {
+        GameServer server = World.Play("SZ1002", "654321");
+        Player.Command("wait 30");
+        Assert.DoesNotContain("RestWindow(Clone)", Player.Screen());
+        Player.Command("wait 31");
+        Assert.Contains("RestWindow(Clone)/window/message", Player.Screen());
+        server.Stop();
+    }
 }
