@@ -109,4 +109,22 @@ public class ParentTests
         Assert.Empty(sql.Query<Downloadlog>("select * from Downloadlog"));
         server.Stop();
     }
+
+    [Fact]
+    public void AVipDownloadsTheWeeksCache()
+    {
+        string dir = World.Fresh();
+        GameServer server = World.Server();
+        server.MakeVip("SZ1001");
+        Player.Start(server.Address, dir);
+        World.LogIn("SZ1001", "123456");
+        Player.Command("call mainCamera ParentContral");
+        Player.Command("call cacheButton DownWeek");
+        System.IO.StringWriter log = new System.IO.StringWriter(); Debug.Output = log;
+        Player.Command("call DownloadCachesWindow(Clone) DownOrStop");
+        Player.Command("wait 5");
+        SimpleSQLManager sql = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<SimpleSQLManager>();
+        Assert.True(sql.Query<Downloadlog>("select * from Downloadlog").Count >= 9, string.Join("\n", log.ToString().Split((char)10).Where(l => !l.StartsWith("System.Coll")).Take(40)));
+        server.Stop();
+    }
 }

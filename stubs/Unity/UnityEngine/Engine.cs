@@ -125,7 +125,14 @@ namespace UnityEngine
         }
 
         // ---- lifecycle ----
+        static readonly Dictionary<(Type, string, Type), MethodInfo> methods = new Dictionary<(Type, string, Type), MethodInfo>();
         internal static MethodInfo FindMethod(Type t, string name, object arg)
+        {
+            var key = (t, name, arg?.GetType());
+            if (!methods.TryGetValue(key, out MethodInfo found)) methods[key] = found = Lookup(t, name, arg);
+            return found;
+        }
+        static MethodInfo Lookup(Type t, string name, object arg)
         {
             for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
