@@ -251,7 +251,6 @@ public class UIDragDropItem : MonoBehaviour
 public static class RealTime
 {
     public static float time { get { return Time.realtimeSinceStartup; } }
-    public static float deltaTime { get { return Time.deltaTime; } }
 }
 
 public class UICamera : MonoBehaviour

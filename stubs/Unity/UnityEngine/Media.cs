@@ -66,7 +66,6 @@ namespace UnityEngine
         public static string NextRecording;
         static AudioClip recording;
         static float startedAt;
-        public static string[] devices = { "stand-in microphone" };
         public static AudioClip Start(string device, bool loop, int lengthSec, int frequency)
         {
             startedAt = Time.time;
@@ -77,10 +76,6 @@ namespace UnityEngine
         }
         public static bool IsRecording(string device) { return recording != null && Time.time - startedAt < recording.length; }
         public static void End(string device) { recording = null; }
-        public static int GetPosition(string device)
-        {
-            return recording == null ? 0 : Math.Min(recording.samples, (int)((Time.time - startedAt) * recording.frequency));
-        }
     }
 
     public class Texture : Object
@@ -102,14 +97,12 @@ namespace UnityEngine
             return png;
         }
         public bool LoadImage(byte[] data) { return true; }
-        public void Apply() { }
     }
     public class TextAsset : Object { public string text = ""; public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } } }
     public class Sprite : Object
     {
         public Rect rect = new Rect(0, 0, 2, 2);
         public Texture2D texture = new Texture2D(2, 2);
-        public static Sprite Create(Texture2D t, Rect r, Vector2 pivot) { return new Sprite { texture = t, rect = r }; }
     }
     public class Material : Object { public Color color = Color.white; public Texture mainTexture; }
     public class Renderer : Component { public bool enabled = true; public Material material = new Material(); public int sortingOrder; }
@@ -120,5 +113,5 @@ namespace UnityEngine
     public class Rigidbody : Component { public void AddForce(Vector3 force) { } }
     public class Collision { public GameObject gameObject; public Collider collider; }
     public class Collision2D { public GameObject gameObject; }
-    public class Camera : Behaviour { public static Camera main; public Vector3 WorldToScreenPoint(Vector3 p) { return p; } public Vector3 ScreenToWorldPoint(Vector3 p) { return p; } }
+    public class Camera : Behaviour { public Vector3 WorldToScreenPoint(Vector3 p) { return p; } }
 }

@@ -49,7 +49,6 @@ namespace UnityEngine
         public static string loadedLevelName { get; internal set; }
         public static readonly List<string> OpenedUrls = new List<string>();
         public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL " + url); }
-        public static void Quit() { Debug.Log("Application.Quit"); }
         public static void LoadLevel(string name) { Engine.RequestLevel(name, null); }
         public static AsyncOperation LoadLevelAsync(string name)
         {
@@ -86,7 +85,6 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button == 0 && MouseDown; }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return false; }
     }
     public enum KeyCode { None, Escape, Home, Menu, Backspace, Return }
 
