@@ -47,12 +47,9 @@ public class UIBasicSprite : UIWidget
 {
     public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
     public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-    public enum Flip { Nothing, Horizontally, Vertically, Both }
     public Type type;
     public FillDirection fillDirection;
     public float fillAmount = 1;
-    public bool invert;
-    public Flip flip;
 }
 
 public class UISpriteData { public string name = ""; public int x, y, width, height; }

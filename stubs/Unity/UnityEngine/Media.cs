@@ -44,7 +44,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1, pitch = 1, time;
+        public float time;
         public bool loop, mute, playOnAwake;
         float startedAt = -1;
         public bool isPlaying

@@ -226,7 +226,6 @@ namespace UnityEngine
         public void CancelInvoke() { Engine.CancelInvoke(this, null); }
         public void CancelInvoke(string method) { Engine.CancelInvoke(this, method); }
         public bool IsInvoking(string method) { return Engine.invokes.Any(i => i.owner == this && i.method == method); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class Transform : Component, IEnumerable
