@@ -15,8 +15,8 @@ using Newtonsoft.Json.Linq;
 
 public partial class GameServer
 {
-    // The client's key and iv (DataRequestAPIImp).
-    const string Key = "YOUR_DES_KEY", Iv = "YOUR_DES_IV";
+    // The client's key and iv.
+    const string Key = GlobalStaticParameter.GLOBAL_KEY, Iv = GlobalStaticParameter.GLOBAL_IV;
     readonly HttpListener listener = new HttpListener();
     readonly object gate = new object();
     readonly string folder;
@@ -31,7 +31,7 @@ public partial class GameServer
         folder = Path.GetDirectoryName(Path.GetFullPath(dataFile));
         Data = JObject.Parse(File.ReadAllText(dataFile).Replace("{server}", "http://" + Address));
         Prepare();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        listener.Prefixes.Add("http://" + Address + "/");
     }
 
     public static GameServer Start(int port)

@@ -9,19 +9,14 @@ public partial class GameServer
 {
     JArray List(string name) { return (JArray)Data[name]; }
     JObject Find(string list, string id) { return List(list).Children<JObject>().FirstOrDefault(o => (string)o["Id"] == id); }
-    JObject StudentOf(Dictionary<string, string> form)
-    {
-        string sid;
-        return form.TryGetValue("sid", out sid) ? List("students").Children<JObject>().FirstOrDefault(s => (string)s["Sid"] == sid) : null;
-    }
-    static int Now() { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+    JObject Student(string sid) { return List("students").Children<JObject>().FirstOrDefault(s => (string)s["Sid"] == sid); }
     static string Get(Dictionary<string, string> form, string name) { string v; return form.TryGetValue(name, out v) ? v : null; }
 
     /// <summary>A test's own call: gives the student the effective VIP service of the product.</summary>
     public void MakeVip(string sid)
     {
         lock (gate)
-            ((JArray)List("students").Children<JObject>().First(s => (string)s["Sid"] == sid)["Services"])
+            ((JArray)Student(sid)["Services"])
                 .Add(new JObject { ["Sid"] = sid, ["ProductId"] = (string)Data["product"], ["ServiceId"] = (string)Data["vipService"], ["IsEffect"] = "1" });
     }
 
@@ -112,7 +107,7 @@ public partial class GameServer
 
     object Handle(string action, Dictionary<string, string> form, byte[] file)
     {
-        JObject student = StudentOf(form);
+        JObject student = Student(Get(form, "sid"));
         switch (action)
         {
             case "test": return Ok(new JObject { ["ConnectDb"] = "1", ["DoneDb"] = "1" });
@@ -161,12 +156,12 @@ public partial class GameServer
                     return Ok(DownloadUrl("http://" + Address + "/bundles/" + template + "/r" + type + "-" + id + ".unity3d", 1, id, type));
                 }
             case "saveStudent":
-                student = List("students").Children<JObject>().FirstOrDefault(s => (string)s["Sid"] == Get(form, "Sid"));
+                student = Student(Get(form, "Sid"));
                 if (student == null) return Refuse("学号不存在");
                 if (Get(form, "Name") != null) student["Name"] = Get(form, "Name");
                 return Ok(new JObject { ["Sid"] = student["Sid"], ["Name"] = student["Name"] });
             case "saveStudentConfig":
-                student = List("students").Children<JObject>().FirstOrDefault(s => (string)s["Sid"] == Get(form, "Sid"));
+                student = Student(Get(form, "Sid"));
                 if (student == null) return Refuse("学号不存在");
                 if (Get(form, "StudyTime") != null) student["StudentConfig"]["StudyTime"] = Get(form, "StudyTime");
                 return Ok(student["StudentConfig"]);
@@ -191,7 +186,7 @@ public partial class GameServer
                 }
             case "getDefaultExpressAddress": return student["Address"] != null ? Ok(student["Address"]) : Refuse("没有收货地址");
             case "updateExpressAddress":
-                student = List("students").Children<JObject>().FirstOrDefault(s => (string)s["Sid"] == Get(form, "Sid"));
+                student = Student(Get(form, "Sid"));
                 if (student == null) return Refuse("学号不存在");
                 student["Address"] = new JObject { ["Sid"] = student["Sid"], ["Contact"] = Get(form, "Contact"), ["Phone"] = Get(form, "Phone"), ["Address"] = Get(form, "Address") };
                 return Ok("");
@@ -223,7 +218,7 @@ public partial class GameServer
                         ["Id"] = id, ["Sid"] = student["Sid"], ["Products"] = show["Title"], ["Amount"] = show["Price"],
                         ["MarkPrice"] = show["Price"], ["State"] = "2", ["DispatchState"] = "0",
                         ["Address"] = Get(form, "Address"), ["Contact"] = Get(form, "Contact"), ["Phone"] = Get(form, "Phone"),
-                        ["CreateTime"] = Now().ToString()
+                        ["CreateTime"] = Util.GetTimeStamp().ToString()
                     });
                     return Ok(id);
                 }
@@ -236,7 +231,7 @@ public partial class GameServer
                     foreach (string field in new[] { "StudyCount", "AnswerCount", "RightCount", "Score" }) old[field] = (int)old[field] + (int)s[field];
                     old["AnswerTime"] = (float)old["AnswerTime"] + (float)s["AnswerTime"];
                     old["DayId"] = Get(form, "dayId");
-                    old["CreateTime"] = Now();
+                    old["CreateTime"] = Util.GetTimeStamp();
                 }
                 student["CharacterTime"] = (int)student["CharacterTime"] + 1;
                 return Ok(null);
@@ -245,7 +240,7 @@ public partial class GameServer
                 {
                     s["Sid"] = student["Sid"];
                     s["DayId"] = int.Parse(Get(form, "dayId") ?? "0");
-                    s["CreateTime"] = Now();
+                    s["CreateTime"] = Util.GetTimeStamp();
                     s["GameCount"] = Math.Max(1, (int)(s["GameCount"] ?? 0));
                     ((JArray)student["AbilityStatistics"]).Add(s);
                 }
@@ -285,7 +280,7 @@ public partial class GameServer
                     JObject task = (JObject)student["PinyinStudyTask"];
                     JObject next = List("pinyinDays").Children<JObject>().FirstOrDefault(d => int.Parse((string)d["Id"]) == int.Parse((string)task["DayId"]) + 1);
                     if (next != null) { task["DayId"] = next["Id"]; task["FinishTime"] = "0"; }
-                    else task["FinishTime"] = Now().ToString();
+                    else task["FinishTime"] = Util.GetTimeStamp().ToString();
                     return Ok(task);
                 }
             case "updateStudyTask":
@@ -359,7 +354,7 @@ public partial class GameServer
                     {
                         ["AbilityStatisticsWithDayList"] = new JArray(student["AbilityStatistics"].Reverse().Take(num)),
                         ["CharacterStatisticsWithDayList"] = new JArray(student["CharacterStatistics"].Select(s => { JObject o = (JObject)s.DeepClone(); o["Sid"] = student["Sid"]; return o; })),
-                        ["NowTime"] = Now()
+                        ["NowTime"] = Util.GetTimeStamp()
                     });
                 }
             case "loadWrite": return Ok(null);
