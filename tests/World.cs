@@ -14,7 +14,6 @@ public static class World
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Application.DataRoot = dir;
-        PlayerPrefs.Reload();
         return dir;
     }
 

@@ -136,12 +136,10 @@ public partial class GameServer
             foreach (string pair in Encoding.UTF8.GetString(bytes).Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] kv = pair.Split('=');
-                form[Util.decryptDES(Key, Iv, Unescape(kv[0]))] = Util.decryptDES(Key, Iv, Unescape(kv.Length > 1 ? kv[1] : ""));
+                form[Util.decryptDES(Key, Iv, UnityEngine.WWW.UnEscapeURL(kv[0]))] = Util.decryptDES(Key, Iv, UnityEngine.WWW.UnEscapeURL(kv.Length > 1 ? kv[1] : ""));
             }
         return form;
     }
-
-    static string Unescape(string s) { return Uri.UnescapeDataString(s.Replace("+", " ")); }
 
     static object Ok(object info) { return new { Result = "1", Info = info, Message = new { Code = "1", Message = "" } }; }
     static object Refuse(string message) { return new { Result = "0", Info = (object)null, Message = new { Code = "0", Message = message } }; }

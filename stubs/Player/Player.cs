@@ -38,7 +38,6 @@ public static class Player
         Engine.Reset();
         Directory.CreateDirectory(data);
         Application.DataRoot = data;
-        PlayerPrefs.Reload();
         GlobalStaticParameter.GLOBAL_LOGINSERVERIP = server;
         GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_APIURL, server);
         Engine.LoadLevel(FirstScene);

@@ -143,10 +143,7 @@ namespace UnityEngine
         public void BroadcastMessage(string method, object value) { BroadcastMessage(method, value, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string method, object value, SendMessageOptions options)
         {
-            bool any = false;
-            foreach (Transform t in transform.children.ToArray()) any |= Engine.Broadcast(t.gameObject, method, value);
-            any |= Engine.Send(this, method, value);
-            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + method + " has no receiver");
+            if (!Engine.Broadcast(this, method, value) && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + method + " has no receiver");
         }
 
         public static GameObject Find(string path)
