@@ -113,6 +113,12 @@ public class GameTests
         Player.Command("wait 2");
     }
 
+    // Drops the item on the target, as NGUI's drag-drop does when the finger lifts.
+    static void Drop(GameObject item, GameObject target)
+    {
+        Player.Command("call " + Engine.PathOf(item) + " OnDragDropRelease " + Engine.PathOf(target));
+    }
+
     // Opens the intellect games of day 1 and moves to the game at that place of the day's list.
     static T OpenMiniGame<T>(int index) where T : GameBaseContral
     {
@@ -170,7 +176,7 @@ public class GameTests
         {
             string wanted = i == 0 ? game.itemList[1].textureName : game.itemList[i == 1 ? 0 : 2].textureName;
             MemorySortDragItem drag = game.dragList.First(d => d.textureName == wanted);
-            Player.Command("call " + Engine.PathOf(drag.gameObject) + " OnDragDropRelease " + Engine.PathOf(game.containerList[i].gameObject));
+            Drop(drag.gameObject, game.containerList[i].gameObject);
         }
         Player.Command("call MemorySort(Clone) CheckAnswer");
         Player.Command("wait 1");
@@ -189,13 +195,13 @@ public class GameTests
         LookingShadowMainContral game = OpenMiniGame<LookingShadowMainContral>(6);
         ShadowQuestion question = game.nowInitQuestion.GetComponent<ShadowQuestion>();
         ShadowDragItem wrong = question.dragItemList.First(d => d.sprite.sprite2D.name != question.containerList[0].sprite.sprite2D.name);
-        Player.Command("call " + Engine.PathOf(wrong.gameObject) + " OnDragDropRelease " + Engine.PathOf(question.containerList[0].gameObject));
+        Drop(wrong.gameObject, question.containerList[0].gameObject);
         Assert.False(question.containerList[0].isRight);
         Assert.Equal(question.transform, wrong.transform.parent);
         foreach (ShadowContainer container in question.containerList)
         {
             ShadowDragItem right = question.dragItemList.First(d => d.sprite.sprite2D.name == container.sprite.sprite2D.name);
-            Player.Command("call " + Engine.PathOf(right.gameObject) + " OnDragDropRelease " + Engine.PathOf(container.gameObject));
+            Drop(right.gameObject, container.gameObject);
         }
         Assert.True(question.containerList.All(c => c.isRight));
         Player.Command("wait 3");
@@ -211,10 +217,10 @@ public class GameTests
         Player.Command("wait 8");
         InterestingLiteracyContainer first = game.containerList[0];
         InterestingLiteracyDragItem wrong = game.containerList.First(c => c.item.type != first.item.type).dragItem;
-        Player.Command("call " + Engine.PathOf(wrong.gameObject) + " OnDragDropRelease " + Engine.PathOf(first.gameObject));
+        Drop(wrong.gameObject, first.gameObject);
         Assert.False(first.isRight);
         foreach (InterestingLiteracyContainer container in game.containerList)
-            Player.Command("call " + Engine.PathOf(container.dragItem.gameObject) + " OnDragDropRelease " + Engine.PathOf(container.gameObject));
+            Drop(container.dragItem.gameObject, container.gameObject);
         Assert.True(game.containerList.All(c => c.isRight));
         Player.Command("wait 3");
         Assert.Contains("ScoresWindow(Clone)", Player.Screen());
@@ -226,15 +232,15 @@ public class GameTests
     {
         GameServer server = World.Play("SZ1001", "123456");
         GroupingMainContral game = OpenMiniGame<GroupingMainContral>(4);
-        string basket = Engine.PathOf(game.dragContainers[0]);
+        GameObject basket = game.dragContainers[0];
         List<DragItemType> items = game.dragItems.Select(d => d.GetComponent<DragItemType>()).ToList();
         DragItemType wrong = items.First(i => i.type != "红");
-        Player.Command("call " + Engine.PathOf(wrong.gameObject) + " OnDragDropRelease " + basket);
-        Player.Command("call " + Engine.PathOf(items.First(i => i.type == "红").gameObject) + " OnDragDropRelease " + basket);
-        Player.Command("call " + Engine.PathOf(items.Where(i => i.type == "红").ElementAt(1).gameObject) + " OnDragDropRelease " + basket);
+        Drop(wrong.gameObject, basket);
+        Drop(items.First(i => i.type == "红").gameObject, basket);
+        Drop(items.Where(i => i.type == "红").ElementAt(1).gameObject, basket);
         Assert.Equal(0, game.nowStep);
         Assert.Equal(wrong.position.transform, wrong.transform.parent);
-        Player.Command("call " + Engine.PathOf(items.Where(i => i.type == "红").ElementAt(2).gameObject) + " OnDragDropRelease " + basket);
+        Drop(items.Where(i => i.type == "红").ElementAt(2).gameObject, basket);
         Player.Command("wait 3");
         Assert.Contains("ScoresWindow(Clone)", Player.Screen());
         server.Stop();
