@@ -82,9 +82,8 @@ public class associateCardStudyContral : studyContralBase
         // becomes list index 2.
         int nowCharacterIndex=int.Parse(GetCharacterIndex(nowCharacter))-1;
         int i=0;
-        // The list is assigned to while it is enumerated; this works because only the value at an
-        // existing index changes, not the count.
-        foreach(StudyCharacterButtonContral.State state in buttonStates)
+        // A copy is enumerated, since the list is assigned to inside the loop.
+        foreach(StudyCharacterButtonContral.State state in buttonStates.ToArray())
         {
             if(state==StudyCharacterButtonContral.State.studying)
             {

@@ -68,7 +68,7 @@ public class flashCardStudyContral : studyContralBase
 	{
 		int nowIndex = int.Parse(GetCharacterIndex(nowCharacter)) - 1;
 		int forIndex = 0;
-		foreach (StudyCharacterButtonContral.State stata in buttonStates)
+		foreach (StudyCharacterButtonContral.State stata in buttonStates.ToArray())
 		{
 			if (stata == StudyCharacterButtonContral.State.studying)
 			{

@@ -76,7 +76,7 @@ public class mainStudyContral : studyContralBase
 		// A character that is not found gives an index of -1.
 		int nowIndex = int.Parse(GetCharacterIndex(nowCharacter)) - 1;
 		int forIndex = 0;
-		foreach (StudyCharacterButtonContral.State stata in buttonStates)
+		foreach (StudyCharacterButtonContral.State stata in buttonStates.ToArray())
 		{
 			if (stata == StudyCharacterButtonContral.State.studying)
 			{

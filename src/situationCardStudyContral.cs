@@ -68,7 +68,7 @@ public class situationCardStudyContral : studyContralBase {
 		int nowIndex=int.Parse(GetCharacterIndex(nowCharacter))-1;
 
 		int index=0;
-		foreach(StudyCharacterButtonContral.State state in buttonStates){
+		foreach(StudyCharacterButtonContral.State state in buttonStates.ToArray()){
 
 			// At most one button stays studying: the previous one is marked learned before the new
 			// one is set.

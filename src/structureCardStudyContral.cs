@@ -78,7 +78,7 @@ public class structureCardStudyContral : studyContralBase
         int forIndex = 0;
         // Any earlier "studying" entry becomes "learned" before the current one is marked, so at
         // most one entry is "studying".
-        foreach (StudyCharacterButtonContral.State stata in buttonStates)
+        foreach (StudyCharacterButtonContral.State stata in buttonStates.ToArray())
         {
             if (stata == StudyCharacterButtonContral.State.studying)
             {

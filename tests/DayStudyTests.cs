@@ -16,17 +16,17 @@ public class DayStudyTests
         Assert.Equal(1, list.nowPage);
         Assert.Contains("window/page: \"1/1\"", Player.Screen());
         Assert.Equal(3, list.buttonList.Count);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
-    public void LaterDayIsLockedAndPaidDayAsksANonVipToUpgrade()
+    public void LaterDayIsLockedAndAPaidDayOpensItsCardsButAsksANonVipToUpgradeForTheRest()
     {
         GameServer server = World.Play("SZ1001", "123456");
         Player.Command("call mainCamera ShowDayList");
         Player.Command("call DayButton(Clone)[2] ShowDayContent");
         Assert.Contains("DayLockedDialog(Clone)", Player.Screen());
-        server.Stop();
+        World.Done(server);
 
         server = World.Play("SZ1002", "654321");
         Player.Command("call mainCamera ShowDayList");
@@ -34,7 +34,9 @@ public class DayStudyTests
         Player.Command("call associateButton StartAssociateCardStudy");
         Assert.Contains("UpdateWindowWithExperience(Clone)", Player.Screen());
         Assert.Equal(GlobalStaticParameter.SCENE_MAIN, Application.loadedLevelName);
-        server.Stop();
+        Player.Command("call cardButton StartCardStudy");
+        Assert.Contains("characterCard/cardText: \"山\"", Player.Screen());
+        World.Done(server);
     }
 
     [Fact]
@@ -56,7 +58,7 @@ public class DayStudyTests
         Assert.Contains("DayContentObject(Clone)/window/cardButton", Player.Screen());
         Assert.Equal("1", World.Students().StudyTask.StudyState);
         Assert.Equal("", World.Students().StudyTask.TodayTask);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -78,6 +80,6 @@ public class DayStudyTests
         Assert.Equal(440f, read[1, 2].X);
         Assert.Equal(350f, read[2, 1].Y);
         Assert.Null(read[3, 0]);
-        server.Stop();
+        World.Done(server);
     }
 }

@@ -43,7 +43,7 @@ public class GameTests
         Assert.Equal(stars, (int)server.Data["students"][0]["DayStars"]["1"]);
         Player.Command("call ScoresWindow(Clone) Continue");
         Assert.True(Player.Find("phraseGame").activeSelf);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -68,7 +68,7 @@ public class GameTests
         Assert.Equal("人", sentence.nowCharacter.Source);
         Answer<SentenceSectButtonContral>(sentence, true);
         Assert.Equal("口", sentence.nowCharacter.Source);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -103,7 +103,7 @@ public class GameTests
         string screen = Player.Screen();
         Assert.True(screen.Contains("gameMain/gameCount: \"1\""), screen);
         Assert.True(screen.Contains("window/recentGame: \"记忆力翻牌\""), screen);
-        server.Stop();
+        World.Done(server);
     }
 
     static void Flip(MemoryflopCard a, MemoryflopCard b)
@@ -148,7 +148,7 @@ public class GameTests
         Player.Command("call FindSame(Clone) CheckClick " + Engine.PathOf(right.gameObject));
         Player.Command("wait 2");
         Assert.Equal(1, game.nowStep);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -164,7 +164,7 @@ public class GameTests
         Player.Command("call DescriptionCorrespondence(Clone) CheckAnswerWithObj " + Engine.PathOf(right.gameObject));
         Player.Command("wait 2");
         Assert.Equal("红红的太阳", game.desLabel.text);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -185,7 +185,7 @@ public class GameTests
         Assert.Equal("checkMark(Clone)", game.itemList[2].mark.name);
         Player.Command("wait 3");
         Assert.Equal(1, game.nowStep);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -206,7 +206,7 @@ public class GameTests
         Assert.True(question.containerList.All(c => c.isRight));
         Player.Command("wait 3");
         Assert.Contains("ScoresWindow(Clone)", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -224,7 +224,7 @@ public class GameTests
         Assert.True(game.containerList.All(c => c.isRight));
         Player.Command("wait 3");
         Assert.Contains("ScoresWindow(Clone)", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -243,7 +243,7 @@ public class GameTests
         Drop(items.Where(i => i.type == "红").ElementAt(2).gameObject, basket);
         Player.Command("wait 3");
         Assert.Contains("ScoresWindow(Clone)", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -257,6 +257,6 @@ public class GameTests
         Player.Command("tap rightPic/q1(Clone)/clicks/diff2");
         Player.Command("wait 3");
         Assert.Contains("ScoresWindow(Clone)", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 }

@@ -19,7 +19,7 @@ public class ParentTests
         Assert.Contains("window/learning: \"天\"", screen);
         Player.Command("call ShowAllButton(Clone) OnClick");
         Assert.Equal(3, Player.Find("ShowAllProficiencyWindow(Clone)/grid").transform.childCount);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -38,7 +38,7 @@ public class ParentTests
         Assert.Contains("AchievementWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", screen);
         Assert.Contains("AchievementNewWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", screen);
         Assert.Empty(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_MISSION).GetComponent<MissionManager>().newAchievementList);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -52,7 +52,7 @@ public class ParentTests
         Player.Command("call OrderItem(Clone) DeleteOrder");
         Assert.DoesNotContain("orderGrid/OrderItem(Clone)", Player.Screen());
         Assert.Empty(server.Data["orders"]);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -74,7 +74,7 @@ public class ParentTests
         Player.Command("call GoodDetail(Clone) Buy");
         Assert.Equal("2", (string)server.Data["orders"].Last()["State"]);
         Assert.False(World.Students().IsVIPWithOutLog);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -86,7 +86,7 @@ public class ParentTests
         Player.Command("call messageButton ShowMessageWindow");
         Player.Command("call SystemMessageItem(Clone) ShowContent");
         Assert.Contains("messageButton/newMessageNum: \"2\"", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -107,7 +107,7 @@ public class ParentTests
         Assert.Contains("UpdateWindow(Clone)", Player.Screen());
         Player.Command("call cacheButton ClearDown");
         Assert.Empty(sql.Query<Downloadlog>("select * from Downloadlog"));
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -125,6 +125,6 @@ public class ParentTests
         Player.Command("wait 5");
         SimpleSQLManager sql = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<SimpleSQLManager>();
         Assert.True(sql.Query<Downloadlog>("select * from Downloadlog").Count >= 9, string.Join("\n", log.ToString().Split((char)10).Where(l => !l.StartsWith("System.Coll")).Take(40)));
-        server.Stop();
+        World.Done(server);
     }
 }

@@ -12,14 +12,14 @@ public class PinyinTests
         string screen = Player.Screen();
         Assert.Contains("PinyinDayItem(Clone)/CanStudy: \"可以学\"", screen);
         Assert.Contains("PinyinDayItem(Clone)/CantStudy: \"未解锁\"", screen);
-        server.Stop();
+        World.Done(server);
 
         server = World.Play("SZ1002", "654321");
         Player.Command("call mainCamera ShowPinyin");
         Assert.Contains("PinyinDayItem(Clone)/isChargeFlag: \"VIP\"", Player.Screen());
         Player.Command("call PinyinDayItem(Clone)[1] ShowDayContentWindow");
         Assert.Contains("UpdateWindow(Clone)", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -50,6 +50,6 @@ public class PinyinTests
         Assert.Equal(GlobalStaticParameter.SCENE_MAIN, Application.loadedLevelName);
         Assert.Contains("PinyinDayListWindow(Clone)", Player.Screen());
         Assert.Equal("2", World.Students().PinyinStudyTask.DayId);
-        server.Stop();
+        World.Done(server);
     }
 }

@@ -14,7 +14,7 @@ public class ReadingTests
         Assert.Contains("DictCharacter(Clone)/zi[8]: \"火\"", Player.Screen());
         Player.Command("call DictWindow(Clone) Next");
         Assert.Equal(1, dict.nowPage);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -27,7 +27,7 @@ public class ReadingTests
         string screen = Player.Screen();
         Assert.Contains("\"小白兔\"", screen);
         Assert.DoesNotContain("\"静夜思\"", screen);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -44,7 +44,7 @@ public class ReadingTests
         Assert.Equal(System.Convert.ToBase64String(wav), (string)server.Data["records"]["SZ1001"]["1"]);
         Player.Command("call replay PlayRecord");
         Assert.True(Player.Find("replay").GetComponent<AudioSource>().isPlaying);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -56,7 +56,7 @@ public class ReadingTests
         Player.Command("call ReadBookButton(Clone) DownloadRead");
         Assert.Contains("UpdateWindow(Clone)", Player.Screen());
         Assert.Equal(GlobalStaticParameter.SCENE_MAIN, Application.loadedLevelName);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -73,6 +73,6 @@ public class ReadingTests
         Player.Command("call mainCamera ReturnToMain");
         Assert.Equal(GlobalStaticParameter.SCENE_MAIN, Application.loadedLevelName);
         Assert.Contains("ReadListObject(Clone)", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 }

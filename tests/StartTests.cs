@@ -18,7 +18,7 @@ public class StartTests
         Player.Start(server.Address, dir);
         Assert.True(World.Students().IsLoginWithOutLogin);
         Assert.Equal("SZ1001", World.Students().Student.Sid);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -31,7 +31,7 @@ public class StartTests
         Assert.False(World.Students().IsLoginWithOutLogin);
         Assert.Contains("\"密码错误\"", Player.Screen());
         Assert.Contains("LoginWindow(Clone)/sidInput", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -47,7 +47,7 @@ public class StartTests
         Assert.Contains("VersionWindow(Clone)/window/newVersionNum: \"1.0.1\"", Player.Screen());
         Player.Command("tap VersionWindow(Clone)/window/updateButton");
         Assert.Contains("http://" + server.Address + "/download", Application.OpenedUrls);
-        server.Stop();
+        World.Done(server);
     }
 
     [Fact]
@@ -58,6 +58,6 @@ public class StartTests
         Assert.DoesNotContain("RestWindow(Clone)", Player.Screen());
         Player.Command("wait 31");
         Assert.Contains("RestWindow(Clone)/window/message", Player.Screen());
-        server.Stop();
+        World.Done(server);
     }
 }

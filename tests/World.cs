@@ -1,6 +1,7 @@
 // Test helper: a fresh engine world with its own data folder under the temp directory.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -14,7 +15,15 @@ public static class World
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Application.DataRoot = dir;
+        Debug.Errors.Clear();
         return dir;
+    }
+
+    /// <summary>Stops the server; the test fails if the code it drove logged an error or exception.</summary>
+    public static void Done(GameServer server)
+    {
+        server.Stop();
+        Assert.True(Debug.Errors.Count == 0, Debug.Errors.Count + " logged, the first: " + Debug.Errors.FirstOrDefault());
     }
 
     /// <summary>Starts the server stand-in on a free port and points the client at it.</summary>

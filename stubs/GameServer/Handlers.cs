@@ -143,7 +143,6 @@ public partial class GameServer
                 {
                     JObject day = Find("days", Get(form, "dayId"));
                     if (day == null) return Refuse("没有这一天");
-                    if ((string)day["IsCharge"] == "1" && !IsVip(student)) return Refuse("请升级VIP");
                     return Ok(new JObject { ["DayId"] = day["Id"], ["TodayTask"] = Characters(day["TodayTask"]), ["SituationTask"] = Characters(day["SituationTask"]) });
                 }
             case "getDictCharacterList": return Ok(new JArray(List("dictCharacters").Where(c => (string)c["Bid"] == Get(form, "bid"))));

@@ -22,8 +22,10 @@ namespace UnityEngine
         public static TextWriter Output = Console.Error;
         public static void Log(object message) { Output.WriteLine(message); }
         public static void LogWarning(object message) { Output.WriteLine("warning: " + message); }
-        public static void LogError(object message) { Output.WriteLine("error: " + message); }
-        public static void LogException(Exception e) { Output.WriteLine("exception: " + e); }
+        /// <summary>What was logged as an error or exception, oldest first; a test clears it.</summary>
+        public static readonly List<string> Errors = new List<string>();
+        public static void LogError(object message) { Errors.Add("error: " + message); Output.WriteLine(Errors[Errors.Count - 1]); }
+        public static void LogException(Exception e) { Errors.Add("exception: " + e); Output.WriteLine(Errors[Errors.Count - 1]); }
     }
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
