@@ -3,7 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 /// <summary>
 /// The main asset of a write bundle: a character's strokes in order. PlayAll shows them one after
-/// another, PlayCombos adds the next stroke and PlayCombosStart starts again from none.
+/// another, PlayCombos adds the next stroke, PlayCombosToStart takes the last one back,
+/// PlayAllCombosWithoutStruct shows them all at once and PlayCombosStart starts again from none.
 /// </summary>
 public class WriteSequenceWithStructrue : MonoBehaviour
 {
@@ -24,7 +25,7 @@ public class WriteSequenceWithStructrue : MonoBehaviour
 
     IEnumerator PlayStrokes()
     {
-        PlayCombosStart();
+        ShowStrokes(0);
         while (nowIndex < strokes.Count)
         {
             PlayCombos();
@@ -41,13 +42,31 @@ public class WriteSequenceWithStructrue : MonoBehaviour
         }
     }
 
+    public void PlayCombosToStart()
+    {
+        StopCoroutine("PlayStrokes");
+        ShowStrokes(Mathf.Max(0, nowIndex - 1));
+    }
+
+    public void PlayAllCombosWithoutStruct()
+    {
+        StopCoroutine("PlayStrokes");
+        ShowStrokes(strokes.Count);
+    }
+
     public void PlayCombosStart()
     {
         StopCoroutine("PlayStrokes");
-        nowIndex = 0;
-        foreach (GameObject stroke in strokes)
+        ShowStrokes(0);
+    }
+
+    // Shows the first count strokes and hides the rest.
+    void ShowStrokes(int count)
+    {
+        nowIndex = count;
+        for (int i = 0; i < strokes.Count; i++)
         {
-            stroke.SetActive(false);
+            strokes[i].SetActive(i < count);
         }
     }
 }

@@ -52,12 +52,129 @@ public class DayStudyTests
         Assert.Contains("characterWindow/characterText: \"人\"", Player.Screen());
         Player.Command("call study Next");
         Player.Command("call study Next");
-        Assert.Contains("questionObj/question", Player.Screen());
+        Assert.Contains("questionObj/question: \"rén\"", Player.Screen());
+        GameObject right = Engine.AllObjects().First(g => g.name == "DecernVoiceCharacterButton(Clone)" && g.GetComponent<DecernVoiceCharacterButtonContral>().Character.Source == "人");
+        right.SendMessage("SendSelf");
+        Player.Command("wait 1");
+        Assert.True(right.GetComponentInChildren<ShowRightMarkAnimation>().mark.fillAmount >= 1);
         Player.Command("call study Next");
         Assert.Equal(GlobalStaticParameter.SCENE_MAIN, Application.loadedLevelName);
         Assert.Contains("DayContentObject(Clone)/window/cardButton", Player.Screen());
         Assert.Equal("1", World.Students().StudyTask.StudyState);
         Assert.Equal("", World.Students().StudyTask.TodayTask);
+        for (int again = 0; again < 2; again++)
+        {
+            Player.Command("call cardButton StartCardStudy");
+            for (int step = 0; step < 4; step++) Player.Command("call study Next");
+        }
+        Assert.Single(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_MISSION).GetComponent<MissionManager>().newAchievementList);
+        World.Done(server);
+    }
+
+    // Logs SZ1001 in, opens day 1 and presses the study button.
+    static GameServer Study(string button, string method)
+    {
+        GameServer server = World.Play("SZ1001", "123456");
+        Player.Command("call mainCamera ShowDayList");
+        Player.Command("call DayButton(Clone) ShowDayContent");
+        Player.Command("call " + button + " " + method);
+        return server;
+    }
+
+    [Fact]
+    public void FlashCardsMoveOnByThemselvesAndEachStepTakesAnotherPick()
+    {
+        GameServer server = Study("cardButton", "StartCardStudy");
+        Player.Command("wait 8");
+        Assert.Contains("flashStep/characterCard/cardText: \"口\"", Player.Screen());
+        Player.Command("call StudyCharacterButton(Clone)[2] LoadAssetBundle");
+        Player.Command("call StudyCharacterButton(Clone)[2] LoadAssetBundle");
+        Assert.Contains("flashStep/characterCard/cardText: \"大\"", Player.Screen());
+        Player.Command("call study Next");
+        Player.Command("call StudyCharacterButton(Clone)[1] LoadAssetBundle");
+        Assert.Contains("characterWindow/characterText: \"口\"", Player.Screen());
+        World.Done(server);
+    }
+
+    [Fact]
+    public void ReadingYourselfRetriesSilenceAndPassesAVoice()
+    {
+        GameServer server = Study("cardButton", "StartCardStudy");
+        Player.Command("call study Next");
+        Player.Command("call study Next");
+        Player.Command("wait 10");
+        Assert.Contains("followStep/followStepLabel: \"3/3\"", Player.Screen());
+        Player.Command("call followStep ReadSelf");
+        Player.Command("wait 8");
+        Assert.Contains("followStep/followStepLabel: \"1/3\"", Player.Screen());
+        string voice = System.IO.Path.Combine(Application.DataRoot, "voice.wav");
+        System.IO.File.WriteAllBytes(voice, Wav(11025 * 2));
+        Player.Command("record " + voice);
+        Player.Command("wait 10");
+        Assert.Contains("followStep/followStepLabel: \"2/3\"", Player.Screen());
+        World.Done(server);
+    }
+
+    // A mono 16-bit WAV at 11025 Hz holding a tone of the given number of samples.
+    static byte[] Wav(int samples)
+    {
+        System.IO.MemoryStream wav = new System.IO.MemoryStream();
+        System.IO.BinaryWriter w = new System.IO.BinaryWriter(wav);
+        w.Write("RIFF".ToCharArray()); w.Write(36 + samples * 2); w.Write("WAVEfmt ".ToCharArray());
+        w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(11025); w.Write(22050); w.Write((short)2); w.Write((short)16);
+        w.Write("data".ToCharArray()); w.Write(samples * 2);
+        for (int i = 0; i < samples; i++) w.Write((short)(8000 * System.Math.Sin(i * 0.1)));
+        return wav.ToArray();
+    }
+
+    [Fact]
+    public void AssociateCardAddsThePhrasesThenTheSentence()
+    {
+        GameServer server = Study("associateButton", "StartAssociateCardStudy");
+        Player.Command("call phraseShowButton ChangeContent");
+        Player.Command("wait 10");
+        string screen = Player.Screen();
+        Assert.Contains("phraseGrid/PhraseButton(Clone)[1]: \"人口\"", screen);
+        Assert.Contains("associateWindow/sentence: \"[000000]我们一起学[ff0000]人[-]字。[-]\"", screen);
+        Player.Command("call StudyCharacterButton(Clone)[1] LoadAssetBundle");
+        Player.Command("call StudyCharacterButton(Clone)[2] LoadAssetBundle");
+        Assert.Contains("associateWindow/characterText: \"大\"", Player.Screen());
+        World.Done(server);
+    }
+
+    [Fact]
+    public void StructureCardPlaysEveryStrokeAndStepsThemBackAndForth()
+    {
+        GameServer server = Study("structureButton", "StartStructureCardStudy");
+        Player.Command("call player PlayAllChild");
+        Player.Command("wait 1");
+        Assert.Contains("write(Clone)/stroke3", Player.Screen());
+        Player.Command("call player PlayCombosStartToChild");
+        Assert.DoesNotContain("write(Clone)/stroke3", Player.Screen());
+        Assert.Contains("write(Clone)/stroke2", Player.Screen());
+        Player.Command("call player PlayCombosStartChild");
+        Assert.DoesNotContain("write(Clone)/stroke1", Player.Screen());
+        Player.Command("call player PlayCombosToEndChild");
+        Assert.Contains("write(Clone)/stroke3", Player.Screen());
+        Player.Command("call StudyCharacterButton(Clone)[1] LoadAssetBundle");
+        Player.Command("call StudyCharacterButton(Clone)[2] LoadAssetBundle");
+        Assert.Contains("structureWindow/characterText: \"大\"", Player.Screen());
+        World.Done(server);
+    }
+
+    [Fact]
+    public void SituationCardReadsEachCharactersOwnSentenceThenShowsPlay()
+    {
+        GameServer server = Study("situationButton", "StartSituationCardStudy");
+        Player.Command("wait 6");
+        Player.Command("call situationWindow PlaySentence");
+        Player.Command("wait 3");
+        Assert.Contains("situation(Clone)/sentence/key: \"[000000][ff0000]人[-][-]\"", Player.Screen());
+        Assert.Contains("situationWindow/playButton", Player.Screen());
+        Player.Command("call StudyCharacterButton(Clone)[1] LoadAssetBundle");
+        Player.Command("wait 6");
+        Assert.Contains("situation(Clone)/sentence: \"[000000]我们一起学[efefef]口[-]字。[-]\"", Player.Screen());
+        Assert.DoesNotContain("situationWindow/playButton", Player.Screen());
         World.Done(server);
     }
 

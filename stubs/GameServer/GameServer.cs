@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -98,11 +99,25 @@ public partial class GameServer
         return "['" + parts[2] + "']['" + Path.GetFileNameWithoutExtension(parts[3]) + "']";
     }
 
-    // /bundles/<template>/<name>.unity3d is the prefab description bundles/<template>.json.
+    // The data list whose item a bundle of the template shows: the one whose Id ends its name.
+    static readonly Dictionary<string, string> ItemLists = new Dictionary<string, string> { ["situation"] = "characters", ["poem"] = "poems", ["read"] = "reads" };
+
+    // /bundles/<template>/<name>.unity3d is the prefab description bundles/<template>.json, each
+    // "{{Field}}" in it filled with that field of the bundle's data item.
     byte[] Bundle(string path)
     {
-        string file = Path.Combine(folder, "bundles", path.Split('/')[2] + ".json");
-        return File.Exists(file) ? File.ReadAllBytes(file) : null;
+        string[] parts = path.Split('/');
+        string file = Path.Combine(folder, "bundles", parts[2] + ".json");
+        if (!File.Exists(file)) return null;
+        string text = File.ReadAllText(file);
+        if (ItemLists.TryGetValue(parts[2], out string list))
+        {
+            JObject item;
+            lock (gate) item = Find(list, Regex.Match(parts[3], @"(\d+)\.unity3d$").Groups[1].Value);
+            if (item == null) return null;
+            text = Regex.Replace(text, @"\{\{(.+?)\}\}", m => JsonConvert.ToString((string)item.SelectToken(m.Groups[1].Value)).Trim('"'));
+        }
+        return Encoding.UTF8.GetBytes(text);
     }
 
     // The form's names and values, decrypted with the client's key; a binary part goes to file.

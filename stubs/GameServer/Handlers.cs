@@ -251,10 +251,11 @@ public partial class GameServer
                 {
                     string type = Get(form, "type");
                     JObject missions = (JObject)student["Missions"];
-                    missions[type] = (int)(missions[type] ?? 0) + Get(form, "id").Split(',').Length;
+                    // Each id counts once for a mission type, however often it is sent.
+                    missions[type] = new JArray(((missions[type] as JArray) ?? new JArray()).Select(i => (string)i).Union(Get(form, "id").Split(',', StringSplitOptions.RemoveEmptyEntries)));
                     JArray earned = new JArray();
                     foreach (JObject a in List("achievements").Children<JObject>())
-                        if ((string)a["Mission"] == type && (int)missions[type] >= (int)a["Count"] && !student["Achievements"].Any(t => (string)t == (string)a["Id"]))
+                        if ((string)a["Mission"] == type && ((JArray)missions[type]).Count >= (int)a["Count"] && !student["Achievements"].Any(t => (string)t == (string)a["Id"]))
                         {
                             ((JArray)student["Achievements"]).Add(a["Id"]);
                             earned.Add(new JObject { ["RefId"] = a["Id"], ["Type"] = type });

@@ -71,6 +71,7 @@ public static class Player
             case "type": Find(words[1]).GetComponent<UIInput>().value = line.Trim().Split(new[] { ' ' }, 3)[2]; break;
             case "draw": Draw(line.Trim().Split(' ').Skip(1)); break;
             case "wait": Settle(float.Parse(words[1])); return;
+            case "record": Microphone.NextRecording = words.Length > 1 ? words[1] : null; return;
             default: throw new ArgumentException("unknown command " + words[0]);
         }
         Settle(1);
