@@ -109,8 +109,8 @@ public class ScoresContral : MonoBehaviour {
 	public void CalculateScores(){
 		int scores = CalculateScoresCount();
 		int count = 0;
-		// Here only a score from 101 to 300 earns stars (3). Anything else adds none.
-		if(scores > 100 && scores <= 300){
+		// Here a score above 100 earns stars (3). Anything else adds none.
+		if(scores > 100){
 			count = 3;
 		}
 		RemoveStars();

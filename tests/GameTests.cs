@@ -41,6 +41,10 @@ public class GameTests
         int stars = Player.Find("ScoresWindow(Clone)").GetComponent<ScoresWindowContral>().num;
         Assert.True(stars > 0);
         Assert.Equal(stars, (int)server.Data["students"][0]["DayStars"]["1"]);
+        Assert.NotEqual("0", Player.Find("characterVoiceGameScoresLabel").GetComponent<UILabel>().text);
+        Player.Command("wait 4");
+        Assert.Equal(stars.ToString(), Player.Find("ScoresWindow(Clone)/window/starsNum").GetComponent<UILabel>().text);
+        Assert.Contains("ScoresWindow(Clone)/window/star1/star1(Clone)", Player.Screen());
         Player.Command("call ScoresWindow(Clone) Continue");
         Assert.True(Player.Find("phraseGame").activeSelf);
         World.Done(server);
@@ -80,24 +84,35 @@ public class GameTests
         Player.Command("wait 1");
         Player.Command("call intellectButton StartIntellectGame");
         Player.Command("call miniGames StartGame");
-        Player.Command("wait 4");
+        Player.Command("wait 2");
         MemoryflopMainContral game = Player.Find("Memoryflop(Clone)").GetComponent<MemoryflopMainContral>();
         MemoryflopCard[] cards = game.GetComponentsInChildren<MemoryflopCard>();
         Assert.Equal(8, cards.Length);
-        MemoryflopCard first = cards[0], other = cards.First(c => c.cardSprite.name != first.cardSprite.name);
-        Flip(first, other);
-        Assert.Equal(0, game.rightCount);
-        foreach (string name in cards.Select(c => c.cardSprite.name).Distinct().ToList())
+        MemoryflopCard first = cards[0], twin = cards.First(c => c != first && c.cardSprite.name == first.cardSprite.name);
+        Flip(first, twin);
+        Assert.Equal(3, game.mianContral.scores.GetComponent<ScoresContral>().gameStars);
+        MemoryflopCard other = cards.First(c => c.cardSprite.name != first.cardSprite.name);
+        Flip(other, cards.First(c => c.cardSprite.name != first.cardSprite.name && c.cardSprite.name != other.cardSprite.name));
+        Assert.Equal(1, game.rightCount);
+        foreach (string name in cards.Select(c => c.cardSprite.name).Distinct().Where(n => n != first.cardSprite.name).ToList())
         {
             MemoryflopCard[] pair = cards.Where(c => c.cardSprite.name == name).ToArray();
             Flip(pair[0], pair[1]);
         }
         Assert.Equal(4, game.rightCount);
-        Assert.Contains("ScoresWindow(Clone)", Player.Screen());
+        Assert.NotEqual("0", Player.Find("scores/scoresLabel").GetComponent<UILabel>().text);
+        int stars = Player.Find("ScoresWindow(Clone)").GetComponent<ScoresWindowContral>().num;
+        Assert.True(stars > 0);
+        Player.Command("wait 4");
+        Assert.Equal(stars.ToString(), Player.Find("ScoresWindow(Clone)/window/starsNum").GetComponent<UILabel>().text);
         Assert.Contains(server.Data["students"][0]["AbilityStatistics"], a => (string)a["AbilityType"] == "Memoryflop");
         Player.Command("call ScoresWindow(Clone) Continue");
         Player.Command("wait 3");
         Assert.Equal("2/8", Player.Find("miniStep").GetComponent<UILabel>().text);
+        Player.Command("call miniGames Home");
+        Player.Command("wait 1");
+        Player.Command("call intellectButton StartIntellectGame");
+        Assert.Contains("miniGames/abilityGrid/abilityGridGrid/AbilityShowItem(Clone)/abilityName: \"记忆力\"", Player.Screen());
         Player.Command("call miniGames Home");
         Player.Command("call mainCamera ParentContral");
         string screen = Player.Screen();
@@ -160,6 +175,8 @@ public class GameTests
         DescriptionCorrespondenceItem wrong = game.itemList.First(i => !i.isRight);
         Player.Command("call DescriptionCorrespondence(Clone) CheckAnswerWithObj " + Engine.PathOf(wrong.gameObject));
         Assert.Equal(0, game.nowStep);
+        Assert.NotNull(wrong.GetComponentInChildren<ShakeAnimation>().GetComponent<TweenPosition>());
+        Assert.Equal(1f, World.Field<float>(game.mianContral.scores.GetComponent<ScoresContral>(), "answerCount"));
         DescriptionCorrespondenceItem right = game.itemList.First(i => i.isRight);
         Player.Command("call DescriptionCorrespondence(Clone) CheckAnswerWithObj " + Engine.PathOf(right.gameObject));
         Player.Command("wait 2");
