@@ -34,6 +34,12 @@ public class PinyinTests
         foreach (string page in new[] { "acknowledge", "shengdiao", "spell", "write" })
         {
             Assert.True(Player.Find(page).activeSelf, page);
+            if (page == "spell") Assert.Contains("spell/spell4/spell4Phrase: \"啊哈\"", Player.Screen());
+            if (page == "write")
+            {
+                Player.Command("draw 450,350 480,380 500,400");
+                Assert.Equal(500f, World.Field<Vector2Serializable[,]>(Player.Find("rightAnim/pad").GetComponent<Write>(), "linePointss")[1, 2].X);
+            }
             Player.Command("call pinyin Next");
         }
         PinyinGameDistinguishContral game = Player.Find("distinguish").GetComponent<PinyinGameDistinguishContral>();

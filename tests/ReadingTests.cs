@@ -37,6 +37,11 @@ public class ReadingTests
         Player.Command("call mainCamera ShowPoems");
         Player.Command("call PoemItem(Clone) GetDownloadUrl");
         Assert.Contains("poem(Clone)/line1: \"床前明月光\"", Player.Screen());
+        Player.Command("call PoemListWindow(Clone) ChangeType 1");
+        Player.Command("call PoemItem(Clone)[1] GetDownloadUrl");
+        Assert.Contains("poem(Clone)/line1: \"春眠不觉晓\"", Player.Screen());
+        Player.Command("call PoemListWindow(Clone) ChangeType 1");
+        Player.Command("call PoemItem(Clone) GetDownloadUrl");
         Player.Command("call poemContent ReadSelf");
         Player.Command("wait 5");
         byte[] wav = File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "SZ1001", "Clips", "1.wav"));
@@ -70,6 +75,7 @@ public class ReadingTests
         Player.Command("call mainCamera ShowRead");
         Player.Command("call ReadBookButton(Clone) DownloadRead");
         Assert.Equal(GlobalStaticParameter.SCENE_READ, Application.loadedLevelName);
+        Assert.Contains("bookGameObject/read(Clone)/page1: \"小猫跟妈妈去钓鱼。\"", Player.Screen());
         Player.Command("call mainCamera ReturnToMain");
         Assert.Equal(GlobalStaticParameter.SCENE_MAIN, Application.loadedLevelName);
         Assert.Contains("ReadListObject(Clone)", Player.Screen());
