@@ -251,6 +251,9 @@ public class AchievementWindowContral : MonoBehaviour {
         {
             AchievementWithPage = tempAchievementWithPage;
             ShowContent();
+            // The remote data manager calls back only the later of two queries, so the popup's
+            // query may have been dropped; the achievements are local now.
+            ShowNew();
         }
     }
 

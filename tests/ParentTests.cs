@@ -10,7 +10,6 @@ public class ParentTests
     public void ParentCentreFillsGridsAndChartsFromTheServersStatistics()
     {
         GameServer server = World.Play("SZ1002", "654321");
-        Player.Command("call mainCamera ShowDict");
         Player.Command("call mainCamera ParentContral");
         string screen = Player.Screen();
         Assert.Contains("proficiency/proficiencyGrid/CharacterProficiencyItem(Clone)/characterLabel: \"人\"", screen);
@@ -31,13 +30,32 @@ public class ParentTests
         Player.Command("call mainCamera ParentContral");
         Assert.Contains("achievementButton/newFlags/newCount: \"1\"", Player.Screen());
         Player.Command("call achievementButton ShowAchievementWindow");
-        Player.Command("call AchievementWindow(Clone) Close");
-        Player.Command("call achievementButton ShowAchievementWindow");
         string screen = Player.Screen();
         Assert.Contains("AchievementWindow(Clone)/window/grid/AchievementItem(Clone)/giftSprite: sprite 礼物-1", screen);
         Assert.Contains("AchievementWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", screen);
         Assert.Contains("AchievementNewWindow(Clone)/window/grid/AchievementItem(Clone)/desLabel: \"学完第一天\"", screen);
         Assert.Empty(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_MISSION).GetComponent<MissionManager>().newAchievementList);
+        Player.Command("call AchievementNewWindow(Clone) Close");
+        string first = Player.Find("AchievementItem(Clone)[1]").GetComponent<AchievementItemContral>().Achievement.ConditionDes;
+        string second = Player.Find("AchievementItem(Clone)[2]").GetComponent<AchievementItemContral>().Achievement.ConditionDes;
+        Player.Command("call AchievementItem(Clone)[1] ShowCondition");
+        Assert.Contains("TipsWindow(Clone)/window/content: \"" + first + "\"", Player.Screen());
+        Player.Command("call AchievementItem(Clone)[2] ShowCondition");
+        Assert.DoesNotContain("TipsWindow(Clone)/window/content: \"" + first + "\"", Player.Screen());
+        Assert.Contains("TipsWindow(Clone)/window/content: \"" + second + "\"", Player.Screen());
+        World.Done(server);
+    }
+
+    [Fact]
+    public void TheWeeksAccuracyCountsOnlyTheSavesOfThisWeek()
+    {
+        GameServer server = World.Play("SZ1002", "654321");
+        Player.Command("call mainCamera ShowDayList");
+        Player.Command("call DayButton(Clone) ShowDayContent");
+        Player.Command("call cardButton StartCardStudy");
+        for (int step = 0; step < 4; step++) Player.Command("call study Next");
+        Player.Command("call mainCamera ParentContral");
+        Assert.Contains("accuracy/characterWeek: \"0%\"", Player.Screen());
         World.Done(server);
     }
 

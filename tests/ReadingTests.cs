@@ -10,8 +10,8 @@ public class ReadingTests
         GameServer server = World.Play("SZ1001", "123456");
         Player.Command("call mainCamera ShowDict");
         DictWindowContral dict = Player.Find("DictWindow(Clone)").GetComponent<DictWindowContral>();
-        Assert.Equal(9, dict.buttonList.Count);
-        Assert.Contains("DictCharacter(Clone)/zi[8]: \"火\"", Player.Screen());
+        Assert.Equal(10, dict.buttonList.Count);
+        Assert.Contains("DictCharacter(Clone)/zi[9]: \"木\"", Player.Screen());
         Player.Command("call DictWindow(Clone) Next");
         Assert.Equal(1, dict.nowPage);
         World.Done(server);

@@ -223,14 +223,12 @@ public partial class GameServer
                 }
             case "getPoemList": return Ok(List("poems"));
             case "saveCharacterStatistics":
+                // Each save is kept as its own dated record, as ability statistics are.
                 foreach (JObject s in JArray.Parse(Get(form, "characterStatistics")).Children<JObject>())
                 {
-                    JObject old = student["CharacterStatistics"].Children<JObject>().FirstOrDefault(o => (string)o["Id"] == (string)s["Id"]);
-                    if (old == null) ((JArray)student["CharacterStatistics"]).Add(old = new JObject { ["Id"] = s["Id"], ["StudyCount"] = 0, ["AnswerCount"] = 0, ["RightCount"] = 0, ["Score"] = 0, ["AnswerTime"] = 0f });
-                    foreach (string field in new[] { "StudyCount", "AnswerCount", "RightCount", "Score" }) old[field] = (int)old[field] + (int)s[field];
-                    old["AnswerTime"] = (float)old["AnswerTime"] + (float)s["AnswerTime"];
-                    old["DayId"] = Get(form, "dayId");
-                    old["CreateTime"] = Util.GetTimeStamp();
+                    s["DayId"] = Get(form, "dayId");
+                    s["CreateTime"] = Util.GetTimeStamp();
+                    ((JArray)student["CharacterStatistics"]).Add(s);
                 }
                 student["CharacterTime"] = (int)student["CharacterTime"] + 1;
                 return Ok(null);
@@ -314,7 +312,8 @@ public partial class GameServer
                 return Ok(new JObject
                 {
                     ["Sid"] = student["Sid"],
-                    ["Statistics"] = string.Join("|", student["CharacterStatistics"].Select(s => s["Id"] + ":" + s["StudyCount"] + "," + s["AnswerCount"] + "," + s["RightCount"] + "," + s["Score"]))
+                    ["Statistics"] = string.Join("|", student["CharacterStatistics"].GroupBy(s => (string)s["Id"]).Select(g =>
+                        g.Key + ":" + g.Sum(s => (int)s["StudyCount"]) + "," + g.Sum(s => (int)s["AnswerCount"]) + "," + g.Sum(s => (int)s["RightCount"]) + "," + g.Sum(s => (int)s["Score"])))
                 });
             case "getAbilityStatistics":
                 return Ok(new JObject
