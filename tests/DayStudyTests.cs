@@ -42,10 +42,7 @@ public class DayStudyTests
     [Fact]
     public void CardStudyStepsEndBackAtTheDayAndReportTheTask()
     {
-        GameServer server = World.Play("SZ1001", "123456");
-        Player.Command("call mainCamera ShowDayList");
-        Player.Command("call DayButton(Clone) ShowDayContent");
-        Player.Command("call cardButton StartCardStudy");
+        GameServer server = Study("cardButton", "StartCardStudy");
         Assert.Equal(GlobalStaticParameter.SCENE_STUDY_CARD, Application.loadedLevelName);
         Assert.Contains("flashStep/characterCard/cardText: \"人\"", Player.Screen());
         Player.Command("call study Next");
@@ -181,10 +178,7 @@ public class DayStudyTests
     [Fact]
     public void WrittenCharacterIsSavedAndReadBackStrokeForStroke()
     {
-        GameServer server = World.Play("SZ1001", "123456");
-        Player.Command("call mainCamera ShowDayList");
-        Player.Command("call DayButton(Clone) ShowDayContent");
-        Player.Command("call structureButton StartStructureCardStudy");
+        GameServer server = Study("structureButton", "StartStructureCardStudy");
         Player.Command("draw 400,300 420,320 440,340");
         Player.Command("draw 500,300 500,350");
         Write pad = Player.Find("pad").GetComponent<Write>();
