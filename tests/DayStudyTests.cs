@@ -104,24 +104,16 @@ public class DayStudyTests
         Player.Command("call followStep ReadSelf");
         Player.Command("wait 8");
         Assert.Contains("followStep/followStepLabel: \"1/3\"", Player.Screen());
+        float[] tone = new float[11025 * 2];
+        for (int i = 0; i < tone.Length; i++) tone[i] = 0.25f * (float)System.Math.Sin(i * 0.1);
+        AudioClip clip = AudioClip.Create("voice", tone.Length, 1, 11025, false, false);
+        clip.SetData(tone, 0);
         string voice = System.IO.Path.Combine(Application.DataRoot, "voice.wav");
-        System.IO.File.WriteAllBytes(voice, Wav(11025 * 2));
+        AudioSave.Save(voice, clip);
         Player.Command("record " + voice);
         Player.Command("wait 10");
         Assert.Contains("followStep/followStepLabel: \"2/3\"", Player.Screen());
         World.Done(server);
-    }
-
-    // A mono 16-bit WAV at 11025 Hz holding a tone of the given number of samples.
-    static byte[] Wav(int samples)
-    {
-        System.IO.MemoryStream wav = new System.IO.MemoryStream();
-        System.IO.BinaryWriter w = new System.IO.BinaryWriter(wav);
-        w.Write("RIFF".ToCharArray()); w.Write(36 + samples * 2); w.Write("WAVEfmt ".ToCharArray());
-        w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(11025); w.Write(22050); w.Write((short)2); w.Write((short)16);
-        w.Write("data".ToCharArray()); w.Write(samples * 2);
-        for (int i = 0; i < samples; i++) w.Write((short)(8000 * System.Math.Sin(i * 0.1)));
-        return wav.ToArray();
     }
 
     [Fact]

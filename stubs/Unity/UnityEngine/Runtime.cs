@@ -24,8 +24,9 @@ namespace UnityEngine
         public static void LogWarning(object message) { Output.WriteLine("warning: " + message); }
         /// <summary>What was logged as an error or exception, oldest first; a test clears it.</summary>
         public static readonly List<string> Errors = new List<string>();
-        public static void LogError(object message) { Errors.Add("error: " + message); Output.WriteLine(Errors[Errors.Count - 1]); }
-        public static void LogException(Exception e) { Errors.Add("exception: " + e); Output.WriteLine(Errors[Errors.Count - 1]); }
+        public static void LogError(object message) { Record("error: " + message); }
+        public static void LogException(Exception e) { Record("exception: " + e); }
+        static void Record(string line) { Errors.Add(line); Output.WriteLine(line); }
     }
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
