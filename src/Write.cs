@@ -164,7 +164,7 @@ public class Write : MonoBehaviour {
 	}
 
 	public void InitRectWithOutCharacter(){
-		if(UICamera.currentCamera!=null&&!isInit){
+		if(UICamera.currentCamera!=null){
 			area=UICamera.currentCamera.WorldToScreenPoint(gameObject.transform.TransformPoint(gameObject.GetComponent<BoxCollider>().center));
 			
 			float HightRadio=float.Parse(Screen.height.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_HEIGHT;

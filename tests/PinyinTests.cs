@@ -37,8 +37,12 @@ public class PinyinTests
             if (page == "spell") Assert.Contains("spell/spell4/spell4Phrase: \"啊哈\"", Player.Screen());
             if (page == "write")
             {
-                Player.Command("draw 450,350 480,380 500,400");
-                Assert.Equal(500f, World.Field<Vector2Serializable[,]>(Player.Find("rightAnim/pad").GetComponent<Write>(), "linePointss")[1, 2].X);
+                foreach (string syllable in new[] { "a", "o", "e" })
+                {
+                    Player.Command("draw 450,350 480,380 500,400");
+                    Assert.True(World.Field<Vector2Serializable[,]>(Player.Find("rightAnim/pad").GetComponent<Write>(), "linePointss")[1, 2]?.X == 500f, syllable);
+                    if (syllable != "e") Player.Command("call write Next");
+                }
             }
             Player.Command("call pinyin Next");
         }
