@@ -18,6 +18,10 @@ public class AbilityGridByDay : MonoBehaviour {
 
 	public void ShowContent(){
 		DayContent dayContent=GlobalParameterDict.getValue(GlobalStaticParameter.GLOBAL_NOWDAY) as DayContent;
+		// A list cached for another day is dropped, so the new day's list is requested.
+		if(dayId!=dayContent.DayId){
+			abilityStatisticsList=null;
+		}
 		dayId=dayContent.DayId;
 		if(abilityStatisticsList!=null && abilityStatisticsList.Count>0){
 			CreateAbilityValues();

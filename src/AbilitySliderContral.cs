@@ -38,7 +38,7 @@ public class AbilitySliderContral : MonoBehaviour {
 		Color color=Color.white;
 		while(slider.value<sliderTo)
 		{
-			slider.value+=Time.deltaTime*speed;
+			slider.value=Mathf.Min(slider.value+Time.deltaTime*speed,sliderTo);
 			// The red channel falls as the bar fills, so a full bar is drawn without red.
 			slider.foregroundWidget.color=new Color(color.r*(1-slider.value),color.g,color.b);
 			int textInt=Mathf.CeilToInt(slider.value*realNum/sliderTo);

@@ -121,7 +121,7 @@ public class AchievementItemContral : MonoBehaviour {
             {
                 if (child.gameObject.GetComponent<AchievementItemContral>().achievement.Id != achievement.Id)
                 {
-                    child.gameObject.GetComponent<AchievementItemContral>().RemoveCondition();
+                    child.gameObject.GetComponent<AchievementItemContral>().RemoveConditionClick();
                 }
             }
 

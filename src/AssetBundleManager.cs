@@ -38,7 +38,8 @@ public class AssetBundleManager: MonoBehaviour {
         }
 
         // A second bundle under the same key replaces the old one. The old bundle is unloaded with
-        // Unload(true), which also destroys objects loaded from it.
+        // Unload(true), which also destroys objects loaded from it; a failed load (null) or a
+        // bundle already unloaded by removeAssetBundleByKey has nothing to unload.
         if (!assetBundleDic.ContainsKey(path))
         {
             assetBundleDic.Add(path, ab);
@@ -46,7 +47,10 @@ public class AssetBundleManager: MonoBehaviour {
         else
         {
             AssetBundle oldAB = getAssetBundle(path);
-            oldAB.Unload(true);
+            if (oldAB != null)
+            {
+                oldAB.Unload(true);
+            }
             oldAB = null;
             assetBundleDic.Remove(path);
             assetBundleDic.Add(path, ab);

@@ -144,6 +144,7 @@ public class AssociateCardWindowContral : MonoBehaviour
             {
                 DestroyImmediate(ob);
             }
+            phrasesList.Clear();
         }
         else
         {

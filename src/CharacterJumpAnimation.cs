@@ -59,8 +59,9 @@ public class CharacterJumpAnimation : AnimationBase {
 
     void anim5()
     {
-        // The last step sets no callback, so finish is never reached from this chain.
         TweenScale scale = TweenScale.Begin(this.gameObject, animTime*0.15f, Vector3.one);
+        scale.callWhenFinished = "finish";
+        scale.eventReceiver = this.gameObject;
     }
 
     void finish()

@@ -16,6 +16,8 @@ public class CharacterSetStudyFlag : MonoBehaviour {
 				DayContent dayContent = con as DayContent;
 				if(studentInfoManager.StudyTask.DayId.Equals(dayContent.DayId)){
 					GlobalParameterDict.setValue("CharacterStudied",1);
+				}else{
+					GlobalParameterDict.setValue("CharacterStudied",null);
 				}
 			}else{
 				GlobalParameterDict.setValue("CharacterStudied",null);

@@ -54,6 +54,7 @@ public class ChartContral : MonoBehaviour {
 		{
 			UnityEngine.Object.Destroy(obj);
 		}
+		itemList.Clear();
 		StopCoroutine("InitChartCoroutine");
 		StartCoroutine("InitChartCoroutine");
 	}

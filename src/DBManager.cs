@@ -1057,15 +1057,15 @@ public class DBManager : MonoBehaviour {
 		output.Unit = unit.Substring(unit.IndexOf(":")+1);
 		if(output.AssetBundlePcUrl != null){
 			String AssetBundlePcUrl = Util.decryptDES(key,iv,output.AssetBundlePcUrl);
-			output.AssetBundlePcUrl = AssetBundlePcUrl.Substring(AssetBundlePcUrl.IndexOf(":")+1);
+			output.AssetBundlePcUrl = AssetBundlePcUrl;
 		}
 		if(output.AssetBundleIOSUrl != null){
 			String AssetBundleIOSUrl = Util.decryptDES(key,iv,output.AssetBundleIOSUrl);
-			output.AssetBundleIOSUrl = AssetBundleIOSUrl.Substring(AssetBundleIOSUrl.IndexOf(":")+1);
+			output.AssetBundleIOSUrl = AssetBundleIOSUrl;
 		}
 		if(output.AssetBundleAndroidUrl != null){
 			String AssetBundleAndroidUrl = Util.decryptDES(key,iv,output.AssetBundleAndroidUrl);
-			output.AssetBundleAndroidUrl = AssetBundleAndroidUrl.Substring(AssetBundleAndroidUrl.IndexOf(":")+1);
+			output.AssetBundleAndroidUrl = AssetBundleAndroidUrl;
 		}
 		return output;
 	}

@@ -37,8 +37,10 @@ public class DataRequestAPIImp : MonoBehaviour
             case "couldn't connect to host":
                 msg = "网络连接异常";
                 break;
+            default:
+                msg = "请求服务器，请稍后重试";
+                break;
         }
-        msg = "请求服务器，请稍后重试";
         if (loadingObjContral != null)
         {
             MessageCenter messageCenter = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_MESSAGE).GetComponent<MessageCenter>();
@@ -127,13 +129,18 @@ public class DataRequestAPIImp : MonoBehaviour
         yield return StartCoroutine(postData("PY001", url, form));
         if (httpRequest.error != null)
         {
-            yield return null;
+            ShowError(httpRequest.error);
+            yield break;
         }
         if (httpRequest.isDone)
         {
             string ret = httpRequest.text;
             ret = Util.decryptDES(key, iv, ret);
             Hashtable retObj = this.checkRequestResult<testModel>("PY001", System.Text.Encoding.Default.GetString(form.data), ret);
+            if (retObj == null)
+            {
+                yield break;
+            }
             testModel test = retObj["info"] as testModel;
             test.RequestTime = requestTime;
             retObj["info"] = test;
@@ -158,13 +165,18 @@ public class DataRequestAPIImp : MonoBehaviour
         yield return StartCoroutine(postData("PY001", url, form));
         if (httpRequest.error != null)
         {
-            yield return null;
+            ShowError(httpRequest.error);
+            yield break;
         }
         if (httpRequest.isDone)
         {
             string ret = httpRequest.text;
             ret = Util.decryptDES(key, iv, ret);
             Hashtable retObj = this.checkRequestResult<System.Object>("PY001", System.Text.Encoding.Default.GetString(form.data), ret);
+            if (retObj == null)
+            {
+                yield break;
+            }
             if (function != null)
             {
                 target.SendMessage(function, retObj, SendMessageOptions.DontRequireReceiver);
@@ -417,7 +429,7 @@ public class DataRequestAPIImp : MonoBehaviour
         else
         {
             form.AddField("image", "1");
-            form.AddBinaryData("imageData", pic, Util.GetTimeStamp() + "" + new System.Random().Next(0, 100), "png");
+            form.AddBinaryData("imageData", pic, Util.GetTimeStamp() + "" + new System.Random().Next(0, 100), "image/png");
         }
 
         yield return StartCoroutine(postData("SZ108", url, form));
@@ -1631,7 +1643,8 @@ public class DataRequestAPIImp : MonoBehaviour
         yield return StartCoroutine(postData("PY001", url, form));
         if (httpRequest.error != null)
         {
-            yield return null;
+            ShowError(httpRequest.error);
+            yield break;
         }
         if (httpRequest.isDone)
         {

@@ -25,7 +25,10 @@ public class DayContentObjectContral : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameObject mainMusic = GameObject.FindGameObjectWithTag("MainMusic");
-		mainMusic.GetComponent<MuteAudioSource>().SetMuteSound();
+		// Before the music object exists, StopMainMusic waits for it and mutes it.
+		if(mainMusic != null){
+			mainMusic.GetComponent<MuteAudioSource>().SetMuteSound();
+		}
 		StartCoroutine("StopMainMusic");
 		
 		dataRequestAPIImp = gameObject.GetComponent<DataRequestAPIImp>();

@@ -150,8 +150,7 @@ public class DownloadCachesWindowContral : MonoBehaviour {
 			}else{
 				IsDownding = false;
 			}
-		}else if(!dataRequestAPIImp.loadingObjContral.isLoading 
-		         && !downloadService.loadingObjContral.isLoading){
+		}else if(downloadService.loadingObjContral == null || !downloadService.loadingObjContral.isLoading){
 			IsDownding = false;
 		}
 	}

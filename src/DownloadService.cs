@@ -216,11 +216,10 @@ public class DownloadService : MonoBehaviour
             string rawUrl = SZUtil.getCharacterSituationRawUrl(character);
             Debug.Log(url);
             Debug.Log(rawUrl);
-            // A null raw URL ends the whole list at this point, not just this item. downloadedNum
-            // is not advanced for it or for any later item.
+            // A null raw URL skips just this item; downloadedNum is not advanced for it.
             if (rawUrl == null)
             {
-                yield break;
+                continue;
             }
             if (!dbManager.checkIsDownload(url, DownloadType.situation, character.AssetBundleSiVersion))
             {
@@ -248,9 +247,9 @@ public class DownloadService : MonoBehaviour
     /// </summary>
     public IEnumerator downloadUrlTexture(string url, string function)
     {
-        // Total is fixed at 1, but downloadedNum is not reset here, so a leftover count from an
-        // earlier sequence would carry into the progress ratio.
+        // Total is fixed at 1 and the count starts again from 0.
         totalDownloadNum = 1;
+        downloadedNum = 0;
         this.isDownloading = true;
         if (loadingObjContral != null)
         {
@@ -462,12 +461,11 @@ public class DownloadService : MonoBehaviour
         {
             String url = SZUtil.getCharacterGifsUrl(character);
             String rawUrl = SZUtil.getCharacterGifsRawUrl(character);
-            // The cache check and the saved record both use DownloadType.character and
-            // AssetBundleVersion. The fetch itself is passed characterEx and AssetBundleExVersion,
-            // so changing either pair alters which copy is considered current.
+            // The cache check, the fetch and the saved record all use DownloadType.character and
+            // AssetBundleVersion.
             if (!dbManager.checkIsDownload(url, DownloadType.character, character.AssetBundleVersion))
             {
-                downloadWWW = SZUtil.downloadOrLoadAssetBundleNew(url, rawUrl, character.AssetBundleExVersion, DownloadType.characterEx, false);
+                downloadWWW = SZUtil.downloadOrLoadAssetBundleNew(url, rawUrl, character.AssetBundleVersion, DownloadType.character, false);
                 while (!downloadWWW.isDone)
                 {
                     yield return null;

@@ -142,10 +142,12 @@ public class FindSameMainContral : GameBaseContral {
 		
 		answerList = Util.randomList(answerList);
 
-		// Needs at least as many answers built as there are answer slots, or the index runs past
-		// the end.
+		// Slots beyond the answers built for this question are hidden.
 		for(int j = 0; j < answersList.Count; j ++)
 		{
+			answersList[j].gameObject.SetActive(j < answerList.Count);
+			if(j >= answerList.Count)
+				continue;
 			answersList[j].mainTexture = answerList[j];
 			answersList[j].color = Color.white;
 			answersList[j].gameObject.GetComponent<BoxCollider>().enabled = true;

@@ -25,10 +25,13 @@ public class MemorySortContainerItem : MonoBehaviour {
     }
 
     /// <summary>
-    /// Throws if the slot has no drag item child.
+    /// Returns null if the slot has no drag item child.
     /// </summary>
     public string GetChildTextureName() {
         MemorySortDragItem item = GetComponentInChildren<MemorySortDragItem>();
+        if (item == null) {
+            return null;
+        }
         return item.textureName;
     }
 

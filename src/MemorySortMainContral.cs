@@ -100,7 +100,8 @@ public class MemorySortMainContral : GameBaseContral
 		AssetBundle ab = this.assetBundleManager.getAssetBundle(SZUtil.getIntellectGameUrl(this.miniGame));
 		if (ab != null) {
 			GameObject gobj = (GameObject)ab.mainAsset;
-			this.questionList = gobj.GetComponent<MemorySortPrefab>().questionList;
+			// A copy, so the loaded asset's own list does not grow on every load.
+			this.questionList = new List<MemorySortQuestion>(gobj.GetComponent<MemorySortPrefab>().questionList);
 			// The first question is appended twice. For example, a prefab with one question yields
 			// three steps.
 			this.questionList.Add(gobj.GetComponent<MemorySortPrefab>().questionList[0]);
@@ -183,7 +184,8 @@ public class MemorySortMainContral : GameBaseContral
 			}
 		}
 		for(int i = 0; i < dragList.Count; i++){
-			if(i < nowQuestion.itemList.Count){
+			// Only the tiles that ChangeStep showed for this round's count.
+			if(i < nowQuestion.itemList.Count && dragList[i].IsShow){
 				dragList[i].IsShow = true;
 				dragList[i].GetComponent<BoxCollider>().enabled = true;
 			} else {

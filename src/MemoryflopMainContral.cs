@@ -17,6 +17,8 @@ public class MemoryflopMainContral : GameBaseContral
 	public AudioClip tipClip;
 	
 	void OnEnable() {
+		// Cards queued before a disable belong to the old round.
+		checkList = new List<GameObject>();
 		InitContent ();
 		this.type = MiniGameMainContral.Type.Memoryflop;
 		base.OnEnable();

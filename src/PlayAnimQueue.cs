@@ -83,6 +83,9 @@ public class PlayAnimQueue : MonoBehaviour {
 		
 		for (int i = animList.Count-1; i>=0; i--) {
 			GameObject go = animList[i];
+			if(go.GetComponent<RemoveAtPlatform>()!=null && go.GetComponent<RemoveAtPlatform>().dontShow){
+				continue;
+			}
 			go.SetActive(true);
 			AnimationBase[] anims = go.GetComponentsInChildren<AnimationBase>();
 			foreach(AnimationBase ab in anims){

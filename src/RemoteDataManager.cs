@@ -98,8 +98,9 @@ public class RemoteDataManager : MonoBehaviour {
         TableTimestamp local = dbManager.FindTableTimestampByKey(tableName);
         // The local table is current when its timestamp is at least the remote one. For example,
         // local 100 with remote 120 means stale and a fetch; local 120 with remote 120 means the
-        // local rows are used.
-        if (local == null || local.Timestamp < remote.Timestamp)
+        // local rows are used. A table the server did not list (or no remote timestamps yet) is
+        // fetched too.
+        if (local == null || remote == null || local.Timestamp < remote.Timestamp)
         {
             return false;
         }
@@ -1069,8 +1070,8 @@ public class RemoteDataManager : MonoBehaviour {
             Debug.Log(statistics);
             // The statistics arrive as one string: entries split by '|', each entry
             // "cid:study,answer,right,score". For example, "a:3,2,1,80" gives Id "a", StudyCount
-            // 3, AnswerCount 2, RightCount 1 and Score 80.
-            string[] infos = statistics.Split('|');
+            // 3, AnswerCount 2, RightCount 1 and Score 80. An empty string holds no entries.
+            string[] infos = statistics.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
             foreach(string info in infos)
             {
                 CharacterStatistics character = new CharacterStatistics();
@@ -1167,18 +1168,17 @@ public class RemoteDataManager : MonoBehaviour {
         {
             string sid = data.Sid;
             string statistics = data.Statistics;
-            string[] infos = statistics.Split('|');
+            string[] infos = statistics.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
             foreach (string info in infos)
             {
                 AbilityStatistics ability = new AbilityStatistics();
                 // Each entry is "abilityType:gameTime,answerCount,rightCount,gameCount". The game
-                // time is read with float.Parse, which follows the current culture's decimal
-                // separator.
+                // time has a dot decimal separator, whatever the device's culture.
                 string abilitytype = info.Split(':')[0];
                 string[] datas = (info.Split(':')[1]).Split(',');
                 ability.Sid = sid;
                 ability.AbilityType = abilitytype;
-                ability.GameTime = float.Parse(datas[0]);
+                ability.GameTime = float.Parse(datas[0], System.Globalization.CultureInfo.InvariantCulture);
                 ability.AnswerCount = int.Parse(datas[1]);
                 ability.RightCount = int.Parse(datas[2]);
                 ability.GameCount = int.Parse(datas[3]);

@@ -153,7 +153,7 @@ internal static class SZUtil {
 
 	/// <summary>
 	/// Reuses the object's AudioSource or adds one, then plays the clip at path under Resources.
-	/// Stop before Play restarts a sound that is already playing. volume is never applied. A
+	/// Stop before Play restarts a sound that is already playing, at the given volume. A
 	/// missing resource leaves the clip null.
 	/// </summary>
 	public static AudioSource playSoundByResourcePath (GameObject go, string path, float volume)
@@ -165,6 +165,7 @@ internal static class SZUtil {
 		audioSource.playOnAwake = false;
 		AudioClip clip = (AudioClip)Resources.Load (path);
 		audioSource.clip = clip;
+		audioSource.volume = volume;
 		audioSource.Stop ();
 		audioSource.Play ();
 		return audioSource;
@@ -248,12 +249,11 @@ internal static class SZUtil {
 		if (GlobalStaticParameter.GLOBAL_LOGINSERVERIP == "192.168.1.6") {
 			return new WWW (rawUrl);
 		}
-		// Only the text after "Signature=" is escaped, and an '&' is put back before it. Example:
-		// "a?x=1&Signature=b+c" becomes "a?x=1&&Signature=b%2Bc". The '&' already before the split
-		// is kept, so the separator ends up doubled.
+		// Only the text after "Signature=" is escaped; the separator before it is kept. Example:
+		// "a?x=1&Signature=b+c" becomes "a?x=1&Signature=b%2Bc".
 		if (rawUrl.Contains ("Signature=")) {
 			string[] array = Regex.Split (rawUrl, "Signature=");
-			rawUrl = array [0] + "&Signature=" + WWW.EscapeURL (array [1]);
+			rawUrl = array [0] + "Signature=" + WWW.EscapeURL (array [1]);
 			return new WWW (rawUrl);
 		}
 		return new WWW (rawUrl);
@@ -313,7 +313,9 @@ internal static class SZUtil {
 		}
 		url = Util.decryptDES (GlobalStaticParameter.GLOBAL_KEY, GlobalStaticParameter.GLOBAL_IV, url);
 		url = WWW.UnEscapeURL (url);
-		string text = Path.Combine (empty, Util.getFileNameFromUrl (url).Substring (0, Util.getFileNameFromUrl (url).LastIndexOf (".")));
+		// Texture files are saved under their URL-encoded name, as downloadOrLoadAssetBundleNew does.
+		string fileName = type == DownloadService.DownloadType.texture ? Util.UrlEncode (Util.getFileNameFromUrl (url)) : Util.getFileNameFromUrl (url);
+		string text = Path.Combine (empty, fileName.Substring (0, fileName.LastIndexOf (".")));
 		if (type == DownloadService.DownloadType.poemRecord) {
 			text = Path.Combine (empty, Util.getFileNameFromUrl (url));
 		}

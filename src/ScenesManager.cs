@@ -60,8 +60,9 @@ public class ScenesManager : MonoBehaviour {
 			}else{
 				obj.SendMessage(executeMethodAfterLoad,SendMessageOptions.DontRequireReceiver);
 			}
-			// Cleared so the queued call runs only once per load.
+			// Cleared so the queued call and its parameter are used only once per load.
 			executeMethodAfterLoad = null;
+			param = null;
 		}
 
 	}

@@ -68,6 +68,7 @@ public class ScrollViewCheckBoxContral : MonoBehaviour {
 		if(checkboxNum!=viewContent.objNum){
 			checkboxNum = viewContent.objNum;
 			InitCheckBox();
+			nowValue = -1;
 		}
 		if(nowValue!=viewContent.nowIndex){
 			SetValue(viewContent.nowIndex);

@@ -21,6 +21,7 @@ public class ShadowDragItem : MonoBehaviour {
     }
 
     public void ResetDepth() {
+        sprite.depth = mdepth;
         container.sprite.depth = mCdepth;
     }
 

@@ -35,8 +35,9 @@ public class SpriteChange : MonoBehaviour {
             }
             yield return new WaitForSeconds(changeTime);
         }
-        if (isLoop) {
+        if (isLoop && spriteNameList.Count > 0) {
             // The restart goes by name, so StopCoroutine("changeSprite") can still stop the loop.
+            // An empty list has nothing to loop over.
             StartCoroutine("changeSprite");
         }
     }

@@ -29,6 +29,7 @@ public class StudentInfoManager : MonoBehaviour {
 		studentServiceList = null;
 		tableTimestampList = null;
 		studyTask = null;
+		pinyinStudyTask = null;
 		studentConfig = null;
 		characterAmount = null;
 		characterStatisticsTimeStamp = null;

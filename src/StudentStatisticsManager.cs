@@ -172,12 +172,11 @@ public class StudentStatisticsManager : MonoBehaviour {
 		abilityStartTime = Time.time;
 	}
 	/// <summary>
-	/// Returns seconds since StartAbilityCountTime and writes that elapsed value over the start
-	/// mark.
+	/// Returns seconds since StartAbilityCountTime; the start mark stays.
 	/// </summary>
 	public float EndtAbilityTime(){
-		abilityStartTime = Time.time-abilityStartTime;
-		return abilityStartTime;
+		abilityTime = Time.time-abilityStartTime;
+		return abilityTime;
 
 
 	}

@@ -136,6 +136,7 @@ public class StudyButtonContral : MonoBehaviour {
 	#region startStudy
 	public void StartCardStudy()
 	{
+		StopAllCoroutines();
 		studyButtonType = StudyButtonType.Card;
 		ShowDayContent();
 
@@ -152,8 +153,7 @@ public class StudyButtonContral : MonoBehaviour {
 	public void StartStructureCardStudy()
 	{
 		StopAllCoroutines();
-		// studyButtonType is left as it was, so this opens whatever type the button was last set
-		// to, not necessarily Structure.
+		studyButtonType = StudyButtonType.Structure;
 		ShowDayContent();
 
 	}

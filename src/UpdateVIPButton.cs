@@ -45,6 +45,8 @@ public class UpdateVIPButton : MonoBehaviour {
 
     void OnEnable()
     {
+        // A wait stopped by a disable starts again.
+        isChecing = false;
         CheckIsVip ();
     }
 

@@ -66,6 +66,7 @@ public class decernVoiceStudyContral : studyContralBase
 	void Init()
 	{
 		RemoveNowGrid();
+		nowIndex = 0;
 		dayContent = GlobalParameterDict.getValue(GlobalStaticParameter.GLOBAL_NOWDAY) as DayContent;
 		InitTempList();
 		SetStep("0");
@@ -161,9 +162,6 @@ public class decernVoiceStudyContral : studyContralBase
 
 	public void CheckClickAnswer(Character character)
 	{
-		// If the right answer is clicked again, the NextQuestion that is already waiting is
-		// dropped and restarted, so it advances only once.
-		CancelInvoke("NextQuestion");
 		foreach (GameObject itemObj in nowGridChildren)
 		{
 			Character tempCharacter = itemObj.GetComponentInChildren<DecernVoiceCharacterButtonContral>().Character;
@@ -172,6 +170,9 @@ public class decernVoiceStudyContral : studyContralBase
 				if (tempCharacter.Id == nowCharacter.Id)
 				{
 					itemObj.GetComponentInChildren<DecernVoiceCharacterButtonContral>().Right();
+					// If the right answer is clicked again, the NextQuestion that is already waiting
+					// is dropped and restarted, so it advances only once; a wrong pick leaves it.
+					CancelInvoke("NextQuestion");
 					// The delay leaves the "right" feedback on screen before the next question.
 					Invoke("NextQuestion", 2f);
 				}

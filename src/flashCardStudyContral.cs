@@ -85,11 +85,15 @@ public class flashCardStudyContral : studyContralBase
 	public void PlayCharacterVoice()
 	{
 		audio.Stop();
-		// Unlike ShowContent, this reads the bundle without a null check.
-		GameObject temp = (GameObject)assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter)).mainAsset;
-		audio.clip = temp.GetComponent<CharacterExtend>().voice;
-		temp = null;
-		audio.Play();
+		// No sound plays when the voice bundle is not loaded.
+		AssetBundle bundle = assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter));
+		if (bundle != null)
+		{
+			GameObject temp = (GameObject)bundle.mainAsset;
+			audio.clip = temp.GetComponent<CharacterExtend>().voice;
+			temp = null;
+			audio.Play();
+		}
 	}
 
 	void ShowContent(Character character)

@@ -34,9 +34,9 @@ public class mainStudyContral : studyContralBase
 
 	void InitButtonStates()
 	{
-		// Built once per component, so studied and learned marks stay while the day's task stays
-		// the same.
-		if (buttonStates == null || buttonStates.Count == 0)
+		// Built again only when the task count changes, so studied and learned marks stay while
+		// the day's task stays the same.
+		if (buttonStates == null || buttonStates.Count != dayContent.TodayTask.Count)
 		{
 			buttonStates = new List<StudyCharacterButtonContral.State>();
 			for (int i = 0; i < dayContent.TodayTask.Count; i++)

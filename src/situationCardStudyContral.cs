@@ -58,8 +58,8 @@ public class situationCardStudyContral : studyContralBase {
 	}
 
 	void SetStep(string index){
-		// Shows progress as index over the TodayTask count, for example "3/10".
-		step.text=index+"/"+dayContent.TodayTask.Count;
+		// Shows progress as index over the situation task count, for example "3/10".
+		step.text=index+"/"+dayContent.SituationTask.Count;
 	}
 
 	public void SetCharacterButtonState(){

@@ -38,4 +38,15 @@ public class DBManagerTests
         db.DeleteLoginLog("SZ1");
         Assert.Null(db.GetLastLoginLog());
     }
+
+    [Fact]
+    public void AProductShowsBundleUrlComesBackWhole()
+    {
+        World.Fresh();
+        GameObject go = World.Spawn("Prefabs/DBManager");
+        Engine.Step();
+        DBManager db = go.GetComponent<DBManager>();
+        db.InsertProductShow(new ProductShow { Id = "1", ServiceId = "VIP", Title = "VIP", Price = "1", VipPrice = "1", Unit = "y", Product = "SZ", AssetBundlePcUrl = "http://host/vip.unity3d" });
+        Assert.Equal("http://host/vip.unity3d", db.QueryProductShow("SZ", "VIP").AssetBundlePcUrl);
+    }
 }

@@ -54,6 +54,14 @@ public class DayStudyTests
         right.SendMessage("SendSelf");
         Player.Command("wait 1");
         Assert.True(right.GetComponentInChildren<ShowRightMarkAnimation>().mark.fillAmount >= 1);
+        Engine.AllObjects().First(g => g.name == "DecernVoiceCharacterButton(Clone)" && g != right).SendMessage("SendSelf");
+        Player.Command("wait 2");
+        Assert.DoesNotContain("questionObj/question: \"rén\"", Player.Screen());
+        Player.Command("call study Pre");
+        Player.Command("call study Next");
+        Assert.Contains("questionObj/question: \"rén\"", Player.Screen());
+        right = Engine.AllObjects().First(g => g.name == "DecernVoiceCharacterButton(Clone)" && g.GetComponent<DecernVoiceCharacterButtonContral>().Character.Source == "人");
+        right.SendMessage("SendSelf");
         Player.Command("call study Next");
         Assert.Equal(GlobalStaticParameter.SCENE_MAIN, Application.loadedLevelName);
         Assert.Contains("DayContentObject(Clone)/window/cardButton", Player.Screen());

@@ -137,6 +137,8 @@ public class ParentTests
         Player.Start(server.Address, dir);
         World.LogIn("SZ1001", "123456");
         Player.Command("call mainCamera ParentContral");
+        DBManager db = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<DBManager>();
+        Assert.NotNull(db.FindCharacterStatisticTimestampBySid("SZ1001"));
         Player.Command("call cacheButton DownWeek");
         System.IO.StringWriter log = new System.IO.StringWriter(); Debug.Output = log;
         Player.Command("call DownloadCachesWindow(Clone) DownOrStop");

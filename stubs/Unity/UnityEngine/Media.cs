@@ -44,7 +44,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float time;
+        public float time, volume = 1f;
         public bool loop, mute, playOnAwake;
         float startedAt = -1;
         public bool isPlaying
