@@ -219,7 +219,7 @@ public class PinyinMainBaseContrral : MonoBehaviour {
         foreach (Transform child in grid.GetChildList())
         {
             // Matches items by syllable text, so with duplicate texts the first one is found. The
-            // index counts grid children and is used to index pinyinList.
+            // index counts grid children, which can be fewer than pinyinList entries.
             if (child.GetComponent<PinyinClickItem>().Data.Text.Equals(go.GetComponent<PinyinClickItem>().Data.Text))
             {
                 return i;
@@ -249,7 +249,7 @@ public class PinyinMainBaseContrral : MonoBehaviour {
             }
         }
         nowIndex = index;
-        nowPinyin = pinyinList[index];
+        nowPinyin = grid.GetChildList()[index].GetComponent<PinyinClickItem>().Data;
         RefreshButtonsState();
     }
 

@@ -17,6 +17,10 @@ public class PinyinSetStudyFlag : MonoBehaviour {
                 {
                     GlobalParameterDict.setValue("PinyinStudied", 1);
                 }
+                else
+                {
+                    GlobalParameterDict.setValue("PinyinStudied", null);
+                }
             }
             else
             {

@@ -37,11 +37,14 @@ public class PinyinStudyStepContral : MonoBehaviour {
     {
         if (i >= stepList.Count)
         {
-            // Inside the dictionary window the study pages loop back to the first one, and the
-            // games never start.
+            // Inside the dictionary window the study pages loop back to the first one, when any
+            // page has an object, and the games never start.
             if (GetComponentInParent<PinyinDictWindowContral>() != null)
             {
-                ChangeStep(0);
+                if (stepList.Exists(s => s.hasObject))
+                {
+                    ChangeStep(0);
+                }
                 return;
             }
             else
@@ -86,13 +89,17 @@ public class PinyinStudyStepContral : MonoBehaviour {
         {
             if (toNext)
             {
-                // Skips in the direction of travel. Going backward from index 0 onto an empty page
-                // would call ChangeStep(-1).
+                // Skips in the direction of travel. Going backward onto an empty first page leaves,
+                // as Pre does from the first page.
                 ChangeStep(nowIndex + 1);
+            }
+            else if (nowIndex > 0)
+            {
+                ChangeStep(nowIndex - 1);
             }
             else
             {
-                ChangeStep(nowIndex - 1);
+                Pre();
             }
         }
         else

@@ -30,7 +30,8 @@ public class PoemContentContral : MonoBehaviour
 		scrolView.UpdatePosition();
 		if(go.transform.localPosition.y <= centerY){
 			float delta = centerY-go.transform.localPosition.y;
-			moveTo = delta * 2 /getViewHeight();
+			// The scroll bar ends at 1, so the target does too.
+			moveTo = Mathf.Min(delta * 2 /getViewHeight(), 1f);
 		}
 		else{
 			moveTo=0;

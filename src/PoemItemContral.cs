@@ -92,6 +92,8 @@ public class PoemItemContral : MonoBehaviour
 		if(message.Code.Equals("1")){
 			
 		}else{
+			// Without the server recording, the poem still downloads.
+			StartCoroutine(downloadService.downloadRead(downloadList,"DownloadFinsh"));
 			return;
 		}
 		// Null info means the server has no recording, so only the poem downloads.

@@ -24,11 +24,11 @@ public class ShengDiaoPinyinMainContral : PinyinMainBaseContrral
 	}
 
 	/// <summary>
-	/// Restarted on every enable. It waits until the grid has at least two children before
-	/// auto-clicking the first item.
+	/// Restarted on every enable. It waits until the grid has a child before auto-clicking the
+	/// first item.
 	/// </summary>
 	IEnumerator ShowFirst(){
-		while(grid.GetChildList().size<2)
+		while(grid.GetChildList().size<1)
 			yield return null;
 		ShowIndex(0);
 		

@@ -361,9 +361,9 @@ public class Write : MonoBehaviour {
 		// once the id is known.
 		sqlManager.Execute(sql,student.Sid,character.Id,character.Source,Path.Combine(picPath,"temp.png"),buf,Util.GetTimeStamp());
 
-		string findsql="select * from WriteData order by CreateTime desc";
-		// Takes the newest row across all students and characters as the one just added.
-		WriteData wd=sqlManager.Query<WriteData>(findsql)[0];
+		string findsql="select * from WriteData where Sid = ? and Cid = ? order by CreateTime desc";
+		// Takes this student's row for this character, the one just added.
+		WriteData wd=sqlManager.Query<WriteData>(findsql,student.Sid,character.Id)[0];
 
 		string updatesql="update WriteData set path=? where id=?";
 		sqlManager.Execute(updatesql,Path.Combine(picPath,wd.Id+".png"),wd.Id);
@@ -440,7 +440,7 @@ public class Write : MonoBehaviour {
 	
 	/// <summary>
 	/// Replays strokes from row 1 on, waiting about speed seconds between points; nowSort counts
-	/// the replayed points.
+	/// the replayed strokes, so a new stroke is stored after them.
 	/// </summary>
 	private IEnumerator ReWriteFunction(){
 		float lastTime=0;
@@ -453,11 +453,11 @@ public class Write : MonoBehaviour {
 			rlinePoints=new Vector2[maxPoints];
 			if(linePointss[j,0]!=null){
 				rlinePoints[0]=new Vector2(linePointss[j,0].X,linePointss[j,0].Y);
+				nowSort++;
 				rline=new VectorLine("DrawnLine",rlinePoints,writeColor,lineMaterial,lineWidth,LineType.Continuous,Joins.Weld);
 				relines.Add(rline);
 				for(int i=0;i<linePointss.GetLength(1);i++){
 					if(linePointss[j,i]!=null){
-						nowSort++;
 						if(linePointss[j,i]!=null){
 							Vector2 toDraw=new Vector2(linePointss[j,i].X,linePointss[j,i].Y);
 							// Zero points are skipped, since the array can hold unfilled entries.
@@ -517,6 +517,13 @@ public class Write : MonoBehaviour {
 			return;
 		}
 		
+		// Row 0 is never written, so maxBi-1 strokes fill the array; a further stroke is not
+		// started.
+		if(nowSort>=maxBi-1 && (Input.GetMouseButtonDown(0) || (Input.touchCount>0 && Input.GetTouch(0).phase == TouchPhase.Began))){
+			canDraw=false;
+			return;
+		}
+
 		if (Input.GetMouseButtonDown(0)){
 			nowSort++;
 			linePoints=new Vector2[maxPoints]; //refresh all the previously saved values (just set them to 0)
@@ -550,8 +557,9 @@ public class Write : MonoBehaviour {
 		if(Input.touchCount>0){
 			Touch touch;
 			touch=Input.GetTouch(0);
-			// A touch that starts a stroke goes through the same steps as a mouse press.
-			if(touch.phase == TouchPhase.Began){
+			// A touch that starts a stroke goes through the same steps as a mouse press, unless the
+			// press simulated from that touch has already started it.
+			if(touch.phase == TouchPhase.Began && !Input.GetMouseButtonDown(0)){
 				nowSort++;
 				linePoints=new Vector2[maxPoints]; //refresh all the previously saved values (just set them to 0)
 				linePoints[0]=pos;

@@ -191,6 +191,11 @@ public class DayStudyTests
         Assert.Equal(440f, read[1, 2].X);
         Assert.Equal(350f, read[2, 1].Y);
         Assert.Null(read[3, 0]);
+        Player.Command("wait 2");
+        Player.Command("draw 600,300 600,350");
+        Assert.Equal(600f, read[3, 0].X);
+        for (int stroke = 3; stroke < 60; stroke++) Player.Command("draw 400,300 420,320");
+        Assert.NotNull(read[49, 0]);
         World.Done(server);
     }
 }

@@ -202,6 +202,10 @@ public class GameTests
         Assert.Equal("checkMark(Clone)", game.itemList[2].mark.name);
         Player.Command("wait 3");
         Assert.Equal(1, game.nowStep);
+        Player.Command("wait 4");
+        Player.Command("call MemorySort(Clone) CheckAnswer");
+        Player.Command("wait 4");
+        Assert.Equal(2, game.nowStep);
         World.Done(server);
     }
 
