@@ -171,6 +171,7 @@ public class DayStudyTests
         Player.Command("call StudyCharacterButton(Clone)[1] LoadAssetBundle");
         Player.Command("wait 6");
         Assert.Contains("situation(Clone)/sentence: \"[000000]我们一起学[efefef]口[-]字。[-]\"", Player.Screen());
+        Assert.Equal("2/2", Player.Find("situationStepLabel").GetComponent<UILabel>().text);
         Assert.DoesNotContain("situationWindow/playButton", Player.Screen());
         World.Done(server);
     }

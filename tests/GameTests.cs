@@ -86,6 +86,11 @@ public class GameTests
         Player.Command("call miniGames StartGame");
         Player.Command("wait 2");
         MemoryflopMainContral game = Player.Find("Memoryflop(Clone)").GetComponent<MemoryflopMainContral>();
+        game.GetComponentInChildren<MemoryflopCard>().FlowBack();
+        Player.Command("wait 2");
+        game.gameObject.SetActive(false);
+        game.gameObject.SetActive(true);
+        Player.Command("wait 4");
         MemoryflopCard[] cards = game.GetComponentsInChildren<MemoryflopCard>();
         Assert.Equal(8, cards.Length);
         MemoryflopCard first = cards[0], twin = cards.First(c => c != first && c.cardSprite.name == first.cardSprite.name);
@@ -206,6 +211,10 @@ public class GameTests
         Player.Command("call MemorySort(Clone) CheckAnswer");
         Player.Command("wait 4");
         Assert.Equal(2, game.nowStep);
+        game.gameObject.SetActive(false);
+        game.gameObject.SetActive(true);
+        Player.Command("wait 1");
+        Assert.Equal(3, game.totalStep);
         World.Done(server);
     }
 
