@@ -571,10 +571,10 @@ public class DBManager : MonoBehaviour {
 		try{
 			list = sqlManager.Query<Day>(sql,startNum,limit);
 			list2 = sqlManager.Query<Day>(sql2);
-			foreach(Day timestamp in list){
-				String encryString = timestamp.IsCharge;
+			foreach(Day day in list){
+				String encryString = day.IsCharge;
 				String decryString = Util.decryptDES(key,iv,encryString);
-				timestamp.IsCharge = decryString.Substring(decryString.IndexOf(timestamp.Name+":")+timestamp.Name.Length+1).Replace(" ",string.Empty);
+				day.IsCharge = decryString.Substring(decryString.IndexOf(day.Name+":")+day.Name.Length+1).Replace(" ",string.Empty);
 			}
 			output = new DayWithPage();
 			output.Page = page;
@@ -676,8 +676,8 @@ public class DBManager : MonoBehaviour {
 			list2 = sqlManager.Query<DictCharacter>(sql2,bid);
 			foreach(DictCharacter dictCharacter in list){
 				string encrySource = dictCharacter.Source;
-				string dectySource = Util.decryptDES(key,iv,encrySource);
-				dictCharacter.Source = dectySource.Substring(0,1);
+				string decrySource = Util.decryptDES(key,iv,encrySource);
+				dictCharacter.Source = decrySource.Substring(0,1);
 			}
 			output = new DictCharacterWithPage();
 			output.Page = page;
@@ -707,11 +707,11 @@ public class DBManager : MonoBehaviour {
 		}
 
 		if(output != null && output.Count>=1){
-			string str1 = Util.decryptDES(key,iv,output[0].Source);
-			if(str1.Length>1){
-				output[0].Source = str1.Substring(0,1);
+			string source = Util.decryptDES(key,iv,output[0].Source);
+			if(source.Length>1){
+				output[0].Source = source.Substring(0,1);
 			}else{
-				output[0].Source = str1;
+				output[0].Source = source;
 			}
 			return output[0];
 		}
@@ -1009,16 +1009,13 @@ public class DBManager : MonoBehaviour {
 				productShow.VipPrice = vipPrice.Substring(vipPrice.IndexOf(":")+1);
 				productShow.Unit = unit.Substring(unit.IndexOf(":")+1);
 				if(productShow.AssetBundlePcUrl != null){
-					String AssetBundlePcUrl = Util.decryptDES(key,iv,productShow.AssetBundlePcUrl);
-					productShow.AssetBundlePcUrl = AssetBundlePcUrl;
+					productShow.AssetBundlePcUrl = Util.decryptDES(key,iv,productShow.AssetBundlePcUrl);
 				}
 				if(productShow.AssetBundleIOSUrl != null){
-					String AssetBundleIOSUrl = Util.decryptDES(key,iv,productShow.AssetBundleIOSUrl);
-					productShow.AssetBundleIOSUrl = AssetBundleIOSUrl;
+					productShow.AssetBundleIOSUrl = Util.decryptDES(key,iv,productShow.AssetBundleIOSUrl);
 				}
 				if(productShow.AssetBundleAndroidUrl != null){
-					String AssetBundleAndroidUrl = Util.decryptDES(key,iv,productShow.AssetBundleAndroidUrl);
-					productShow.AssetBundleAndroidUrl = AssetBundleAndroidUrl;
+					productShow.AssetBundleAndroidUrl = Util.decryptDES(key,iv,productShow.AssetBundleAndroidUrl);
 				}
 			}
 			output = new ProductShowWithPage();
@@ -1056,16 +1053,13 @@ public class DBManager : MonoBehaviour {
 		output.VipPrice = vipPrice.Substring(vipPrice.IndexOf(":")+1);
 		output.Unit = unit.Substring(unit.IndexOf(":")+1);
 		if(output.AssetBundlePcUrl != null){
-			String AssetBundlePcUrl = Util.decryptDES(key,iv,output.AssetBundlePcUrl);
-			output.AssetBundlePcUrl = AssetBundlePcUrl;
+			output.AssetBundlePcUrl = Util.decryptDES(key,iv,output.AssetBundlePcUrl);
 		}
 		if(output.AssetBundleIOSUrl != null){
-			String AssetBundleIOSUrl = Util.decryptDES(key,iv,output.AssetBundleIOSUrl);
-			output.AssetBundleIOSUrl = AssetBundleIOSUrl;
+			output.AssetBundleIOSUrl = Util.decryptDES(key,iv,output.AssetBundleIOSUrl);
 		}
 		if(output.AssetBundleAndroidUrl != null){
-			String AssetBundleAndroidUrl = Util.decryptDES(key,iv,output.AssetBundleAndroidUrl);
-			output.AssetBundleAndroidUrl = AssetBundleAndroidUrl;
+			output.AssetBundleAndroidUrl = Util.decryptDES(key,iv,output.AssetBundleAndroidUrl);
 		}
 		return output;
 	}
@@ -1454,16 +1448,16 @@ public class DBManager : MonoBehaviour {
 		if(studentInfoManager.PinyinStudyTask.FinishTime != null && !studentInfoManager.PinyinStudyTask.FinishTime.Equals("0")){
 			dayId++;
 		}
-		List<PinyinDay> ListPinyinDay = this.QueryPinyinDayListBeforeDayId( dayId );
+		List<PinyinDay> pinyinDayList = this.QueryPinyinDayListBeforeDayId( dayId );
 		string pyIds = string.Empty;
 		string texts = string.Empty;
 		List<object> args = new List<object>();
-		if(ListPinyinDay != null){
-			foreach(PinyinDay PinyinDay in ListPinyinDay){
+		if(pinyinDayList != null){
+			foreach(PinyinDay pinyinDay in pinyinDayList){
 				if(pyIds.Equals(string.Empty)){
-					pyIds+=PinyinDay.PyIds;
+					pyIds+=pinyinDay.PyIds;
 				}else{
-					pyIds+=","+PinyinDay.PyIds;
+					pyIds+=","+pinyinDay.PyIds;
 				}
 			}
 			string[] arrayPyIds = pyIds.Split(',');
@@ -1589,8 +1583,7 @@ public class DBManager : MonoBehaviour {
 	}
 
 	//根据key查询角色统计
-	public List<CharacterStatistics> QueryCharacterStatistcsList(string sid){
-		CharacterStatistics output = null;
+	public List<CharacterStatistics> QueryCharacterStatisticsList(string sid){
 		List<CharacterStatistics> list = null;
 		string sql = "select * from CharacterStatistics where Sid=?  ";
 		try{
@@ -1608,7 +1601,7 @@ public class DBManager : MonoBehaviour {
 		string sql = "insert into AbilityStatistics (Sid,AbilityType,GameTime,AnswerCount,RightCount,GameCount,CreateTime) values (?,?,?,?,?,?,?)";
 		try{
 			DeleteAbilityStatistics(data);
-			int result = sqlManager.Execute(sql,data.Sid,data.AbilityType,data.GameTime,data.AnswerCount,data.RightCount,data.GameCount,data.CreateTime);
+			sqlManager.Execute(sql,data.Sid,data.AbilityType,data.GameTime,data.AnswerCount,data.RightCount,data.GameCount,data.CreateTime);
 		}
 		catch(Exception e){
 			throw new Exception(e.Message);
@@ -1623,7 +1616,8 @@ public class DBManager : MonoBehaviour {
 		}
 		string sql = "delete from AbilityStatistics where AbilityType=? and Sid = ?";
 		try{
-			int result = sqlManager.Execute(sql,data.AbilityType,data.Sid);
+			sqlManager.Execute(sql,data.AbilityType,data.Sid);
+
 		}catch(Exception e){
 			ShowError(e.Message);
 			return;
@@ -1665,7 +1659,6 @@ public class DBManager : MonoBehaviour {
 
 	//根据key查询每个能力的统计记录
 	public List<AbilityStatistics> QueryAbilityStatisticsList(string sid){
-		AbilityStatistics output = null;
 		List<AbilityStatistics> list = null;
 		string sql = "select * from AbilityStatistics where Sid=? ";
 		try{

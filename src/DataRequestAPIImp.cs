@@ -64,7 +64,7 @@ public class DataRequestAPIImp : MonoBehaviour
     {
 
     }
-    private static Dictionary<string, int> np;
+
 
     IEnumerator postData(string fun, String url, WWWForm requestForm)
     {
@@ -368,7 +368,6 @@ public class DataRequestAPIImp : MonoBehaviour
             string ret = httpRequest.text;
             ret = Util.decryptDES(key, iv, ret);
             Hashtable retObj = this.checkRequestResult<List<Read>>("SZ106", System.Text.Encoding.Default.GetString(form.data), ret);
-            ReadWithPage r = retObj != null ? retObj["info"] as ReadWithPage : null;
             if (retObj == null)
             {
                 yield break;
@@ -401,7 +400,6 @@ public class DataRequestAPIImp : MonoBehaviour
             string ret = httpRequest.text;
             ret = Util.decryptDES(key, iv, ret);
             Hashtable retObj = this.checkRequestResult<DownloadUrl>("SZ107", System.Text.Encoding.Default.GetString(form.data), ret);
-            ReadWithPage r = retObj != null ? retObj["info"] as ReadWithPage : null;
             if (retObj == null)
             {
                 yield break;
@@ -1250,7 +1248,7 @@ public class DataRequestAPIImp : MonoBehaviour
             target.SendMessage(function, retObj);
         }
     }
-    public IEnumerator getAbilityrStatisticsTimestamp(GameObject target, string function)
+    public IEnumerator getAbilityStatisticsTimestamp(GameObject target, string function)
     {
         nowTarget = target;
         if (target == null)

@@ -111,7 +111,7 @@ public class DayContentObjectContral : MonoBehaviour {
 		//发送统计信息
 		StudentStatisticsManager statisticsManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent<StudentStatisticsManager>();
 		// Statistics are submitted each time this window is enabled.
-		statisticsManager.SubmitCharacterStatics();
+		statisticsManager.SubmitCharacterStatistics();
 	}
 	
 	

@@ -26,8 +26,8 @@ public class OrderDetail : WindowBase {
 			name.text = orderRecord.Products;
 			orderState.SetCode(orderRecord.State);
 			dispatchState.SetCode(orderRecord.DispatchState);
-			markPrice.lableValue = orderRecord.MarkPrice;
-			payPrice.lableValue = orderRecord.Amount;
+			markPrice.labelValue = orderRecord.MarkPrice;
+			payPrice.labelValue = orderRecord.Amount;
 			contact.text = orderRecord.Contact;
 			phone.text = orderRecord.Phone;
 			address.text = orderRecord.Address;
@@ -48,8 +48,8 @@ public class OrderDetail : WindowBase {
 		name.text = string.Empty;
 		orderState.SetBlank();
 		dispatchState.SetBlank();
-		markPrice.lableValue = string.Empty;
-		payPrice.lableValue = string.Empty;
+		markPrice.labelValue = string.Empty;
+		payPrice.labelValue = string.Empty;
 		contact.text = string.Empty;
 		phone.text = string.Empty;
 		address.text = string.Empty;

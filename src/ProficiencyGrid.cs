@@ -26,7 +26,7 @@ public class ProficiencyGrid : MonoBehaviour {
 			return;
 		}
 		StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
-        List<CharacterStatistics> characterStatisticsList = remoteDataManager.QueryCharacterStatistcsList(studentInfoManager.Student.Sid, this.gameObject, "ShowContent");
+        List<CharacterStatistics> characterStatisticsList = remoteDataManager.QueryCharacterStatisticsList(studentInfoManager.Student.Sid, this.gameObject, "ShowContent");
 		if(characterStatisticsList!=null){
 			this.characterStatisticsList = characterStatisticsList;
 			characterStatisticsList.Sort(SortCharacterStatisticsCompare);

@@ -64,7 +64,7 @@ public class ProficientChartContral : ChartContral {
 	/// </summary>
 	void GetCharacterStatistic(){
 		StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
-        List<CharacterStatistics> characterStatisticsList = remoteDataManager.QueryCharacterStatistcsList(studentInfoManager.Student.Sid, this.gameObject, "GetCharacterStatistic");
+        List<CharacterStatistics> characterStatisticsList = remoteDataManager.QueryCharacterStatisticsList(studentInfoManager.Student.Sid, this.gameObject, "GetCharacterStatistic");
         if (characterStatisticsList != null)
         {
             int count = 0;

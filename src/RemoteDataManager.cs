@@ -14,13 +14,13 @@ public class RemoteDataManager : MonoBehaviour {
 
     public DataRequestAPIImp dataRequestAPIImp;
 
-    private Dictionary<string, TableTimestamp> remoteTableTimstampsDic;
+    private Dictionary<string, TableTimestamp> remoteTableTimestampsDic;
 
     private List<TableTimestamp> remoteTableTimestamps;
 
     public GameObject remoteCallbackTarget;
 
-    public string remoteCallbaclFunction;
+    public string remoteCallbackFunction;
 
     private void ShowError(string msg)
     {
@@ -37,9 +37,9 @@ public class RemoteDataManager : MonoBehaviour {
             remoteTableTimestamps = value;
             // The dictionary is created lazily on first assignment, so it stays null until
             // timestamps are loaded once.
-            if(remoteTableTimstampsDic == null)
+            if(remoteTableTimestampsDic == null)
             {
-                remoteTableTimstampsDic = new Dictionary<string, TableTimestamp>();
+                remoteTableTimestampsDic = new Dictionary<string, TableTimestamp>();
             }
             foreach (TableTimestamp table in remoteTableTimestamps)
             {
@@ -47,8 +47,8 @@ public class RemoteDataManager : MonoBehaviour {
                 // making Add throw. If a list holds the same name twice, the later entry wins. The
                 // dictionary is never cleared, so names missing from a new list keep their earlier
                 // entries.
-                remoteTableTimstampsDic.Remove(table.TableName);
-                remoteTableTimstampsDic.Add(table.TableName, table);
+                remoteTableTimestampsDic.Remove(table.TableName);
+                remoteTableTimestampsDic.Add(table.TableName, table);
             }
         }
     }
@@ -64,11 +64,11 @@ public class RemoteDataManager : MonoBehaviour {
     {
         // Returns null both before any timestamps are loaded and for a name the server did not
         // list.
-        if (remoteTableTimstampsDic == null) return null;
+        if (remoteTableTimestampsDic == null) return null;
         else
         {
             TableTimestamp value;
-            if(remoteTableTimstampsDic.TryGetValue(key, out value))
+            if(remoteTableTimestampsDic.TryGetValue(key, out value))
             {
                 return value;
             }
@@ -117,8 +117,8 @@ public class RemoteDataManager : MonoBehaviour {
         {
             dbManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<DBManager>();
         }
-        StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
-        CharacterStatisticTimestamp remote = study.CharacterStatisticsTimeStamp;
+        StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+        CharacterStatisticTimestamp remote = studentInfoManager.CharacterStatisticsTimeStamp;
         CharacterStatisticTimestamp local = dbManager.FindCharacterStatisticTimestampBySid(sid);
         // A missing local record for this sid, or an older one, means the statistics are fetched
         // again. An equal or newer one means they are read locally.
@@ -139,8 +139,8 @@ public class RemoteDataManager : MonoBehaviour {
         {
             dbManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<DBManager>();
         }
-        StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
-        AbilityStatisticTimestamp remote = study.AbilityStatisticsTimeStamp;
+        StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+        AbilityStatisticTimestamp remote = studentInfoManager.AbilityStatisticsTimeStamp;
         AbilityStatisticTimestamp local = dbManager.FindAbilityStatisticTimestampBySid(sid);
         // Same rule as character statistics, for ability statistics of the given sid.
         if (local == null || local.LastUpdateTime < remote.LastUpdateTime)
@@ -171,15 +171,15 @@ public class RemoteDataManager : MonoBehaviour {
 
     public bool CheckCharacterStatisticsTimestampIsLoad()
     {
-        StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
-        if (study.CharacterStatisticsTimeStamp == null) return false;
+        StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+        if (studentInfoManager.CharacterStatisticsTimeStamp == null) return false;
         else return true;
     }
 
     public bool CheckAbilityStatisticsTimestampIsLoad()
     {
-        StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
-        if (study.AbilityStatisticsTimeStamp == null) return false;
+        StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+        if (studentInfoManager.AbilityStatisticsTimeStamp == null) return false;
         else return true;
     }
 
@@ -211,8 +211,8 @@ public class RemoteDataManager : MonoBehaviour {
     private bool CheckLogin()
     {
         // IsLogin alone gates the day, character, reading, pinyin and statistics queries.
-        StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
-        return study.IsLogin;
+        StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+        return studentInfoManager.IsLogin;
     }
 
 
@@ -241,7 +241,7 @@ public class RemoteDataManager : MonoBehaviour {
             // first reply arrives overwrites it, so only the latest caller is notified, once per
             // reply.
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             // The handler name is passed as a string and must match the private method of that
             // name in this class. Renaming one without the other leaves the reply unhandled.
             StartCoroutine(dataRequestAPIImp.getDayList(gameObject, "QueryDayListRemoteCallBack"));
@@ -269,7 +269,7 @@ public class RemoteDataManager : MonoBehaviour {
         dbManager.Commit();
         // Notifying after Commit means the caller's repeated query sees the new rows and the new
         // timestamp, so it is served locally.
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
 
     private void QueryDayListRemoteCallBack(Hashtable ret)
@@ -282,7 +282,7 @@ public class RemoteDataManager : MonoBehaviour {
             // The table is emptied before the transaction in UpdateLocalDataDay begins, so the
             // clear is not part of that transaction. The server list replaces the local rows
             // rather than merging with them.
-            ClearTable("Day");
+            ClearTable(GlobalStaticParameter.TABLE_DAY);
             List<Day> list = ret["info"] as List<Day>;
             UpdateLocalDataDay(list);
         }
@@ -311,7 +311,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getDictCharacterList(bid,gameObject, "QueryDictCharacterRemoteCallBack"));
         }
         return null;
@@ -332,7 +332,7 @@ public class RemoteDataManager : MonoBehaviour {
         {
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
 
     private void QueryDictCharacterRemoteCallBack(Hashtable ret)
@@ -340,7 +340,7 @@ public class RemoteDataManager : MonoBehaviour {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("DictCharacter");
+            ClearTable(GlobalStaticParameter.TABLE_BOOK_CHARACTER);
             List<DictCharacter> list = ret["info"] as List<DictCharacter>;
             UpdateLocalDictCharacter(list);
         }
@@ -368,7 +368,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getReadList(gameObject, "QueryReadRemoteCallBack"));
         }
         return null;
@@ -390,7 +390,7 @@ public class RemoteDataManager : MonoBehaviour {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
 
     private void QueryReadRemoteCallBack(Hashtable ret)
@@ -398,7 +398,7 @@ public class RemoteDataManager : MonoBehaviour {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("Read");
+            ClearTable(GlobalStaticParameter.TABLE_READ);
             List<Read> list = ret["info"] as List<Read>;
             UpdateLocalRead(list);
         }
@@ -424,7 +424,7 @@ public class RemoteDataManager : MonoBehaviour {
         {
             StartCoroutine(dataRequestAPIImp.getTableTimestamp(gameObject, "InitRemoteTableTimestampWithOutLogin"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             return null;
         }
         // Reached only when the timestamps are loaded. Even then, a table name the server did not
@@ -436,7 +436,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getVersionList(gameObject, "QueryProductVersionRemoteCallBack"));
         }
         return null;
@@ -458,14 +458,14 @@ public class RemoteDataManager : MonoBehaviour {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QueryProductVersionRemoteCallBack(Hashtable ret)
     {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("ProductVersion");
+            ClearTable(GlobalStaticParameter.TABLE_VERSION);
             List<ProductVersion> list = ret["info"] as List<ProductVersion>;
             UpdateLocalProductVersion(list);
         }
@@ -500,7 +500,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getProductInfoList(gameObject, "QueryProductInfoRemoteCallBack"));
         }
         return null;
@@ -522,7 +522,7 @@ public class RemoteDataManager : MonoBehaviour {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
 
     private void QueryProductInfoRemoteCallBack(Hashtable ret)
@@ -530,7 +530,7 @@ public class RemoteDataManager : MonoBehaviour {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("ProductInfo");
+            ClearTable(GlobalStaticParameter.TABLE_PRODUCT_INFO);
             List<ProductInfo> list = ret["info"] as List<ProductInfo>;
             UpdateLocalProductInfo(list);
         }
@@ -566,7 +566,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getProductShowList(gameObject, "QueryProductShowRemoteCallBack"));
         }
         return null;
@@ -595,7 +595,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             // Shares the fetch and the handler with QueryProductShowWithPage. Both refresh the
             // same ProductShow table.
             StartCoroutine(dataRequestAPIImp.getProductShowList(gameObject, "QueryProductShowRemoteCallBack"));
@@ -620,14 +620,14 @@ public class RemoteDataManager : MonoBehaviour {
             ShowError(e.Message);
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QueryProductShowRemoteCallBack(Hashtable ret)
     {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("ProductShow");
+            ClearTable(GlobalStaticParameter.TABLE_PRODUCT_SHOW);
             List<ProductShow> list = ret["info"] as List<ProductShow>;
             UpdateLocalProductShow(list);
         }
@@ -662,7 +662,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getPoemList(gameObject, "QueryPoemRemoteCallBack"));
         }
         return null;
@@ -683,14 +683,14 @@ public class RemoteDataManager : MonoBehaviour {
             ShowError(e.Message);
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QueryPoemRemoteCallBack(Hashtable ret)
     {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("Poem");
+            ClearTable(GlobalStaticParameter.TABLE_POEM_SREAD);
             List<Poem> list = ret["info"] as List<Poem>;
             UpdateLocalPoem(list);
         }
@@ -715,7 +715,7 @@ public class RemoteDataManager : MonoBehaviour {
         {
             StartCoroutine(dataRequestAPIImp.getTableTimestamp(gameObject, "InitRemoteTableTimestampWithOutLogin"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             return null;
         }
         if (CheckTableIsLasted(GlobalStaticParameter.TABLE_SYSTEM_MESSAGE))
@@ -725,7 +725,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getSystemMessageList(gameObject, "QuerySystemMessagRemoteCallBack"));
         }
         return null;
@@ -742,7 +742,7 @@ public class RemoteDataManager : MonoBehaviour {
         {
             StartCoroutine(dataRequestAPIImp.getTableTimestamp(gameObject, "InitRemoteTableTimestampWithOutLogin"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             // -1 means "no count yet, wait for the callback". A real count from the database is 0
             // or more.
             return -1;
@@ -754,7 +754,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getSystemMessageList(gameObject, "QuerySystemMessagRemoteCallBack"));
         }
         // -1 is returned here too, while the message list is being refreshed.
@@ -776,14 +776,14 @@ public class RemoteDataManager : MonoBehaviour {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QuerySystemMessagRemoteCallBack(Hashtable ret)
     {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("SystemMessage");
+            ClearTable(GlobalStaticParameter.TABLE_SYSTEM_MESSAGE);
             List<SystemMessage> list = ret["info"] as List<SystemMessage>;
             UpdateLocalSystemMessage(list);
         }
@@ -808,7 +808,7 @@ public class RemoteDataManager : MonoBehaviour {
         {
             StartCoroutine(dataRequestAPIImp.getTableTimestamp(gameObject, "InitRemoteTableTimestampWithOutLogin"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             return null;
         }
         if (CheckTableIsLasted(GlobalStaticParameter.TABLE_ACHIEVEMENT))
@@ -818,7 +818,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getAchievementList(gameObject, "QueryAchievementRemoteCallBack"));
         }
         return null;
@@ -837,7 +837,7 @@ public class RemoteDataManager : MonoBehaviour {
         {
             StartCoroutine(dataRequestAPIImp.getTableTimestamp(gameObject, "InitRemoteTableTimestampWithOutLogin"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             return null;
         }
         if (CheckTableIsLasted(GlobalStaticParameter.TABLE_ACHIEVEMENT))
@@ -847,7 +847,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getAchievementList(gameObject, "QueryAchievementRemoteCallBack"));
         }
         return null;
@@ -868,14 +868,14 @@ public class RemoteDataManager : MonoBehaviour {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QueryAchievementRemoteCallBack(Hashtable ret)
     {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("Achievement");
+            ClearTable(GlobalStaticParameter.TABLE_ACHIEVEMENT);
             List<Achievement> list = ret["info"] as List<Achievement>;
             UpdateLocalAchievement(list);
         }
@@ -901,7 +901,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getPinyinDayList(gameObject, "QueryPinyinDayListRemoteCallBack"));
         }
         return null;
@@ -922,14 +922,14 @@ public class RemoteDataManager : MonoBehaviour {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QueryPinyinDayListRemoteCallBack(Hashtable ret)
     {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("PinyinDay");
+            ClearTable(GlobalStaticParameter.TABLE_PINYIN_DAY);
             List<PinyinDay> list = ret["info"] as List<PinyinDay>;
             UpdateLocalPinyinDay(list);
         }
@@ -957,7 +957,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getPinyinList(gameObject, "QueryPinyinListRemoteCallBack"));
         }
         return null;
@@ -972,7 +972,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             // Both pinyin queries fetch the full list, regardless of the texts asked for.
             StartCoroutine(dataRequestAPIImp.getPinyinList(gameObject, "QueryPinyinListRemoteCallBack"));
         }
@@ -994,14 +994,14 @@ public class RemoteDataManager : MonoBehaviour {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QueryPinyinListRemoteCallBack(Hashtable ret)
     {
         ServerMessage message = ret["message"] as ServerMessage;
         if (message.Code.Equals("1"))
         {
-            ClearTable("Pinyin");
+            ClearTable(GlobalStaticParameter.TABLE_PINYIN);
             List<Pinyin> list = ret["info"] as List<Pinyin>;
             UpdateLocalPinyin(list);
         }
@@ -1012,7 +1012,7 @@ public class RemoteDataManager : MonoBehaviour {
     }
 
     //CharacterStatistics
-    public CharacterStatistics QueryCharacterStatistcs(string sid, string cid, GameObject target, string function)
+    public CharacterStatistics QueryCharacterStatistics(string sid, string cid, GameObject target, string function)
     {
         if (!CheckLogin()) return null;
         // The remote statistics timestamp must be loaded before comparing. Otherwise it is fetched
@@ -1021,7 +1021,7 @@ public class RemoteDataManager : MonoBehaviour {
         {
             StartCoroutine(dataRequestAPIImp.getCharacterStatisticsTimestamp(gameObject, "InitCharacterStatisticsTimestamp"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             return null;
         }
         if (CheckCharacterStatisticsTimestampIsLasted(sid))
@@ -1031,31 +1031,31 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             // The server returns the statistics of this sid, and the callback clears the whole
             // CharacterStatistics table before storing them.
             StartCoroutine(dataRequestAPIImp.getCharacterStatistics(sid, gameObject, "QueryCharacterStatistcsRemoteCallBack"));
         }
         return null;
     }
-    public List<CharacterStatistics> QueryCharacterStatistcsList(string sid, GameObject target, string function)
+    public List<CharacterStatistics> QueryCharacterStatisticsList(string sid, GameObject target, string function)
     {
         if (!CheckLogin()) return null;
         if (!CheckCharacterStatisticsTimestampIsLoad())
         {
             StartCoroutine(dataRequestAPIImp.getCharacterStatisticsTimestamp(gameObject, "InitCharacterStatisticsTimestamp"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             return null;
         }
         if (CheckCharacterStatisticsTimestampIsLasted(sid))
         {
-            return dbManager.QueryCharacterStatistcsList(sid);
+            return dbManager.QueryCharacterStatisticsList(sid);
         }
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getCharacterStatistics(sid, gameObject, "QueryCharacterStatistcsRemoteCallBack"));
         }
         return null;
@@ -1087,18 +1087,18 @@ public class RemoteDataManager : MonoBehaviour {
                 character.Score = int.Parse(datas[3]);
                 dbManager.InsertCharacterStatistics(character);
             }
-            StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+            StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
             // Stores the timestamp kept on the student info, the one fetched by
             // InitCharacterStatisticsTimestamp. Statistics and timestamp therefore match after a
             // successful update.
-            dbManager.UpdateCharacterStatisticTimestamp(study.CharacterStatisticsTimeStamp);
+            dbManager.UpdateCharacterStatisticTimestamp(studentInfoManager.CharacterStatisticsTimeStamp);
         }
         catch (System.Exception e)
         {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QueryCharacterStatistcsRemoteCallBack(Hashtable ret)
     {
@@ -1122,9 +1122,9 @@ public class RemoteDataManager : MonoBehaviour {
         if (!CheckLogin()) return null;
         if (!CheckAbilityStatisticsTimestampIsLoad())
         {
-            StartCoroutine(dataRequestAPIImp.getAbilityrStatisticsTimestamp(gameObject, "InitAbilityStatisticsTimestamp"));
+            StartCoroutine(dataRequestAPIImp.getAbilityStatisticsTimestamp(gameObject, "InitAbilityStatisticsTimestamp"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             return null;
         }
         if (CheckAbilityStatisticsTimestampIsLasted(sid))
@@ -1134,7 +1134,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getAbilityStatistics(sid, gameObject, "QueryAbilityStatisticsRemoteCallBack"));
         }
         return null;
@@ -1144,9 +1144,9 @@ public class RemoteDataManager : MonoBehaviour {
         if (!CheckLogin()) return null;
         if (!CheckAbilityStatisticsTimestampIsLoad())
         {
-            StartCoroutine(dataRequestAPIImp.getAbilityrStatisticsTimestamp(gameObject, "InitAbilityStatisticsTimestamp"));
+            StartCoroutine(dataRequestAPIImp.getAbilityStatisticsTimestamp(gameObject, "InitAbilityStatisticsTimestamp"));
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             return null;
         }
         if (CheckAbilityStatisticsTimestampIsLasted(sid))
@@ -1156,7 +1156,7 @@ public class RemoteDataManager : MonoBehaviour {
         else
         {
             remoteCallbackTarget = target;
-            remoteCallbaclFunction = function;
+            remoteCallbackFunction = function;
             StartCoroutine(dataRequestAPIImp.getAbilityStatistics(sid, gameObject, "QueryAbilityStatisticsRemoteCallBack"));
         }
         return null;
@@ -1174,27 +1174,27 @@ public class RemoteDataManager : MonoBehaviour {
                 AbilityStatistics ability = new AbilityStatistics();
                 // Each entry is "abilityType:gameTime,answerCount,rightCount,gameCount". The game
                 // time has a dot decimal separator, whatever the device's culture.
-                string abilitytype = info.Split(':')[0];
+                string abilityType = info.Split(':')[0];
                 string[] datas = (info.Split(':')[1]).Split(',');
                 ability.Sid = sid;
-                ability.AbilityType = abilitytype;
+                ability.AbilityType = abilityType;
                 ability.GameTime = float.Parse(datas[0], System.Globalization.CultureInfo.InvariantCulture);
                 ability.AnswerCount = int.Parse(datas[1]);
                 ability.RightCount = int.Parse(datas[2]);
                 ability.GameCount = int.Parse(datas[3]);
                 dbManager.InsertAbilityStatistics(ability);
             }
-            StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+            StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
             // Same as for character statistics: the stored timestamp is the one held by the
             // student info.
-            dbManager.UpdateAbilityStatisticTimestamp(study.AbilityStatisticsTimeStamp);
+            dbManager.UpdateAbilityStatisticTimestamp(studentInfoManager.AbilityStatisticsTimeStamp);
         }
         catch (System.Exception e)
         {
 
         }
         dbManager.Commit();
-        remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+        remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
     }
     private void QueryAbilityStatisticsRemoteCallBack(Hashtable ret)
     {
@@ -1228,12 +1228,12 @@ public class RemoteDataManager : MonoBehaviour {
         GameObject go = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO);
         if(go != null)
         {
-            StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+            StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
             // Timestamps are taken from the student info only when IsLoginWithOutLogin is set and
             // a list exists. Otherwise the stored list stays as it was, which may be null.
-            if (study.IsLoginWithOutLogin && study.TableTimestampList != null)
+            if (studentInfoManager.IsLoginWithOutLogin && studentInfoManager.TableTimestampList != null)
             {
-                RemoteTableTimestamps = study.TableTimestampList;
+                RemoteTableTimestamps = studentInfoManager.TableTimestampList;
             }
         }
     }
@@ -1247,7 +1247,7 @@ public class RemoteDataManager : MonoBehaviour {
             RemoteTableTimestamps = list;
             // Notifying the caller here only signals that the timestamps are now loaded. The
             // caller's repeat query then decides whether the table itself needs fetching.
-            remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+            remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
         }
         else
         {
@@ -1261,11 +1261,11 @@ public class RemoteDataManager : MonoBehaviour {
         if (message.Code.Equals("1"))
         {
             CharacterStatisticTimestamp value = ret["info"] as CharacterStatisticTimestamp;
-            StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+            StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
             // The timestamp lives on the shared StudentInfoManager, not in this class, so every
             // query for any sid compares against this one value.
-            study.CharacterStatisticsTimeStamp = value;
-            remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+            studentInfoManager.CharacterStatisticsTimeStamp = value;
+            remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
         }
         else
         {
@@ -1279,10 +1279,10 @@ public class RemoteDataManager : MonoBehaviour {
         if (message.Code.Equals("1"))
         {
             AbilityStatisticTimestamp value = ret["info"] as AbilityStatisticTimestamp;
-            StudentInfoManager study = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+            StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
             // Same as above for ability statistics.
-            study.AbilityStatisticsTimeStamp = value;
-            remoteCallbackTarget.SendMessage(remoteCallbaclFunction, SendMessageOptions.DontRequireReceiver);
+            studentInfoManager.AbilityStatisticsTimeStamp = value;
+            remoteCallbackTarget.SendMessage(remoteCallbackFunction, SendMessageOptions.DontRequireReceiver);
         }
         else
         {

@@ -58,7 +58,7 @@ public class ScoresContral : MonoBehaviour {
 		gameObj.GetComponent<ScoresWindowContral>().method = "NextGame";
 		StudentStatisticsManager manager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent<StudentStatisticsManager>();
 		// Statistics are submitted before gameStars is cleared for the next game.
-		manager.SubmitAbilityStatics();
+		manager.SubmitAbilityStatistics();
 		gameStars = 0;
 	}
 	

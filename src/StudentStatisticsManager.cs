@@ -18,7 +18,7 @@ public class StudentStatisticsManager : MonoBehaviour {
 	private float characterStartTime;
 	private float characterTime;
 
-	public void SubmitCharacterStatics(){
+	public void SubmitCharacterStatistics(){
 		// Scores are filled in just before upload, from the counts gathered so far.
 		AddCharacterScore();
 		List<CharacterStatistics> listStatistics = new List<CharacterStatistics>();
@@ -44,7 +44,7 @@ public class StudentStatisticsManager : MonoBehaviour {
 	public void ClearAbilityStatistics(){
 		abilityStatisticsTable.Clear();
 	}
-	public void SubmitAbilityStatics(){
+	public void SubmitAbilityStatistics(){
 		List<AbilityStatistics> listStatistics = new List<AbilityStatistics>();
 		foreach(DictionaryEntry de in abilityStatisticsTable){
 			listStatistics.Add((AbilityStatistics)de.Value);
@@ -66,7 +66,7 @@ public class StudentStatisticsManager : MonoBehaviour {
 	/// Must run before any Add or Submit call, because the tables are null until then; Start does
 	/// this.
 	/// </summary>
-	public void ResetStatics(){
+	public void ResetStatistics(){
 		characterStatisticsTable = new Hashtable();
 		abilityStatisticsTable = new Hashtable();
 		abilityStartTime = 0f;
@@ -174,7 +174,7 @@ public class StudentStatisticsManager : MonoBehaviour {
 	/// <summary>
 	/// Returns seconds since StartAbilityCountTime; the start mark stays.
 	/// </summary>
-	public float EndtAbilityTime(){
+	public float EndAbilityTime(){
 		abilityTime = Time.time-abilityStartTime;
 		return abilityTime;
 
@@ -251,7 +251,7 @@ public class StudentStatisticsManager : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		ResetStatics();
+		ResetStatistics();
 	}
 	
 	// Update is called once per frame

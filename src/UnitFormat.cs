@@ -8,7 +8,7 @@ public class UnitFormat : MonoBehaviour
     public string format = "{0}元";
     private string value = string.Empty;
 
-    public string lableValue
+    public string labelValue
     {
         get { return value; }
         set
