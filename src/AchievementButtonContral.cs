@@ -22,7 +22,7 @@ public class AchievementButtonContral : MonoBehaviour {
 
         // Scale zero hides the button until Show finishes. isShow false stops the Update polling
         // in the meantime.
-        transform.localScale = new Vector3(0, 0, 0);
+        transform.localScale = Vector3.zero;
         isShow = false;
         // Stopping first keeps a re-enable from running two Show coroutines at once.
         StopAllCoroutines();
@@ -66,9 +66,9 @@ public class AchievementButtonContral : MonoBehaviour {
         // while isShow is true, so the grow animation plays again.
         if (!studentInfoManager.IsLoginWithOutLogin)
         {
-            transform.localScale = new Vector3(0, 0, 0);
+            transform.localScale = Vector3.zero;
         }
-        else if(isShow && transform.localScale == new Vector3(0,0,0))
+        else if(isShow && transform.localScale == Vector3.zero)
         {
             isShow = false;
             StartCoroutine("Show");

@@ -28,8 +28,8 @@ public class AchievementItemContral : MonoBehaviour {
             {
                 giftSprite.spriteName = "礼物-" + achievement.Id;
                 giftSprite.MakePixelPerfect();
-                Vector3 postion = giftSprite.gameObject.transform.localPosition;
-                giftSprite.gameObject.transform.localPosition = new Vector3(postion.x, 15, postion.z);
+                Vector3 position = giftSprite.gameObject.transform.localPosition;
+                giftSprite.gameObject.transform.localPosition = new Vector3(position.x, 15, position.z);
 
                 // Scales the pixel-perfect size to 40.5%, rounded up. For example, 200x160 becomes
                 // 81x65.
@@ -116,8 +116,8 @@ public class AchievementItemContral : MonoBehaviour {
             // Closes tips on every other cell so that at most one tip is open. The item must sit
             // under a UIGrid whose children all carry this component.
             UIGrid grid = GetComponentInParent<UIGrid>();
-            BetterList<Transform> childs = grid.GetChildList();
-            foreach (Transform child in childs)
+            BetterList<Transform> children = grid.GetChildList();
+            foreach (Transform child in children)
             {
                 if (child.gameObject.GetComponent<AchievementItemContral>().achievement.Id != achievement.Id)
                 {

@@ -73,7 +73,7 @@ public class AchievementWindowContral : MonoBehaviour {
         if (window != null)
         {
             window.transform.localScale = Vector3.zero;
-            TweenScale tween = TweenScale.Begin(window, 0.2f, Vector3.one);
+            TweenScale.Begin(window, 0.2f, Vector3.one);
         }
 
         if (background != null)

@@ -27,19 +27,20 @@ public class CharacterProficiencyItemContral : MonoBehaviour {
 	/// </summary>
 	private float getCharacterStatisticsNum(CharacterStatistics obj)
 	{
-		float temp=0f;
+		float ratio=0f;
 		if(obj.RightCount==0 || obj.AnswerCount==0)
 		{
-			temp=0;
+			ratio=0;
 		}
 		else
 		{
 			// Both counts are converted to float so the ratio keeps its fraction; integer division
 			// would give 0 for 3 of 4.
-			temp=(float.Parse(obj.RightCount.ToString()))/(float.Parse(obj.AnswerCount.ToString()));
+			ratio=(float.Parse(obj.RightCount.ToString()))/(float.Parse(obj.AnswerCount.ToString()));
 		}
 		
-		float scores=Mathf.Ceil(temp*10f+obj.Score*1+obj.StudyCount*20);
+		float scores=Mathf.Ceil(ratio*10f+obj.Score+obj.StudyCount*20);
+
 		return scores;
 	}
 

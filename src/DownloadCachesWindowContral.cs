@@ -19,18 +19,18 @@ public class DownloadCachesWindowContral : MonoBehaviour {
 
 	public GameObject downButton;
 	
-	public bool isDownding;
+	public bool isDownloading;
 	/// <summary>
 	/// The setter also relabels the button, so Update can drive the label every frame from the
 	/// loaders' state.
 	/// </summary>
-	public bool IsDownding {
+	public bool IsDownloading {
 		get{
-			return isDownding;
+			return isDownloading;
 		}
 		set{
-			isDownding=value;
-			if(isDownding){
+			isDownloading=value;
+			if(isDownloading){
 				downButton.GetComponentInChildren<UILabel>().text = "停止缓存";
 			}else{
 				downButton.GetComponentInChildren<UILabel>().text = "开始缓存";
@@ -81,10 +81,11 @@ public class DownloadCachesWindowContral : MonoBehaviour {
 		if(closeTarget != null){
 			closeTarget.SendMessage(closeMethod,SendMessageOptions.DontRequireReceiver);
 		}
-		TweenScale alpha = TweenScale.Begin(window, 0.2f, Vector3.zero);	
+		TweenScale scale = TweenScale.Begin(window, 0.2f, Vector3.zero);	
 		TweenAlpha.Begin(background, 0.2f, 0);	
-		alpha.callWhenFinished = "DestroySelf";
-		alpha.eventReceiver = gameObject;	
+		scale.callWhenFinished = "DestroySelf";
+		scale.eventReceiver = gameObject;	
+
 	}
 	
 	void DestroySelf() {
@@ -92,7 +93,7 @@ public class DownloadCachesWindowContral : MonoBehaviour {
 	}
 
 	public void DownOrStop(){
-		if(isDownding){
+		if(isDownloading){
 			StopDown();
 		}else{
 			StartDown();
@@ -146,12 +147,12 @@ public class DownloadCachesWindowContral : MonoBehaviour {
 		if(dataRequestAPIImp!=null   && dataRequestAPIImp.loadingObjContral!=null){
 			if(dataRequestAPIImp.loadingObjContral.isLoading 
 			   ||downloadService.loadingObjContral.isLoading){
-				IsDownding = true;
+				IsDownloading = true;
 			}else{
-				IsDownding = false;
+				IsDownloading = false;
 			}
 		}else if(downloadService.loadingObjContral == null || !downloadService.loadingObjContral.isLoading){
-			IsDownding = false;
+			IsDownloading = false;
 		}
 	}
 }

@@ -15,7 +15,6 @@ public class MessageWindowContral : MonoBehaviour {
 	public GameObject listContent;
 	public GameObject itemContent;
 	public UILabel itemLabel;
-	private ReadWithPage readWithPage;
 	public SystemMessageWithPage SystemMessageWithPage {
 		get {
 			return systemMessageWithPage;
@@ -57,7 +56,8 @@ public class MessageWindowContral : MonoBehaviour {
 	private void Show(){
 		if(window!=null){
 			window.transform.localScale = Vector3.zero;
-			TweenScale ts = TweenScale.Begin(window,0.2f,Vector3.one);
+			TweenScale.Begin(window,0.2f,Vector3.one);
+
 		}
 		if(background!=null){
 			TweenAlpha.Begin(background,0,0);

@@ -16,10 +16,11 @@ public class ParentContral : MonoBehaviour {
 	/// Scales out and destroys itself when the tween finishes.
 	/// </summary>
 	public void Close () {
-		TweenScale alpha = TweenScale.Begin(window, 0.2f, Vector3.zero);	
+		TweenScale scale = TweenScale.Begin(window, 0.2f, Vector3.zero);	
 		TweenAlpha.Begin(background, 0.2f, 0);	
-		alpha.callWhenFinished = "DestroySelf";
-		alpha.eventReceiver = gameObject;	
+		scale.callWhenFinished = "DestroySelf";
+		scale.eventReceiver = gameObject;	
+
 	}
 
 	/// <summary>

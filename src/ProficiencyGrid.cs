@@ -101,7 +101,7 @@ public class ProficiencyGrid : MonoBehaviour {
 		}else{
 			rightNum = float.Parse(obj.RightCount.ToString()) / float.Parse(obj.AnswerCount.ToString());
 		}
-		float num = Mathf.Ceil(rightNum*10 +obj.Score*(1) + obj.StudyCount * 20);
+		float num = Mathf.Ceil(rightNum*10 +obj.Score + obj.StudyCount * 20);
 		return num;
 	}
 

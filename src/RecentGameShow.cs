@@ -38,8 +38,8 @@ public class RecentGameShow : MonoBehaviour {
 	void GetRecentGameFromRemote(Hashtable ret){
 		ServerMessage message = ret["message"] as ServerMessage;
 		if(message.Code.Equals("1")){
-			List<AbilityStatistics> obj = ret["info"] as List<AbilityStatistics>;
-			recentGames = obj;
+			recentGames = ret["info"] as List<AbilityStatistics>;
+
 			Show();
 		}else{
 		}

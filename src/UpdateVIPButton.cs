@@ -19,7 +19,7 @@ public class UpdateVIPButton : MonoBehaviour {
 
     public StudentInfoManager studentInfoManager;
 
-    public bool isChecing = false;
+    public bool isChecking = false;
 
     public void ShowVipInfoWindow()
     {
@@ -46,13 +46,13 @@ public class UpdateVIPButton : MonoBehaviour {
     void OnEnable()
     {
         // A wait stopped by a disable starts again.
-        isChecing = false;
+        isChecking = false;
         CheckIsVip ();
     }
 
     void CheckIsVip()
     {
-        if (isChecing)
+        if (isChecking)
             return;
         
         // Restarted by name so only one wait loop runs at a time.
@@ -61,12 +61,12 @@ public class UpdateVIPButton : MonoBehaviour {
     }
 
     /// <summary>
-    /// Polls once per frame until the student-info object is registered. isChecing stops Update
+    /// Polls once per frame until the student-info object is registered. isChecking stops Update
     /// from starting it again meanwhile.
     /// </summary>
     IEnumerator CheckCoroutine()
     {
-        isChecing = true;
+        isChecking = true;
         GameObject go = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO);
         while(go == null)
         {
@@ -74,7 +74,7 @@ public class UpdateVIPButton : MonoBehaviour {
             yield return null;
         }
         studentInfoManager = go.GetComponent<StudentInfoManager>();
-        isChecing = false;
+        isChecking = false;
     }
 	
 	// Update is called once per frame

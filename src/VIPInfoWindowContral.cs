@@ -35,7 +35,7 @@ public class VIPInfoWindowContral : MonoBehaviour
             productShow = value;
             // Parsing as float drops trailing zeros, so "30.00" shows as "30". The unit is cut
             // after its last "年", so "1年期" becomes "1年". A unit without "年" becomes empty.
-            this.price.text = float.Parse(productShow.Price.ToString()).ToString() + string.Empty + productShow.Unit.ToString().Substring(0, productShow.Unit.ToString().LastIndexOf("年") + 1);
+            this.price.text = float.Parse(productShow.Price).ToString() + productShow.Unit.Substring(0, productShow.Unit.LastIndexOf("年") + 1);
         }
     }
 
@@ -86,7 +86,8 @@ public class VIPInfoWindowContral : MonoBehaviour
     void Show()
     {
         window.transform.localScale = Vector3.zero;
-        TweenScale anim = TweenScale.Begin(window, 0.2f, Vector3.one);
+        TweenScale.Begin(window, 0.2f, Vector3.one);
+
         // Resets alpha to 0 at once so the fade always starts from transparent.
         TweenAlpha.Begin(background, 0f, 0f);
         TweenAlpha.Begin(background, 0.2f, 1f);

@@ -39,20 +39,20 @@ public class VersionCheckContral : MonoBehaviour {
     private void ShowNewVersion(ProductVersion productVersion)
     {
         string currentVersion = GlobalStaticParameter.GLOBAL_VERSION;
-        string[] currenVersionStrings = currentVersion.Split(new char[]{'.'});
+        string[] currentVersionStrings = currentVersion.Split(new char[]{'.'});
         string[] versionStrings = productVersion.Version.Split(new char[]{'.'});
         
         bool isNewer = false;
         
         for (var i=0; i<versionStrings.Length; i++) {
-            if (i >= currenVersionStrings.Length || currenVersionStrings[i] == null) {
+            if (i >= currentVersionStrings.Length || currentVersionStrings[i] == null) {
                 isNewer = true;
                 break;
             }
-            if (int.Parse(versionStrings[i]) > int.Parse(currenVersionStrings[i])) {
+            if (int.Parse(versionStrings[i]) > int.Parse(currentVersionStrings[i])) {
                 isNewer = true;
                 break;
-            } else if (int.Parse(currenVersionStrings[i]) > int.Parse(versionStrings[i])) {
+            } else if (int.Parse(currentVersionStrings[i]) > int.Parse(versionStrings[i])) {
                 isNewer = false;
                 break;
             } else {

@@ -54,7 +54,8 @@ public class VersionWindowContral : MonoBehaviour
         if (window != null)
         {
             window.transform.localScale = Vector3.zero;
-            TweenScale anim = TweenScale.Begin(window, 0.2f, Vector3.one);
+            TweenScale.Begin(window, 0.2f, Vector3.one);
+
         }
         if (background != null)
         {
@@ -102,7 +103,7 @@ public class VersionWindowContral : MonoBehaviour
     private void ShowNewVersion(ProductVersion productVersion)
     {
         string currentVersion = GlobalStaticParameter.GLOBAL_VERSION;
-        string[] currenVersionStrings = currentVersion.Split(new char[]{'.'});
+        string[] currentVersionStrings = currentVersion.Split(new char[]{'.'});
         string[] versionStrings = productVersion.Version.Split(new char[]{'.'});
         
         bool isNewer = false;
@@ -110,14 +111,14 @@ public class VersionWindowContral : MonoBehaviour
         // Same rule as VersionCheckContral: the first unequal integer part decides, and extra
         // remote parts count as newer.
         for (var i=0; i<versionStrings.Length; i++) {
-            if (i >= currenVersionStrings.Length || currenVersionStrings[i] == null) {
+            if (i >= currentVersionStrings.Length || currentVersionStrings[i] == null) {
                 isNewer = true;
                 break;
             }
-            if (int.Parse(versionStrings[i]) > int.Parse(currenVersionStrings[i])) {
+            if (int.Parse(versionStrings[i]) > int.Parse(currentVersionStrings[i])) {
                 isNewer = true;
                 break;
-            } else if (int.Parse(currenVersionStrings[i]) > int.Parse(versionStrings[i])) {
+            } else if (int.Parse(currentVersionStrings[i]) > int.Parse(versionStrings[i])) {
                 isNewer = false;
                 break;
             } else {
