@@ -37,8 +37,9 @@ public class CharacterJumpAnimation : AnimationBase {
 
     void anim2()
     {
-        TweenScale scale = TweenScale.Begin(this.gameObject, animTime*0.2f, Vector3.one);
-        TweenPosition move = TweenPosition.Begin(this.gameObject, animTime*0.2f, new Vector3(0f,40f,0f));
+        TweenScale.Begin(this.gameObject, animTime*0.2f, Vector3.one);
+        TweenPosition move
+ = TweenPosition.Begin(this.gameObject, animTime*0.2f, new Vector3(0f,40f,0f));
         move.callWhenFinished = "anim3";
         move.eventReceiver = this.gameObject;
     }

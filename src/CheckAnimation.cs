@@ -26,7 +26,8 @@ public class CheckAnimation : AnimationBase {
 
     void anim2()
     {
-        TweenScale scale = TweenScale.Begin(this.gameObject, animTime * 0.2f, Vector3.one);
+        TweenScale.Begin(this.gameObject, animTime * 0.2f, Vector3.one);
+
     }
 
     // Use this for initialization

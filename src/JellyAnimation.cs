@@ -44,7 +44,8 @@ public class JellyAnimation : AnimationBase {
 
 	void anim5(){
 		// Last step sets no callback, so nothing is notified when the wobble ends.
-		TweenScale ts = TweenScale.Begin (gameObject, anim2Time/4, new Vector3 (1f, 1f, 1f));
+		TweenScale.Begin (gameObject, anim2Time/4, Vector3.one);
+
 	}
 
 	// Use this for initialization

@@ -32,7 +32,7 @@ public class MoveAndTurmAnimation : AnimationInterface {
 		if (tr == null) 
 		    tr = GetComponent<TweenRotation>();
 		    tr.duration = 0.2f;
-		    tr.from = new Vector3(0, 0, 0);
+		    tr.from = Vector3.zero;
 		    tr.to = new Vector3(0, -180, 0);
 		    tr.ResetToBeginning();
 		    tr.PlayForward();
@@ -54,7 +54,7 @@ public class MoveAndTurmAnimation : AnimationInterface {
 			tr = GetComponent<TweenRotation>();
 		tr.duration = 0.2f;
 		tr.from = new Vector3(0, -180, 0);
-		tr.to = new Vector3(0, 0, 0);
+		tr.to = Vector3.zero;
 		tr.ResetToBeginning();
 		// With isLoop the flip-back calls PlayAnim again, so the cycle repeats until stopped.
 		tr.Play();

@@ -12,10 +12,10 @@ public class ScrollBoxWindowContral : MonoBehaviour {
 		// This tells the owning day window to play its help-button animation before the box
 		// shrinks away.
 		GetComponentInParent<DayContentObjectContral>().HideHelp();
-		TweenScale tsale = TweenScale.Begin(gameObject,0.2f,Vector3.zero);
+		TweenScale scale = TweenScale.Begin(gameObject,0.2f,Vector3.zero);
 		
-		tsale.callWhenFinished = "DestroySelf";
-		tsale.eventReceiver = gameObject; 
+		scale.callWhenFinished = "DestroySelf";
+		scale.eventReceiver = gameObject; 
 	}
 	
 	/// <summary>

@@ -66,7 +66,7 @@ public class ScrollViewContentContral : MonoBehaviour {
 	
 	int GetNowCenter(){
 		for(int i=0;i<objList.Length;i++){
-			if(objList[i].gameObject == (GameObject) scrollView.centeredObject){
+			if(objList[i].gameObject == scrollView.centeredObject){
 				return i;
 			}
 		}

@@ -24,8 +24,9 @@ public class ScrollViewWindowContral :MonoBehaviour
 	private void Show(){
 		// Scale starts at zero so every enable pops the window open over 0.2 s.
 		window.transform.localScale = Vector3.zero;
-		TweenScale ts = TweenScale.Begin(window,0.2f,Vector3.one);
+		TweenScale.Begin(window,0.2f,Vector3.one);
 		TweenAlpha.Begin(background,0,0);
+
 		TweenAlpha.Begin(background,0.2f,1);
 	}
 	public void Close(){

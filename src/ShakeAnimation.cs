@@ -20,39 +20,39 @@ public class ShakeAnimation : AnimationBase {
 		Reset ();
 		// Six steps, each animTime/6; with 0.5 each lasts about 0.083s. Offsets shrink 35, -30,
 		// 20, -5, 5, 0.
-		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (35, 0, 0));
-		ts.callWhenFinished = "back1";
-		ts.eventReceiver = gameObject;
+		TweenPosition tp = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (35, 0, 0));
+		tp.callWhenFinished = "back1";
+		tp.eventReceiver = gameObject;
 	}
 	
 	void back1(){
-		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (-30, 0, 0));
-		ts.callWhenFinished = "forward1";
-		ts.eventReceiver= gameObject;
+		TweenPosition tp = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (-30, 0, 0));
+		tp.callWhenFinished = "forward1";
+		tp.eventReceiver= gameObject;
 	}
 	
 	void forward1(){
-		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (20, 0, 0));
-		ts.callWhenFinished = "back2";
-		ts.eventReceiver = gameObject;
+		TweenPosition tp = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (20, 0, 0));
+		tp.callWhenFinished = "back2";
+		tp.eventReceiver = gameObject;
 	}
 	
 	void back2(){
-		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (-5, 0, 0));
-		ts.callWhenFinished = "forward2";
-		ts.eventReceiver= gameObject;
+		TweenPosition tp = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (-5, 0, 0));
+		tp.callWhenFinished = "forward2";
+		tp.eventReceiver= gameObject;
 	}
 
 	void forward2(){
-		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (5, 0, 0));
-		ts.callWhenFinished = "back3";
-		ts.eventReceiver= gameObject;
+		TweenPosition tp = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (5, 0, 0));
+		tp.callWhenFinished = "back3";
+		tp.eventReceiver= gameObject;
 	}
 	
 	void back3(){
-		TweenPosition ts = TweenPosition.Begin (gameObject, animTime/6, new Vector3 (0, 0, 0));
-		ts.callWhenFinished = "finish";
-		ts.eventReceiver= gameObject;
+		TweenPosition tp = TweenPosition.Begin (gameObject, animTime/6, Vector3.zero);
+		tp.callWhenFinished = "finish";
+		tp.eventReceiver= gameObject;
 	}
 
 	

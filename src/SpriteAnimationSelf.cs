@@ -80,7 +80,6 @@ public class SpriteAnimationSelf : MonoBehaviour
 
             if (nextTime <= time)
             {
-                nextTime = time;
                 // Abs keeps the frame interval positive even when framePerSecond is negative.
                 nextTime = time + Mathf.Abs(1 / framePerSecond);
 

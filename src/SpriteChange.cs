@@ -31,7 +31,7 @@ public class SpriteChange : MonoBehaviour {
             }
             else
             {
-                TweenRotation.Begin(sprite.gameObject, 0f, Quaternion.AngleAxis(0, Vector3.forward));
+                TweenRotation.Begin(sprite.gameObject, 0f, Quaternion.identity);
             }
             yield return new WaitForSeconds(changeTime);
         }

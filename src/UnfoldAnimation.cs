@@ -20,7 +20,8 @@ public class UnfoldAnimation : AnimationBase
         Reset();
         // Starts collapsed on x only, so the content opens sideways to full size.
         this.transform.localScale = new Vector3(0, 1, 1);
-        TweenScale ts = TweenScale.Begin(this.gameObject, animTime, Vector3.one);
+        TweenScale.Begin(this.gameObject, animTime, Vector3.one);
+
 
     }
     

@@ -22,7 +22,8 @@ public class WindowBase : MonoBehaviour
         if (window != null)
         {
             window.transform.localScale = Vector3.zero;
-            TweenScale anim = TweenScale.Begin(window, 0.2f, Vector3.one);
+            TweenScale.Begin(window, 0.2f, Vector3.one);
+
         }
         if (background != null)
         {

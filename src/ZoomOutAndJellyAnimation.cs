@@ -45,7 +45,7 @@ public class ZoomOutAndJellyAnimation : AnimationBase
     void anim4()
     {
         // The last step must end at exactly 1 so the object rests at its normal size.
-        TweenScale ts = TweenScale.Begin(this.gameObject, animTime/12,  new Vector3(1f,1f,1f));
+        TweenScale ts = TweenScale.Begin(this.gameObject, animTime/12,  Vector3.one);
         ts.callWhenFinished = "finish";
         ts.eventReceiver = this.gameObject;
     }
