@@ -26,7 +26,7 @@ public class AssociateAnimPlay : MonoBehaviour {
 		StopCoroutine("PlayAnim_Back");
 		// Restores full opacity on the main sprite and hides the overlay so a restart does not
 		// begin mid-fade.
-		TweenColor.Begin(spriteRenderer.gameObject, 0f, new UnityEngine.Color(1f,1f,1f,1f));
+		TweenColor.Begin(spriteRenderer.gameObject, 0f, Color.white);
 		TweenColor.Begin(whiteRenderer.gameObject, 0f, new UnityEngine.Color(1f,1f,1f,0f));
 	}
 
@@ -119,14 +119,14 @@ public class AssociateAnimPlay : MonoBehaviour {
 		TweenColor.Begin(whiteRenderer.gameObject, 1f, new UnityEngine.Color(1f,1f,1f,0f));
 		// Issued right after the fade to 0 on the same object, so this 1 s tween to full alpha is
 		// the one that ends up applied.
-		TweenColor.Begin(spriteRenderer.gameObject, 1f, new UnityEngine.Color(1f,1f,1f,1f));
+		TweenColor.Begin(spriteRenderer.gameObject, 1f, Color.white);
 		yield return new WaitForSeconds(4f);
 		StartCoroutine("PlayAnim_ToBlack");
 	}
 
 	IEnumerator PlayAnim_ToBlack()
 	{
-		TweenColor.Begin(whiteRenderer.gameObject, 1f, new UnityEngine.Color(1f,1f,1f,1f));
+		TweenColor.Begin(whiteRenderer.gameObject, 1f, Color.white);
 		TweenColor.Begin(spriteRenderer.gameObject, 1f, new UnityEngine.Color(1f,1f,1f,0f));
 		yield return new WaitForSeconds(2f);
 		StartCoroutine("PlayAnim_White");
@@ -136,8 +136,8 @@ public class AssociateAnimPlay : MonoBehaviour {
 	{
 		whiteRenderer.sprite = resource.whiteSprite;
 		spriteRenderer.sprite = resource.backSpriteList[resource.backSpriteList.Count-1];
-		TweenColor.Begin(whiteRenderer.gameObject, 0f, new UnityEngine.Color(1f,1f,1f,1f));
-		TweenColor.Begin(spriteRenderer.gameObject, 0f, new UnityEngine.Color(1f,1f,1f,1f));
+		TweenColor.Begin(whiteRenderer.gameObject, 0f, Color.white);
+		TweenColor.Begin(spriteRenderer.gameObject, 0f, Color.white);
 		whiteRenderer.color = Color.red;
 		yield return new WaitForSeconds(.5f);
 		whiteRenderer.color = Color.yellow;
@@ -150,8 +150,8 @@ public class AssociateAnimPlay : MonoBehaviour {
 		TweenColor.Begin(whiteRenderer.gameObject, 0f, new UnityEngine.Color(1f,1f,1f,0f));
 		yield return new WaitForSeconds(1.5f);
 
-		TweenColor.Begin(whiteRenderer.gameObject, 0f, new UnityEngine.Color(1f,1f,1f,1f));
-		TweenColor.Begin(spriteRenderer.gameObject, 0f, new UnityEngine.Color(1f,1f,1f,1f));
+		TweenColor.Begin(whiteRenderer.gameObject, 0f, Color.white);
+		TweenColor.Begin(spriteRenderer.gameObject, 0f, Color.white);
 		whiteRenderer.color = Color.red;
 		yield return new WaitForSeconds(.5f);
 		whiteRenderer.color = Color.yellow;

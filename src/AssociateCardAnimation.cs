@@ -15,10 +15,10 @@ public class AssociateCardAnimation : AnimationBase {
         // The card starts at zero scale, hidden until ShowAndPlay.
         this.transform.localScale = Vector3.zero;
         TweenAlpha.Begin(this.gameObject, 0f, 1f);
-        SpriteRenderer[] posList = GetComponentsInChildren<SpriteRenderer>(true);
-        foreach (SpriteRenderer posObject in posList)
+        SpriteRenderer[] renderers = GetComponentsInChildren<SpriteRenderer>(true);
+        foreach (SpriteRenderer spriteRenderer in renderers)
         {
-            posObject.color = new Color(1, 1, 1, 1);
+            spriteRenderer.color = Color.white;
         }
         // The starting position is captured here and used as the return point by ShowAndPlay and
         // MoveCenter.
@@ -48,10 +48,10 @@ public class AssociateCardAnimation : AnimationBase {
         // A zero-length alpha tween jumps straight to fully opaque, undoing an earlier fade from
         // MoveLeft.
         TweenAlpha.Begin(this.gameObject, 0f, 1f);
-        SpriteRenderer[] posList = GetComponentsInChildren<SpriteRenderer>(true);
-        foreach (SpriteRenderer posObject in posList)
+        SpriteRenderer[] renderers = GetComponentsInChildren<SpriteRenderer>(true);
+        foreach (SpriteRenderer spriteRenderer in renderers)
         {
-            posObject.color = new Color(1, 1, 1, 1);
+            spriteRenderer.color = Color.white;
         }
         GetComponentInChildren<AssociateAnimPlay>().PlayAnim();
     }
@@ -69,16 +69,16 @@ public class AssociateCardAnimation : AnimationBase {
         this.transform.localScale = Vector3.one;
         // Scale, alpha and position tweens all run 0.5 s, so the card shrinks to 0.4x and fades as
         // it moves.
-        TweenScale scale = TweenScale.Begin(this.gameObject, 0.5f, new Vector3(0.4f, 0.4f, 0.4f));
+        TweenScale.Begin(this.gameObject, 0.5f, new Vector3(0.4f, 0.4f, 0.4f));
         TweenAlpha.Begin(this.gameObject, 0.5f, 0f);
         GetComponentInChildren<AssociateAnimPlay>().audio.Stop();
         GetComponentInChildren<AssociateAnimPlay>().StopAllCor();
-        SpriteRenderer[] posList = GetComponentsInChildren<SpriteRenderer>(true);
-        foreach (SpriteRenderer posObject in posList)
+        SpriteRenderer[] renderers = GetComponentsInChildren<SpriteRenderer>(true);
+        foreach (SpriteRenderer spriteRenderer in renderers)
         {
             // Sprite renderers are not covered by the NGUI alpha tween, so their alpha is set to
             // zero here.
-            posObject.color = new Color(1, 1, 1, 0);
+            spriteRenderer.color = new Color(1, 1, 1, 0);
         }
         TweenPosition.Begin(this.gameObject, 0.5f, toPosition);
     }
@@ -97,10 +97,10 @@ public class AssociateCardAnimation : AnimationBase {
         TweenScale.Begin(this.gameObject, 0.5f, Vector3.one);
         TweenPosition.Begin(this.gameObject, 0.5f, mPosition);
         TweenAlpha.Begin(this.gameObject, 0.5f, 1f);
-        SpriteRenderer[] posList = GetComponentsInChildren<SpriteRenderer>(true);
-        foreach (SpriteRenderer posObject in posList)
+        SpriteRenderer[] renderers = GetComponentsInChildren<SpriteRenderer>(true);
+        foreach (SpriteRenderer spriteRenderer in renderers)
         {
-            posObject.color = new Color(1, 1, 1, 1);
+            spriteRenderer.color = Color.white;
         }
     }
 

@@ -81,7 +81,6 @@ public class AssociateCardWindowContral : MonoBehaviour
         }
 
         gifs.resource = associateResource;
-        associateResource = null;
 
         ziCard.SendMessage("Show");
         associateCard.SendMessage("Hide");
@@ -97,14 +96,11 @@ public class AssociateCardWindowContral : MonoBehaviour
     {
         // Stops any current clip before the clip is swapped.
         audio.Stop();
-        GameObject go;
-        go = (GameObject)assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(character)).mainAsset;
+        GameObject go = (GameObject)assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(character)).mainAsset;
         audio.clip = go.GetComponent<CharacterExtend>().voice;
         // The zoom lasts as long as the voice, so the character pulses while it is spoken.
         characterText.gameObject.GetComponent<ZoomInAndOutAnimation>().animTime = audio.clip.length;
         characterText.gameObject.SendMessage("PlayAnim");
-
-        go = null;
         audio.Play();
     }
 
@@ -158,7 +154,6 @@ public class AssociateCardWindowContral : MonoBehaviour
         audio.Stop();
         GameObject go = (GameObject)assetBundleManager.getAssetBundle(SZUtil.getPhraseVoiceUrl(phrase)).mainAsset;
         audio.clip = go.GetComponent<PhraseParam>().voice;
-        go = null;
         audio.Play();
     }
 
@@ -168,7 +163,6 @@ public class AssociateCardWindowContral : MonoBehaviour
 
         GameObject go = (GameObject)assetBundleManager.getAssetBundle(SZUtil.getSentenceVoiceUrl(character.Sentence)).mainAsset;
         audio.clip = go.GetComponent<SentenceParam>().voice;
-        go = null;
         audio.Play();
     }
 

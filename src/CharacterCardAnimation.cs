@@ -58,7 +58,7 @@ public class CharacterCardAnimation : AnimationBase {
         gameObject.GetComponentInChildren<UISprite>().gameObject.transform.localScale = new Vector3(0.5f, 0f, 1f);
         gameObject.GetComponentInChildren<UILabel>().gameObject.transform.localScale = new Vector3(0.5f, 0f, 1f);
         TweenScale scale = TweenScale.Begin(gameObject.GetComponentInChildren<UISprite>().gameObject, 0.4f, new Vector3(0.8f, 1.1f, 1f));
-        TweenScale scale2 = TweenScale.Begin(gameObject.GetComponentInChildren<UILabel>().gameObject, 0.4f, new Vector3(0.8f, 1.1f, 1f));
+        TweenScale.Begin(gameObject.GetComponentInChildren<UILabel>().gameObject, 0.4f, new Vector3(0.8f, 1.1f, 1f));
         // Only the sprite tween drives the next step; the label tween runs alongside with the same
         // length.
         scale.callWhenFinished = "anim2";
@@ -68,7 +68,7 @@ public class CharacterCardAnimation : AnimationBase {
     private void anim2()
     {
         TweenScale scale = TweenScale.Begin(gameObject.GetComponentInChildren<UISprite>().gameObject, 0.15f, Vector3.one);
-        TweenScale scale2 = TweenScale.Begin(gameObject.GetComponentInChildren<UILabel>().gameObject, 0.15f, Vector3.one);
+        TweenScale.Begin(gameObject.GetComponentInChildren<UILabel>().gameObject, 0.15f, Vector3.one);
         scale.callWhenFinished = "anim3";
         scale.eventReceiver = this.gameObject;
     }

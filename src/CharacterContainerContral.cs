@@ -1,25 +1,25 @@
 using UnityEngine;
 
 public class CharacterContainerContral : MonoBehaviour {
-	public DragDropContenerContral[] conteners;
+	public DragDropContenerContral[] containers;
 	// Use this for initialization
 	void Start () {
-		conteners=this.GetComponentsInChildren<DragDropContenerContral>();
+		containers=this.GetComponentsInChildren<DragDropContenerContral>();
 		
 	}
 
 	/// <summary>
-	/// A slot's collider ends enabled only if its name is in indexs; an empty array changes
+	/// A slot's collider ends enabled only if its name is in indexes; an empty array changes
 	/// nothing.
 	/// </summary>
-	public void IniCoilder(string[] indexs){
-		foreach(DragDropContenerContral contr in  conteners){
-			foreach(string id in indexs){
-				if (id.Equals(contr.gameObject.name)) {
-					contr.gameObject.GetComponent<BoxCollider>().enabled=true;
+	public void InitCollider(string[] indexes){
+		foreach(DragDropContenerContral container in  containers){
+			foreach(string id in indexes){
+				if (id.Equals(container.gameObject.name)) {
+					container.gameObject.GetComponent<BoxCollider>().enabled=true;
 					break;
 				}else{
-					contr.gameObject.GetComponent<BoxCollider>().enabled=false;
+					container.gameObject.GetComponent<BoxCollider>().enabled=false;
 				}
 			}
 
@@ -32,18 +32,18 @@ public class CharacterContainerContral : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only slots named in indexs must be right; empty indexs or no slots gives false.
+	/// Only slots named in indexes must be right; empty indexes or no slots gives false.
 	/// </summary>
-	public bool IsAllRight(string[] indexs) {
-		if(indexs==null){
+	public bool IsAllRight(string[] indexes) {
+		if(indexes==null){
 			return false;
 		}
 
 		bool isAllRight = false;
-		foreach (DragDropContenerContral contr in conteners) {
-			foreach (string id in indexs) {
-				if (id.Equals(contr.gameObject.name)) {
-					if (contr.isRight) {
+		foreach (DragDropContenerContral container in containers) {
+			foreach (string id in indexes) {
+				if (id.Equals(container.gameObject.name)) {
+					if (container.isRight) {
 						isAllRight = true;
 					} else {
 						return false;

@@ -10,10 +10,11 @@ public class CharacterSetStudyFlag : MonoBehaviour {
 		StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
 		//如果学生 未学习 那么开启 字诊断
 		if(studentInfoManager.StudyTask.StudyState.Equals("0")){
-			object con = GlobalParameterDict.getValue(GlobalStaticParameter.GLOBAL_NOWDAY);
+			object nowDay = GlobalParameterDict.getValue(GlobalStaticParameter.GLOBAL_NOWDAY);
 			
-			if(con!=null){
-				DayContent dayContent = con as DayContent;
+			if(nowDay!=null){
+				DayContent dayContent = nowDay as DayContent;
+
 				if(studentInfoManager.StudyTask.DayId.Equals(dayContent.DayId)){
 					GlobalParameterDict.setValue("CharacterStudied",1);
 				}else{

@@ -44,8 +44,7 @@ public class CharacterWindowContral : MonoBehaviour {
 		// The bundle's main asset must be a GameObject with CharacterExtend. PlayPhraseVoice needs
 		// PhraseParam in the same way.
 		GameObject go = (GameObject) assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(character)).mainAsset;
-		audio.clip = (go.GetComponent<CharacterExtend>()).voice;
-		go = null;
+		audio.clip = go.GetComponent<CharacterExtend>().voice;
 		
 
 		audio.Play();
@@ -60,7 +59,6 @@ public class CharacterWindowContral : MonoBehaviour {
 		GameObject go = (GameObject) assetBundleManager.getAssetBundle(SZUtil.getPhraseVoiceUrl(character.Phrase)).mainAsset;
 		Debug.Log(go);
 		audio.clip = go.GetComponent<PhraseParam>().voice;
-		go = null;
 		
 		
 		audio.Play();
@@ -81,7 +79,6 @@ public class CharacterWindowContral : MonoBehaviour {
 		if(phrase==null){return;}
 		GameObject go = (GameObject) assetBundleManager.getAssetBundle(SZUtil.getPhraseVoiceUrl(phrase)).mainAsset;
 		audio.clip = go.GetComponent<PhraseParam>().voice;
-		go = null;
 		audio.Play();
 	}
 	

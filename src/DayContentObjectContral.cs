@@ -118,10 +118,10 @@ public class DayContentObjectContral : MonoBehaviour {
 	public void Close(){
 		// DestroySelf runs when the scale tween ends and turns the main music back on before
 		// destroying the window.
-		TweenScale tsale = TweenScale.Begin(window,0.2f,Vector3.zero);
+		TweenScale scale = TweenScale.Begin(window,0.2f,Vector3.zero);
 		TweenAlpha.Begin(background,0.2f,0f);
-		tsale.callWhenFinished = "DestroySelf";
-		tsale.eventReceiver = gameObject; 
+		scale.callWhenFinished = "DestroySelf";
+		scale.eventReceiver = gameObject; 
 	}
 	
 	void DestroySelf(){
@@ -205,7 +205,7 @@ public class DayContentObjectContral : MonoBehaviour {
 		updateWindow.transform.localScale  = Vector3.one;
 	}
 	
-	public void OpenUpdateWindowWithExperience(ExperienceButtonContral.ExperienceType experienceType,string CharacterId){
+	public void OpenUpdateWindowWithExperience(ExperienceButtonContral.ExperienceType experienceType,string characterId){
 		if(updateWindowWithExperience!=null){
 			Destroy(updateWindowWithExperience);
 		}
@@ -215,7 +215,7 @@ public class DayContentObjectContral : MonoBehaviour {
 		updateWindowWithExperience.transform.localScale = Vector3.one;
 		
 		updateWindowWithExperience.GetComponentInChildren<ExperienceButtonContral>().experienceType = experienceType;
-		updateWindowWithExperience.GetComponentInChildren<ExperienceButtonContral>().characterId = CharacterId;
+		updateWindowWithExperience.GetComponentInChildren<ExperienceButtonContral>().characterId = characterId;
 	}
 	
 	

@@ -31,11 +31,11 @@ public class DayListObjectContral : MonoBehaviour {
 	/// </summary>
 	void OnEnable(){
 		window.transform.localScale = Vector3.zero;
-		TweenScale tsale = TweenScale.Begin(window,0.2f, Vector3.one);
+		TweenScale scale = TweenScale.Begin(window,0.2f, Vector3.one);
 		TweenAlpha.Begin(background,0f,0f);
 		TweenAlpha.Begin(background,0.2f,1f);
-		tsale.callWhenFinished = "Show";
-		tsale.eventReceiver = gameObject; 
+		scale.callWhenFinished = "Show";
+		scale.eventReceiver = gameObject; 
 	}
 	
 	public DayWithPage DayWithPage{
@@ -62,10 +62,10 @@ public class DayListObjectContral : MonoBehaviour {
 	
 	
 	public void Close(){
-		TweenScale tsale = TweenScale.Begin(window,0.2f,Vector3.zero);
+		TweenScale scale = TweenScale.Begin(window,0.2f,Vector3.zero);
 		TweenAlpha.Begin(background,0.2f,0f);
-		tsale.callWhenFinished = "DestroySelf";
-		tsale.eventReceiver = gameObject; 
+		scale.callWhenFinished = "DestroySelf";
+		scale.eventReceiver = gameObject; 
 	}
 	
 	void DestroySelf(){

@@ -20,11 +20,11 @@ public class DictWindowContral : MonoBehaviour
     void OnEnable()
     {
         window.transform.localScale = Vector3.zero;
-        TweenScale tsale = TweenScale.Begin(window, 0.2f, Vector3.one);
+        TweenScale scale = TweenScale.Begin(window, 0.2f, Vector3.one);
         TweenAlpha.Begin(background, 0f, 0f);
         TweenAlpha.Begin(background, 0.2f, 1f);
-        tsale.callWhenFinished = "Show";
-        tsale.eventReceiver = gameObject;
+        scale.callWhenFinished = "Show";
+        scale.eventReceiver = gameObject;
     }
 
     public DictCharacterWithPage DictCharacterWithPage
@@ -96,10 +96,10 @@ public class DictWindowContral : MonoBehaviour
 
     public void Close()
     {
-        TweenScale tsale = TweenScale.Begin(window, 0.2f, Vector3.zero);
+        TweenScale scale = TweenScale.Begin(window, 0.2f, Vector3.zero);
         TweenAlpha.Begin(background, 0.2f, 0f);
-        tsale.callWhenFinished = "DestroySelf";
-        tsale.eventReceiver = gameObject;
+        scale.callWhenFinished = "DestroySelf";
+        scale.eventReceiver = gameObject;
     }
 
     void DestroySelf()

@@ -58,9 +58,9 @@ public class FlashCardAnimation : AnimationBase {
 	}
 
 	void moveRight(){
-		TweenPosition ts = TweenPosition.Begin (gameObject, 0.5f, new Vector3 (mPosition.x + 250, mPosition.y, mPosition.z));
-		ts.callWhenFinished = "anim4";
-		ts.eventReceiver = gameObject;
+		TweenPosition tp = TweenPosition.Begin (gameObject, 0.5f, new Vector3 (mPosition.x + 250, mPosition.y, mPosition.z));
+		tp.callWhenFinished = "anim4";
+		tp.eventReceiver = gameObject;
 	}
 
 	void anim4(){
@@ -68,10 +68,10 @@ public class FlashCardAnimation : AnimationBase {
 	}
 
 	void moveDispear(){
-		TweenPosition ts = TweenPosition.Begin (gameObject, 0.5f, new Vector3 (mPosition.x-100, mPosition.y, mPosition.z));
+		TweenPosition tp = TweenPosition.Begin (gameObject, 0.5f, new Vector3 (mPosition.x-100, mPosition.y, mPosition.z));
 		TweenAlpha.Begin (gameObject, 0.5f, 0);
-		ts.callWhenFinished = "finish";
-		ts.eventReceiver = gameObject;
+		tp.callWhenFinished = "finish";
+		tp.eventReceiver = gameObject;
 	}
 
 	void finish(){

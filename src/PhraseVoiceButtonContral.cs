@@ -37,7 +37,6 @@ public class PhraseVoiceButtonContral : MonoBehaviour
         // is called.
         GameObject go=(GameObject)assetBundleManager.getAssetBundle(SZUtil.getPhraseVoiceUrl(character.Phrase)).mainAsset;
         audio.clip=go.GetComponent<PhraseParam>().voice;
-        go=null;
         audio.Play();
     }
 

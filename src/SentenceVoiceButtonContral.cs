@@ -64,7 +64,6 @@ public class SentenceVoiceButtonContral : MonoBehaviour
         voiceSprite.GetComponent<CheckAnimation>().PlayAnim();
         GameObject go=(GameObject)assetBundleManager.getAssetBundle(SZUtil.getSentenceVoiceUrl(character.Sentence)).mainAsset;
         audio.clip=go.GetComponent<SentenceParam>().voice;
-        go=null;
         audio.Play();
     }
 

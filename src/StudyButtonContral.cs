@@ -27,7 +27,7 @@ public class StudyButtonContral : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if(downloadService == null){
-			downloadService = gameObject.GetComponent<DownloadService>() as DownloadService;
+			downloadService = gameObject.GetComponent<DownloadService>();
 		}
 		// Started by name so StopAllCoroutines or StopCoroutine("getIsLock") can end it; it waits
 		// on globals that may not exist yet at Start.
@@ -51,7 +51,7 @@ public class StudyButtonContral : MonoBehaviour {
 			dbObj = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER);
 			yield return null;
 		}
-		DBManager dbManager = dbObj.GetComponent<DBManager>() as DBManager;
+		DBManager dbManager = dbObj.GetComponent<DBManager>();
 		// dayId may be assigned after Start by whoever builds the button, so the lock check waits
 		// for a non-empty id.
 		while(dayId == null || dayId == string.Empty)
@@ -79,7 +79,7 @@ public class StudyButtonContral : MonoBehaviour {
 
 	public void ShowDayContent()
 	{
-		StudentInfoManager studentInfoManager =  GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>() as StudentInfoManager;
+		StudentInfoManager studentInfoManager =  GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
 		// The reply arrives by name on ShowDayContentCallBack of this gameObject, so renaming that
 		// method silently breaks the flow.
 		StartCoroutine(dataRequestAPIImp.getDayContent(studentInfoManager.Student.Sid,dayId,gameObject,"ShowDayContentCallBack"));
@@ -258,7 +258,7 @@ public class StudyButtonContral : MonoBehaviour {
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWGAMES,miniGames);
 		if(downloadService == null)
 		{
-			downloadService = GetComponent<DownloadService>() as DownloadService;
+			downloadService = GetComponent<DownloadService>();
 		}
 		// Uses dayContent from the earlier ShowDayContentCallBack; the request order guarantees it
 		// is set by now.
@@ -270,21 +270,21 @@ public class StudyButtonContral : MonoBehaviour {
 		// load starts.
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_STUDY_CARD)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_STUDY_CARD)
 		);
 	}
 	private void StartAssociateCardDownloaded()
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_ASSOCIATE_CARD)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_ASSOCIATE_CARD)
 		);
 	}
 	private void StartStructureCardDownloaded()
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_STRUCTURE_CARD)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_STRUCTURE_CARD)
 		);
 	}
 
@@ -292,14 +292,14 @@ public class StudyButtonContral : MonoBehaviour {
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_SITUATION_CARD)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_SITUATION_CARD)
 		);
 	}
 	private void StartCharacterVoiceGameDownloaded()
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_CHARACTERVOICE_GAME)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_CHARACTERVOICE_GAME)
 		);
 	}
 
@@ -307,7 +307,7 @@ public class StudyButtonContral : MonoBehaviour {
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_PHRASEVOICE_GAME)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_PHRASEVOICE_GAME)
 		);
 	}
 
@@ -315,7 +315,7 @@ public class StudyButtonContral : MonoBehaviour {
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_SENTENCECHOICE_GAME)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_SENTENCECHOICE_GAME)
 		);
 	}
 
@@ -323,14 +323,14 @@ public class StudyButtonContral : MonoBehaviour {
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_GAME)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_GAME)
 		);
 	}
 	private void StartIntellectGameDownloaded()
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_INTELLECT_GAME)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_INTELLECT_GAME)
 		);
 	}
 

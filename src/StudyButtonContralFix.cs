@@ -30,7 +30,7 @@ public class StudyButtonContralFix : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if(downloadService == null){
-			downloadService = gameObject.GetComponent<DownloadService>() as DownloadService;
+			downloadService = gameObject.GetComponent<DownloadService>();
 		}
 		StartCoroutine("getIsLock");
 	}
@@ -50,7 +50,7 @@ public class StudyButtonContralFix : MonoBehaviour {
 			dbObj = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER);
 			yield return null;
 		}
-		DBManager dbManager = dbObj.GetComponent<DBManager>() as DBManager;
+		DBManager dbManager = dbObj.GetComponent<DBManager>();
 		while(dayId == null || dayId == string.Empty)
 		{
 			yield return null;
@@ -82,8 +82,8 @@ public class StudyButtonContralFix : MonoBehaviour {
 
 	public void ShowDayContent()
 	{
-		StudentInfoManager studentInfoManager =  GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>() as StudentInfoManager;
-		DBManager dbManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<DBManager>() as DBManager;
+		StudentInfoManager studentInfoManager =  GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager>();
+		DBManager dbManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<DBManager>();
 		Day day = dbManager.FindDayByKey(dayId);
 		// Day ids are compared as numbers: a day beyond the student's current study task day is
 		// not open yet. Both ids must parse as integers.
@@ -180,7 +180,7 @@ public class StudyButtonContralFix : MonoBehaviour {
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWGAMES,miniGames);
 		if(downloadService == null)
 		{
-			downloadService = GetComponent<DownloadService>() as DownloadService;
+			downloadService = GetComponent<DownloadService>();
 		}
 		StartCoroutine(downloadService.downloadIntellectGameContent(dayContent,miniGames,"StartIntellectGameDownloaded"));
 	}
@@ -230,7 +230,7 @@ public class StudyButtonContralFix : MonoBehaviour {
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_STUDY_CARD)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_STUDY_CARD)
 		);
 
 
@@ -239,14 +239,14 @@ public class StudyButtonContralFix : MonoBehaviour {
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_ASSOCIATE_CARD)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_ASSOCIATE_CARD)
 		);
 	}
 	private void StartStructureCardDownloaded()
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_STRUCTURE_CARD)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_STRUCTURE_CARD)
 		);
 	}
 
@@ -254,21 +254,21 @@ public class StudyButtonContralFix : MonoBehaviour {
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_SITUATION_CARD)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_SITUATION_CARD)
 		);
 	}
 	private void StartGameDownloaded()
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_GAME)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_GAME)
 		);
 	}
 	private void StartIntellectGameDownloaded()
 	{
 		GlobalParameterDict.setValue(GlobalStaticParameter.GLOBAL_NOWDAY,dayContent);
 		StartCoroutine(
-			(GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>() as ScenesManager).loadSceneAsync(GlobalStaticParameter.SCENE_INTELLECT_GAME)
+			GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_SCENES).GetComponent<ScenesManager>().loadSceneAsync(GlobalStaticParameter.SCENE_INTELLECT_GAME)
 		);
 	}
 	// Update is called once per frame

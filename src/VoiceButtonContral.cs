@@ -42,7 +42,6 @@ public class VoiceButtonContral : MonoBehaviour
         // finishes before this is called.
         GameObject go=(GameObject)assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(character)).mainAsset;
         audio.clip=go.GetComponent<CharacterExtend>().voice;
-        go=null;
         audio.Play();
     }
 

@@ -14,7 +14,7 @@ public class cardMoveContral : MonoBehaviour {
 
 	public void MovePosition(){
 		TweenTransform tweenTransform=TweenTransform.Begin(gameObject,duration,position2.transform);
-		TweenScale tweenScale=TweenScale.Begin(gameObject,duration,toScale);
+		TweenScale.Begin(gameObject,duration,toScale);
 		// The finish message is sent by name, so the receiver must have a method called
 		// MoveFinish; with no target set, NGUI sends it to this object.
 		tweenTransform.callWhenFinished="MoveFinish";

@@ -77,9 +77,9 @@ public class decernVoiceStudyContral : studyContralBase
 	void InitTempList()
 	{
 		answerTempList = new List<Character>();
-		foreach (Character chacracter in dayContent.TodayTask)
+		foreach (Character character in dayContent.TodayTask)
 		{
-			answerTempList.Add(chacracter);
+			answerTempList.Add(character);
 		}
 	}
 
@@ -95,12 +95,12 @@ public class decernVoiceStudyContral : studyContralBase
 
 		int getCharacterCountNum = 0;
 		answerTempList = Util.randomList(answerTempList);
-		foreach (Character chacracter in answerTempList)
+		foreach (Character character in answerTempList)
 		{
 			// Entries are compared by Id, so a duplicate of the answer is never offered twice.
-			if (chacracter.Id != nowCharacter.Id)
+			if (character.Id != nowCharacter.Id)
 			{
-				answerList.Add(chacracter);
+				answerList.Add(character);
 				getCharacterCountNum++;
 				if (getCharacterCountNum >= 3)
 				{
@@ -193,12 +193,12 @@ public class decernVoiceStudyContral : studyContralBase
 	{
 		audio.Stop();
 		// No sound plays when the voice bundle is not loaded.
-		AssetBundle bunlde = assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter));
-		if (bunlde != null)
+		AssetBundle bundle = assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter));
+		if (bundle != null)
 		{
-			GameObject go = (GameObject)bunlde.mainAsset;
+			GameObject go = (GameObject)bundle.mainAsset;
 			audio.clip = go.GetComponent<CharacterExtend>().voice;
-			go = null;
+
 			audio.Play();
 		}
 	}
@@ -221,11 +221,11 @@ public class decernVoiceStudyContral : studyContralBase
 
 	void ShowContinue()
 	{
-		GameObject CWObj = (GameObject)Instantiate(continueWindow);
+		GameObject windowObject = (GameObject)Instantiate(continueWindow);
 		// Praise shown once every question has been answered correctly.
-		CWObj.GetComponent<ContinueWindowContral>().content.text = "小朋友，你真棒，所有的字都答对了，我们去做游戏吧";
-		CWObj.GetComponent<ContinueWindowContral>().eventTarget = gameObject;
-		CWObj.GetComponent<ContinueWindowContral>().message = "ReturnToMain";
+		windowObject.GetComponent<ContinueWindowContral>().content.text = "小朋友，你真棒，所有的字都答对了，我们去做游戏吧";
+		windowObject.GetComponent<ContinueWindowContral>().eventTarget = gameObject;
+		windowObject.GetComponent<ContinueWindowContral>().message = "ReturnToMain";
 	}
 
 	void ReturnToMain()

@@ -68,9 +68,9 @@ public class flashCardStudyContral : studyContralBase
 	{
 		int nowIndex = int.Parse(GetCharacterIndex(nowCharacter)) - 1;
 		int forIndex = 0;
-		foreach (StudyCharacterButtonContral.State stata in buttonStates.ToArray())
+		foreach (StudyCharacterButtonContral.State state in buttonStates.ToArray())
 		{
-			if (stata == StudyCharacterButtonContral.State.studying)
+			if (state == StudyCharacterButtonContral.State.studying)
 			{
 				buttonStates[forIndex] = StudyCharacterButtonContral.State.learned;
 			}
@@ -89,9 +89,8 @@ public class flashCardStudyContral : studyContralBase
 		AssetBundle bundle = assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter));
 		if (bundle != null)
 		{
-			GameObject temp = (GameObject)bundle.mainAsset;
-			audio.clip = temp.GetComponent<CharacterExtend>().voice;
-			temp = null;
+			GameObject asset = (GameObject)bundle.mainAsset;
+			audio.clip = asset.GetComponent<CharacterExtend>().voice;
 			audio.Play();
 		}
 	}
@@ -107,8 +106,9 @@ public class flashCardStudyContral : studyContralBase
 		// bundle is loaded.
 		if (assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter)) != null)
 		{
-			GameObject temp = (GameObject)assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter)).mainAsset;
-			flashCard.GetComponentInChildren<UITexture>().mainTexture = temp.GetComponent<CharacterExtend>().card;
+			GameObject asset = (GameObject)assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter)).mainAsset;
+			flashCard.GetComponentInChildren<UITexture>().mainTexture = asset.GetComponent<CharacterExtend>().card;
+
 		}
 
 		characterCard.SendMessage("PlayAnim");

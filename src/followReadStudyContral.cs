@@ -153,12 +153,12 @@ public class followReadStudyContral : studyContralBase
 	IEnumerator PlayVoiceCoroutine()
 	{
 		audio.Stop();
-		AssetBundle assetBunlde = assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter));
-		if (assetBunlde != null)
+		AssetBundle assetBundle = assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter));
+		if (assetBundle != null)
 		{
-			GameObject go = (GameObject)assetBunlde.mainAsset;
+			GameObject go = (GameObject)assetBundle.mainAsset;
 			audio.clip = go.GetComponent<CharacterExtend>().voice;
-			go = null;
+
 			if (isPlayVoice)
 			{
 				audio.Play();

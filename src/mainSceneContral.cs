@@ -261,10 +261,11 @@ public class mainSceneContral : MonoBehaviour {
 
 		// Parents to the object tagged MainCamera, not the mainCamera field. The depth is raised
 		// by 20 so this window draws above the others.
-		GameObject map = GameObject.FindGameObjectWithTag("MainCamera");
+		GameObject taggedCamera = GameObject.FindGameObjectWithTag("MainCamera");
 		
 		GameObject configToVIPWindow = (GameObject)Instantiate (configToVIPPrefab);
-		configToVIPWindow.transform.parent = map.transform;
+		configToVIPWindow.transform.parent = taggedCamera.transform;
+
 		configToVIPWindow.transform.localPosition = Vector3.zero;
 		configToVIPWindow.transform.localScale = Vector3.one;
 		

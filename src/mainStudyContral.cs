@@ -76,9 +76,9 @@ public class mainStudyContral : studyContralBase
 		// A character that is not found gives an index of -1.
 		int nowIndex = int.Parse(GetCharacterIndex(nowCharacter)) - 1;
 		int forIndex = 0;
-		foreach (StudyCharacterButtonContral.State stata in buttonStates.ToArray())
+		foreach (StudyCharacterButtonContral.State state in buttonStates.ToArray())
 		{
-			if (stata == StudyCharacterButtonContral.State.studying)
+			if (state == StudyCharacterButtonContral.State.studying)
 			{
 				buttonStates[forIndex] = StudyCharacterButtonContral.State.learned;
 			}

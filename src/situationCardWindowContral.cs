@@ -107,7 +107,6 @@ public class situationCardWindowContral : MonoBehaviour {
 		// the current character.
 		prefab=(GameObject)assetBundleManager.getAssetBundle(SZUtil.getCharacterSituationUrl(character)).mainAsset;
 		audio.clip=voice.GetComponent<CharacterExtend>().voice;
-		voice=null;
 		audio.Play();
 	}
 

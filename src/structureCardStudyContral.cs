@@ -78,9 +78,9 @@ public class structureCardStudyContral : studyContralBase
         int forIndex = 0;
         // Any earlier "studying" entry becomes "learned" before the current one is marked, so at
         // most one entry is "studying".
-        foreach (StudyCharacterButtonContral.State stata in buttonStates.ToArray())
+        foreach (StudyCharacterButtonContral.State state in buttonStates.ToArray())
         {
-            if (stata == StudyCharacterButtonContral.State.studying)
+            if (state == StudyCharacterButtonContral.State.studying)
             {
                 buttonStates[forIndex] = StudyCharacterButtonContral.State.learned;
             }

@@ -42,19 +42,20 @@ public class studyContralBase : MonoBehaviour {
     public string GetCharacterIndex(Character character)
     {
         int findIndex = 0;
-        List<Character> temp = null;
+        List<Character> characters = null;
         if (sceneType == SceneType.situation)
         {
-            temp = dayContent.SituationTask;
+            characters = dayContent.SituationTask;
         }
         else
         {
-            temp = dayContent.TodayTask;
+            characters = dayContent.TodayTask;
         }
-        foreach (Character tempCharacter in temp)
+        foreach (Character taskCharacter in characters)
         {
             findIndex++;
-            if (tempCharacter.Id == character.Id)
+            if (taskCharacter.Id == character.Id)
+
             {
                 return findIndex.ToString();
             }
