@@ -51,7 +51,6 @@ public class AssetBundleManager: MonoBehaviour {
             {
                 oldAB.Unload(true);
             }
-            oldAB = null;
             assetBundleDic.Remove(path);
             assetBundleDic.Add(path, ab);
         }
@@ -100,7 +99,6 @@ public class AssetBundleManager: MonoBehaviour {
         // Unload(true) also destroys loaded objects. The dictionary entry remains until
         // removeAllDic.
         ab.Unload(true);
-        ab = null;
     }
 
     private void removeAllDic()
@@ -149,7 +147,7 @@ public class AssetBundleManager: MonoBehaviour {
 
 
 
-    public IEnumerator loadCharacterAssetBunlde(Character character,string path)
+    public IEnumerator loadCharacterAssetBundle(Character character,string path)
     {
         // path is appended right after "pc", so it must begin with a slash. The full URL is also
         // the cache key.
@@ -169,7 +167,7 @@ public class AssetBundleManager: MonoBehaviour {
         }
     }
 
-    public IEnumerator loadPhraseAssetBunlde(Phrase phrase, string path)
+    public IEnumerator loadPhraseAssetBundle(Phrase phrase, string path)
     {
         string pathUrl = "file://" + Application.dataPath + "/StreamingAssets/pc" + path;
         AssetBundle abOld = getAssetBundle(pathUrl);
@@ -187,7 +185,7 @@ public class AssetBundleManager: MonoBehaviour {
         }
     }
 
-    public IEnumerator loadSentenceAssetBunlde(Sentence sentence,string path)
+    public IEnumerator loadSentenceAssetBundle(Sentence sentence,string path)
     {
         string pathUrl = "file://" + Application.dataPath + "/StreamingAssets/pc" + path;
 		AssetBundle abOld = getAssetBundle(pathUrl);

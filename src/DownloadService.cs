@@ -26,7 +26,6 @@ public class DownloadService : MonoBehaviour
     public bool isDownloading = false;
     public float totalDownloadNum = 0;
     public float downloadedNum = 0;
-    private static Dictionary<string, int> nw;
     /// <summary>
     /// Each value names a resource kind. The same value must be used when checking, downloading and
     /// saving a resource, because the local record is keyed by URL, kind and version.

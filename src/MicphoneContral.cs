@@ -143,7 +143,6 @@ public class MicphoneContral : MonoBehaviour
 		// channels entries.
 		float[] samples = new float[clip.samples * clip.channels];
 		audio.clip.GetData(samples, 0);
-		int count1 = 0,count2 = 0,count3 = 0;
 		float sample = 0;
 		for (int i = 0; i < samples.Length; i++) {
 			sample += Mathf.Abs(samples[i]);
@@ -201,7 +200,7 @@ public class MicphoneContral : MonoBehaviour
 	/// Returns true only when the summed absolute amplitude exceeds minSound. clip must not be
 	/// null.
 	/// </summary>
-	public bool DetectiveSound()
+	public bool DetectSound()
     {
         float[] samples = new float[clip.samples * clip.channels];
         float sample = 0;

@@ -23,19 +23,19 @@ internal static class SZUtil {
 		if (remote == null) {
 			return null;
 		}
-		string[] array = remote.dayStars.Split (new char[] { ';' });
-		Hashtable hashtable = new Hashtable ();
-		foreach (string text in array) {
+		string[] entries = remote.dayStars.Split (new char[] { ';' });
+		Hashtable stars = new Hashtable ();
+		foreach (string entry in entries) {
 			DayStars dayStars = new DayStars ();
-			string[] array3 = text.Split (new char[] { ':' });
+			string[] parts = entry.Split (new char[] { ':' });
 			// Only DayId and StarCount go into the table; the Sid set on each DayStars object is
 			// not used after this.
 			dayStars.Sid = remote.sid;
-			dayStars.DayId = array3 [0];
-			dayStars.StarCount = int.Parse (array3 [1]);
-			hashtable.Add (dayStars.DayId, dayStars.StarCount);
+			dayStars.DayId = parts [0];
+			dayStars.StarCount = int.Parse (parts [1]);
+			stars.Add (dayStars.DayId, dayStars.StarCount);
 		}
-		return hashtable;
+		return stars;
 	}
 
 	/// <summary>
@@ -46,17 +46,17 @@ internal static class SZUtil {
 	/// </summary>
 	public static bool hasRecord (string sid, string poemId)
 	{
-		string empty = string.Empty;
+		string path = string.Empty;
 		if (Util.getSystemType ().Equals ("2")) {
-			empty = Path.Combine (Application.temporaryCachePath, sid);
+			path = Path.Combine (Application.temporaryCachePath, sid);
 		} else if (Util.getSystemType ().Equals ("1")) {
-			empty = Path.Combine (Application.temporaryCachePath, sid);
+			path = Path.Combine (Application.temporaryCachePath, sid);
 		} else {
-			empty = Path.Combine (Application.persistentDataPath, sid);
+			path = Path.Combine (Application.persistentDataPath, sid);
 		}
-		empty = Path.Combine (empty, "Clips");
-		empty = Path.Combine (empty, poemId + ".wav");
-		if (File.Exists (empty)) {
+		path = Path.Combine (path, "Clips");
+		path = Path.Combine (path, poemId + ".wav");
+		if (File.Exists (path)) {
 			return true;
 		}
 		return false;
@@ -174,50 +174,50 @@ internal static class SZUtil {
 	public static WWW downloadOrLoadAssetBundleNew (string url, string rawUrl, int version, DownloadService.DownloadType type, bool isDownload)
 	{
 		string fileNameFromUrl = Util.getFileNameFromUrl (url);
-		string text = string.Empty;
+		string directory = string.Empty;
 		if (Util.getSystemType ().Equals ("2")) {
-			text = Path.Combine (Application.temporaryCachePath, "AssetBundle");
+			directory = Path.Combine (Application.temporaryCachePath, "AssetBundle");
 		} else if (Util.getSystemType ().Equals ("1")) {
-			text = Path.Combine (Application.temporaryCachePath, "AssetBundle");
+			directory = Path.Combine (Application.temporaryCachePath, "AssetBundle");
 		} else {
-			text = Path.Combine (Application.persistentDataPath, "AssetBundle");
+			directory = Path.Combine (Application.persistentDataPath, "AssetBundle");
 		}
 		if (type == DownloadService.DownloadType.character) {
-			text = Path.Combine (text, "0001");
+			directory = Path.Combine (directory, "0001");
 		} else if (type == DownloadService.DownloadType.characterEx) {
-			text = Path.Combine (text, "0002");
+			directory = Path.Combine (directory, "0002");
 		} else if (type == DownloadService.DownloadType.characterWrite) {
-			text = Path.Combine (text, "0003");
+			directory = Path.Combine (directory, "0003");
 		} else if (type == DownloadService.DownloadType.phrase) {
-			text = Path.Combine (text, "0004");
+			directory = Path.Combine (directory, "0004");
 		} else if (type == DownloadService.DownloadType.sentence) {
-			text = Path.Combine (text, "0005");
+			directory = Path.Combine (directory, "0005");
 		} else if (type == DownloadService.DownloadType.game) {
-			text = Path.Combine (text, "0006");
+			directory = Path.Combine (directory, "0006");
 		} else if (type == DownloadService.DownloadType.read) {
-			text = Path.Combine (text, "0007");
+			directory = Path.Combine (directory, "0007");
 		} else if (type == DownloadService.DownloadType.texture) {
-			text = Path.Combine (text, "0008");
+			directory = Path.Combine (directory, "0008");
 		} else if (type == DownloadService.DownloadType.poem) {
-			text = Path.Combine (text, "0009");
+			directory = Path.Combine (directory, "0009");
 		} else if (type == DownloadService.DownloadType.pinyin) {
-			text = Path.Combine (text, "0010");
+			directory = Path.Combine (directory, "0010");
 		} else if (type == DownloadService.DownloadType.pinyinDay) {
-			text = Path.Combine (text, "0011");
+			directory = Path.Combine (directory, "0011");
 		} else if (type == DownloadService.DownloadType.poemRecord) {
-			StudentInfoManager component = GlobalParameterDict.getGameObjectValue (GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager> ();
+			StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue (GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager> ();
 			if (Util.getSystemType ().Equals ("2")) {
-				text = Path.Combine (Application.temporaryCachePath, component.Student.Sid);
+				directory = Path.Combine (Application.temporaryCachePath, studentInfoManager.Student.Sid);
 			} else if (Util.getSystemType ().Equals ("1")) {
-				text = Path.Combine (Application.temporaryCachePath, component.Student.Sid);
+				directory = Path.Combine (Application.temporaryCachePath, studentInfoManager.Student.Sid);
 			} else {
-				text = Path.Combine (Application.persistentDataPath, component.Student.Sid);
+				directory = Path.Combine (Application.persistentDataPath, studentInfoManager.Student.Sid);
 			}
-			text = Path.Combine (text, "Clips");
+			directory = Path.Combine (directory, "Clips");
 		} else if (type == DownloadService.DownloadType.situation) {
-			text = Path.Combine (text, "0013");
+			directory = Path.Combine (directory, "0013");
 		} else if (type == DownloadService.DownloadType.productShow) {
-			text = Path.Combine (text, "0014");
+			directory = Path.Combine (directory, "0014");
 		}
 		// Texture file names are URL-encoded before the path is built, so the on-disk name is the
 		// encoded form.
@@ -227,33 +227,33 @@ internal static class SZUtil {
 		// Bundles are saved without their extension, e.g. ".../0004/abc.unity3d" becomes
 		// ".../0004/abc". A name with no '.' makes LastIndexOf return -1, and Substring then
 		// throws.
-		string text2 = Path.Combine (text, fileNameFromUrl.Substring (0, fileNameFromUrl.LastIndexOf (".")));
+		string filePath = Path.Combine (directory, fileNameFromUrl.Substring (0, fileNameFromUrl.LastIndexOf (".")));
 		// Recordings keep their full file name, extension included, matching the "<poemId>.wav"
 		// check in hasRecord.
 		if (type == DownloadService.DownloadType.poemRecord) {
-			text2 = Path.Combine (text, fileNameFromUrl);
+			filePath = Path.Combine (directory, fileNameFromUrl);
 		}
 		if (isDownload) {
-			string text3 = string.Empty;
+			string fileUrl = string.Empty;
 			// Android gets three slashes after "file:" and iOS gets two, with the path unescaped.
 			// PC escapes the whole path.
 			if (Util.getSystemType ().Equals ("2")) {
-				text3 = "file:///" + text2;
+				fileUrl = "file:///" + filePath;
 			} else if (Util.getSystemType ().Equals ("1")) {
-				text3 = "file://" + text2;
+				fileUrl = "file://" + filePath;
 			} else {
-				text3 = "file://" + WWW.EscapeURL (text2);
+				fileUrl = "file://" + WWW.EscapeURL (filePath);
 			}
-			return new WWW (text3);
+			return new WWW (fileUrl);
 		}
 		if (GlobalStaticParameter.GLOBAL_LOGINSERVERIP == "192.168.1.6") {
 			return new WWW (rawUrl);
 		}
-		// Only the text after "Signature=" is escaped; the separator before it is kept. Example:
+		// Only the directory after "Signature=" is escaped; the separator before it is kept. Example:
 		// "a?x=1&Signature=b+c" becomes "a?x=1&Signature=b%2Bc".
 		if (rawUrl.Contains ("Signature=")) {
-			string[] array = Regex.Split (rawUrl, "Signature=");
-			rawUrl = array [0] + "Signature=" + WWW.EscapeURL (array [1]);
+			string[] parts = Regex.Split (rawUrl, "Signature=");
+			rawUrl = parts [0] + "Signature=" + WWW.EscapeURL (parts [1]);
 			return new WWW (rawUrl);
 		}
 		return new WWW (rawUrl);
@@ -266,60 +266,60 @@ internal static class SZUtil {
 	/// </summary>
 	public static bool checkFileExistsWithUrl (string url, DownloadService.DownloadType type)
 	{
-		string empty = string.Empty;
+		string directory = string.Empty;
 		if (Util.getSystemType ().Equals ("2")) {
-			empty = Path.Combine (Application.temporaryCachePath, "AssetBundle");
+			directory = Path.Combine (Application.temporaryCachePath, "AssetBundle");
 		} else if (Util.getSystemType ().Equals ("1")) {
-			empty = Path.Combine (Application.temporaryCachePath, "AssetBundle");
+			directory = Path.Combine (Application.temporaryCachePath, "AssetBundle");
 		} else {
-			empty = Path.Combine (Application.persistentDataPath, "AssetBundle");
+			directory = Path.Combine (Application.persistentDataPath, "AssetBundle");
 		}
 		if (type == DownloadService.DownloadType.character) {
-			empty = Path.Combine (empty, "0001");
+			directory = Path.Combine (directory, "0001");
 		} else if (type == DownloadService.DownloadType.characterEx) {
-			empty = Path.Combine (empty, "0002");
+			directory = Path.Combine (directory, "0002");
 		} else if (type == DownloadService.DownloadType.characterWrite) {
-			empty = Path.Combine (empty, "0003");
+			directory = Path.Combine (directory, "0003");
 		} else if (type == DownloadService.DownloadType.phrase) {
-			empty = Path.Combine (empty, "0004");
+			directory = Path.Combine (directory, "0004");
 		} else if (type == DownloadService.DownloadType.sentence) {
-			empty = Path.Combine (empty, "0005");
+			directory = Path.Combine (directory, "0005");
 		} else if (type == DownloadService.DownloadType.game) {
-			empty = Path.Combine (empty, "0006");
+			directory = Path.Combine (directory, "0006");
 		} else if (type == DownloadService.DownloadType.read) {
-			empty = Path.Combine (empty, "0007");
+			directory = Path.Combine (directory, "0007");
 		} else if (type == DownloadService.DownloadType.texture) {
-			empty = Path.Combine (empty, "0008");
+			directory = Path.Combine (directory, "0008");
 		} else if (type == DownloadService.DownloadType.poem) {
-			empty = Path.Combine (empty, "0009");
+			directory = Path.Combine (directory, "0009");
 		} else if (type == DownloadService.DownloadType.pinyin) {
-			empty = Path.Combine (empty, "0010");
+			directory = Path.Combine (directory, "0010");
 		} else if (type == DownloadService.DownloadType.pinyinDay) {
-			empty = Path.Combine (empty, "0011");
+			directory = Path.Combine (directory, "0011");
 		} else if (type == DownloadService.DownloadType.poemRecord) {
-			StudentInfoManager component = GlobalParameterDict.getGameObjectValue (GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager> ();
+			StudentInfoManager studentInfoManager = GlobalParameterDict.getGameObjectValue (GlobalStaticParameter.GLOBAL_GAMEOBJECT_STUDENTINFO).GetComponent<StudentInfoManager> ();
 			if (Util.getSystemType ().Equals ("2")) {
-				empty = Path.Combine (Application.temporaryCachePath, component.Student.Sid);
+				directory = Path.Combine (Application.temporaryCachePath, studentInfoManager.Student.Sid);
 			} else if (Util.getSystemType ().Equals ("1")) {
-				empty = Path.Combine (Application.temporaryCachePath, component.Student.Sid);
+				directory = Path.Combine (Application.temporaryCachePath, studentInfoManager.Student.Sid);
 			} else {
-				empty = Path.Combine (Application.persistentDataPath, component.Student.Sid);
+				directory = Path.Combine (Application.persistentDataPath, studentInfoManager.Student.Sid);
 			}
-			empty = Path.Combine (empty, "Clips");
+			directory = Path.Combine (directory, "Clips");
 		} else if (type == DownloadService.DownloadType.situation) {
-			empty = Path.Combine (empty, "0013");
+			directory = Path.Combine (directory, "0013");
 		} else if (type == DownloadService.DownloadType.productShow) {
-			empty = Path.Combine (empty, "0014");
+			directory = Path.Combine (directory, "0014");
 		}
 		url = Util.decryptDES (GlobalStaticParameter.GLOBAL_KEY, GlobalStaticParameter.GLOBAL_IV, url);
 		url = WWW.UnEscapeURL (url);
 		// Texture files are saved under their URL-encoded name, as downloadOrLoadAssetBundleNew does.
 		string fileName = type == DownloadService.DownloadType.texture ? Util.UrlEncode (Util.getFileNameFromUrl (url)) : Util.getFileNameFromUrl (url);
-		string text = Path.Combine (empty, fileName.Substring (0, fileName.LastIndexOf (".")));
+		string filePath = Path.Combine (directory, fileName.Substring (0, fileName.LastIndexOf (".")));
 		if (type == DownloadService.DownloadType.poemRecord) {
-			text = Path.Combine (empty, Util.getFileNameFromUrl (url));
+			filePath = Path.Combine (directory, Util.getFileNameFromUrl (url));
 		}
-		if (!File.Exists (text)) {
+		if (!File.Exists (filePath)) {
 			return false;
 		}
 		return true;
@@ -515,12 +515,12 @@ internal static class SZUtil {
 		if (studyType != DayContentObjectContral.StudyType.character) {
 			return;
 		}
-		foreach (Character current in dayContent.TodayTask) {
-			cvoiceList.Add (current);
-			foreach (Phrase current2 in current.Phrases) {
-				pvoiceList.Add (current2);
+		foreach (Character character in dayContent.TodayTask) {
+			cvoiceList.Add (character);
+			foreach (Phrase phrase in character.Phrases) {
+				pvoiceList.Add (phrase);
 			}
-			svoiceList.Add (current.Sentence);
+			svoiceList.Add (character.Sentence);
 		}
 	}
 
@@ -529,13 +529,13 @@ internal static class SZUtil {
 		if (studyType != DayContentObjectContral.StudyType.character) {
 			return;
 		}
-		foreach (Character current in dayContent.TodayTask) {
-			cvoiceList.Add (current);
-			cgifList.Add (current);
-			foreach (Phrase current2 in current.Phrases) {
-				pvoiceList.Add (current2);
+		foreach (Character character in dayContent.TodayTask) {
+			cvoiceList.Add (character);
+			cgifList.Add (character);
+			foreach (Phrase phrase in character.Phrases) {
+				pvoiceList.Add (phrase);
 			}
-			svoiceList.Add (current.Sentence);
+			svoiceList.Add (character.Sentence);
 		}
 	}
 
@@ -544,13 +544,13 @@ internal static class SZUtil {
 		if (studyType != DayContentObjectContral.StudyType.character) {
 			return;
 		}
-		foreach (Character current in dayContent.TodayTask) {
-			cvoiceList.Add (current);
-			cwriteList.Add (current);
-			foreach (Phrase current2 in current.Phrases) {
-				pvoiceList.Add (current2);
+		foreach (Character character in dayContent.TodayTask) {
+			cvoiceList.Add (character);
+			cwriteList.Add (character);
+			foreach (Phrase phrase in character.Phrases) {
+				pvoiceList.Add (phrase);
 			}
-			svoiceList.Add (current.Sentence);
+			svoiceList.Add (character.Sentence);
 		}
 	}
 
@@ -562,12 +562,12 @@ internal static class SZUtil {
 		if (studyType != DayContentObjectContral.StudyType.character) {
 			return;
 		}
-		foreach (Character current in dayContent.TodayTask) {
-			cvoiceList.Add (current);
+		foreach (Character character in dayContent.TodayTask) {
+			cvoiceList.Add (character);
 		}
-		foreach (Character current2 in dayContent.SituationTask) {
-			cvoiceList.Add (current2);
-			sivoiceList.Add (current2);
+		foreach (Character phrase in dayContent.SituationTask) {
+			cvoiceList.Add (phrase);
+			sivoiceList.Add (phrase);
 		}
 	}
 
@@ -576,8 +576,8 @@ internal static class SZUtil {
 		if (studyType != DayContentObjectContral.StudyType.character) {
 			return;
 		}
-		foreach (Character current in dayContent.TodayTask) {
-			cvoiceList.Add (current);
+		foreach (Character character in dayContent.TodayTask) {
+			cvoiceList.Add (character);
 		}
 	}
 
@@ -586,9 +586,9 @@ internal static class SZUtil {
 		if (studyType != DayContentObjectContral.StudyType.character) {
 			return;
 		}
-		foreach (Character current in dayContent.TodayTask) {
-			cvoiceList.Add (current);
-			pvoiceList.Add (current.Phrase);
+		foreach (Character character in dayContent.TodayTask) {
+			cvoiceList.Add (character);
+			pvoiceList.Add (character.Phrase);
 		}
 	}
 
@@ -597,8 +597,8 @@ internal static class SZUtil {
 		if (studyType != DayContentObjectContral.StudyType.character) {
 			return;
 		}
-		foreach (Character current in dayContent.TodayTask) {
-			svoiceList.Add (current.Sentence);
+		foreach (Character character in dayContent.TodayTask) {
+			svoiceList.Add (character.Sentence);
 		}
 	}
 
@@ -607,17 +607,17 @@ internal static class SZUtil {
 		if (studyType != DayContentObjectContral.StudyType.character) {
 			return;
 		}
-		foreach (Character current in dayContent.TodayTask) {
-			cvoiceList.Add (current);
-			pvoiceList.Add (current.Phrase);
-			svoiceList.Add (current.Sentence);
+		foreach (Character character in dayContent.TodayTask) {
+			cvoiceList.Add (character);
+			pvoiceList.Add (character.Phrase);
+			svoiceList.Add (character.Sentence);
 		}
 	}
 
 	public static void setIntellectGameDownloadList (DayContent dayContent, List<Character> cvoiceList, List<Phrase> pvoiceList, List<Sentence> svoiceList)
 	{
-		foreach (Character current in dayContent.TodayTask) {
-			cvoiceList.Add (current);
+		foreach (Character character in dayContent.TodayTask) {
+			cvoiceList.Add (character);
 		}
 	}
 
@@ -628,8 +628,8 @@ internal static class SZUtil {
 		cimgList.Add (character);
 		svoiceList.Add (character.Sentence);
 		siList.Add (character);
-		foreach (Phrase current in character.Phrases) {
-			pvoiceList.Add (current);
+		foreach (Phrase phrase in character.Phrases) {
+			pvoiceList.Add (phrase);
 		}
 	}
 
@@ -642,22 +642,22 @@ internal static class SZUtil {
 		Debug.Log (obj.Characters);
 		Debug.Log (obj.SiCharacters);
 		Debug.Log (obj.Games);
-		foreach (Character current in obj.Characters) {
-			cvoiceList.Add (current);
-			cwriteList.Add (current);
-			cimgList.Add (current);
-			svoiceList.Add (current.Sentence);
-			foreach (Phrase current2 in current.Phrases) {
-				pvoiceList.Add (current2);
+		foreach (Character character in obj.Characters) {
+			cvoiceList.Add (character);
+			cwriteList.Add (character);
+			cimgList.Add (character);
+			svoiceList.Add (character.Sentence);
+			foreach (Phrase phrase in character.Phrases) {
+				pvoiceList.Add (phrase);
 			}
 		}
-		foreach (Character current3 in obj.SiCharacters) {
-			if (SZUtil.getCharacterSituationRawUrl (current3) != null && SZUtil.getCharacterSituationRawUrl (current3) != string.Empty) {
-				siList.Add (current3);
+		foreach (Character siCharacter in obj.SiCharacters) {
+			if (SZUtil.getCharacterSituationRawUrl (siCharacter) != null && SZUtil.getCharacterSituationRawUrl (siCharacter) != string.Empty) {
+				siList.Add (siCharacter);
 			}
 		}
-		foreach (MiniGame current4 in obj.Games) {
-			gameList.Add (current4);
+		foreach (MiniGame game in obj.Games) {
+			gameList.Add (game);
 		}
 	}
 }

@@ -73,8 +73,8 @@ public class ScenesManager : MonoBehaviour {
 		nowScenesName = sceneName;
 		isLoadingScene = true;
 		nowLoadingScene = sceneName;
-		AsyncOperation ao = null;
-		ao = Application.LoadLevelAsync(sceneName);
+		AsyncOperation ao = Application.LoadLevelAsync(sceneName);
+
 		addLoadingScene();
 		yield return ao;
 	}

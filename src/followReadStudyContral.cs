@@ -169,7 +169,7 @@ public class followReadStudyContral : studyContralBase
 				// becomes 3 s.
 				micphone.StartRecord(Mathf.CeilToInt(audio.clip.length) + 1);
 				yield return new WaitForSeconds(audio.clip.length + 1);
-				bool isSound = micphone.DetectiveSound();
+				bool isSound = micphone.DetectSound();
 				// With no sound detected, the prompt plays and the same character is tried again,
 				// so this can repeat without end.
 				if (!isSound)
