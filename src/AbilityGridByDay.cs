@@ -36,8 +36,7 @@ public class AbilityGridByDay : MonoBehaviour {
 		ServerMessage message = ret["message"] as ServerMessage;
 		// Any code other than "1" leaves the list and grid unchanged.
 		if (message.Code.Equals("1")) {
-			List<AbilityStatistics> list = ret["info"] as List<AbilityStatistics>;
-			abilityStatisticsList=list;
+			abilityStatisticsList = ret["info"] as List<AbilityStatistics>;
 			CreateAbilityValues();
 		} else {
 		}
@@ -49,10 +48,10 @@ public class AbilityGridByDay : MonoBehaviour {
 		// items, A holding the first and third.
 		List<AbilityValueObject> list=new List<AbilityValueObject>();
 		if(abilityStatisticsList!=null && abilityStatisticsList.Count>0){
-			foreach(AbilityStatistics state in abilityStatisticsList){
+			foreach(AbilityStatistics statistics in abilityStatisticsList){
 				bool isHas=false;
 				AbilityValueObject obj=null;
-				AbilityValueObject.AbilityValueType type=SZUtil.getAbilityValueTypeByType(state.AbilityType);
+				AbilityValueObject.AbilityValueType type=SZUtil.getAbilityValueTypeByType(statistics.AbilityType);
 				Debug.Log(type);
 				int i=0;
 				foreach(AbilityValueObject newObj in list){
@@ -68,11 +67,11 @@ public class AbilityGridByDay : MonoBehaviour {
 					obj=new AbilityValueObject();
 					obj.type=type;
 					obj.abilityStatisticsList=new List<AbilityStatistics>();
-					obj.abilityStatisticsList.Add(state);
+					obj.abilityStatisticsList.Add(statistics);
 					list.Add(obj);
 				}else{
 					obj=list[i];
-					obj.abilityStatisticsList.Add(state);
+					obj.abilityStatisticsList.Add(statistics);
 				}
 			}
 			// Old items are destroyed at once so Reposition counts only new ones.

@@ -87,8 +87,8 @@ public class DescriptionCorrespondenceMainContral : GameBaseContral {
 
 		if(assetBundle != null)
 		{
-			GameObject gameObject = (GameObject) assetBundle.mainAsset;
-			questionList = gameObject.GetComponent<DescriptionCorrespondencePrefab>().questionList;
+			GameObject asset = (GameObject) assetBundle.mainAsset;
+			questionList = asset.GetComponent<DescriptionCorrespondencePrefab>().questionList;
 			totalStep = questionList.Count;
 			ChangeStep(0);
 		}

@@ -41,17 +41,17 @@ public class DragContainerCenter : MonoBehaviour {
 		oldChildNum = childNum;
 
 
-		foreach(Component s in list)
+		foreach(Component child in list)
 		{
-			if(s.name.Equals(gameObject.name))
+			if(child.name.Equals(gameObject.name))
 				continue;
 
-			s.gameObject.transform.localScale = Vector3.one;
+			child.gameObject.transform.localScale = Vector3.one;
 
-			s.gameObject.transform.localPosition = Vector3.zero;
+			child.gameObject.transform.localPosition = Vector3.zero;
 
 			if(isDisableChild)
-				s.gameObject.GetComponent<BoxCollider>().enabled = false;
+				child.gameObject.GetComponent<BoxCollider>().enabled = false;
 
 			if(target != null)
 			{

@@ -24,13 +24,13 @@ public class DragInAndCenter : MonoBehaviour {
 
 		DragItemType[] list = GetComponentsInChildren<DragItemType>();
 
-		foreach(DragItemType s in list)
+		foreach(DragItemType item in list)
 		{
-			s.gameObject.transform.localScale = Vector3.one;
-			s.gameObject.transform.localPosition = Vector3.zero;
-			s.gameObject.transform.parent = reparentTaget;
-			s.dragToObject = gameObject;
-			s.gameObject.SendMessage("PlayAnim", SendMessageOptions.DontRequireReceiver);
+			item.gameObject.transform.localScale = Vector3.one;
+			item.gameObject.transform.localPosition = Vector3.zero;
+			item.gameObject.transform.parent = reparentTaget;
+			item.dragToObject = gameObject;
+			item.gameObject.SendMessage("PlayAnim", SendMessageOptions.DontRequireReceiver);
 		}
 
 		GetComponentInChildren<TweenAlpha>().from = 0.0f;

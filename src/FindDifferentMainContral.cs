@@ -81,8 +81,8 @@ public class FindDifferentMainContral : GameBaseContral {
 		
 		if(assetBundle != null)
 		{	
-			GameObject gameObject = (GameObject) assetBundle.mainAsset;
-			questionList = gameObject.GetComponent<FindDifferentPrefab>().questionList;
+			GameObject asset = (GameObject) assetBundle.mainAsset;
+			questionList = asset.GetComponent<FindDifferentPrefab>().questionList;
 			totalStep = questionList.Count;
 			ChangeStep(0);
 		}
@@ -102,32 +102,30 @@ public class FindDifferentMainContral : GameBaseContral {
 		if(tempLeft != null)
 		{
 			Destroy(tempLeft.gameObject);
-			tempLeft = null;
 		}
 
 		if(tempRight != null)
 		{
 			Destroy(tempRight.gameObject);
-			tempRight = null;
 		}
 
 		nowQuestion = questionList[i];
 
 		GameObject questionLeft = (GameObject)Instantiate(nowQuestion.gameObject);
-		GameObject questionRigth = (GameObject)Instantiate(nowQuestion.gameObject);
+		GameObject questionRight = (GameObject)Instantiate(nowQuestion.gameObject);
 
 		// Items at the same index in the two copies are linked, so finding one marks both.
 		for(int j = 0 ; j < nowQuestion.clickObjects.clickItems.Count ; j ++)
 		{
 			ClickItem itemLeft = questionLeft.GetComponent<FindDifferentQuestion>().clickObjects.clickItems[j];
-			ClickItem itemRight = questionRigth.GetComponent<FindDifferentQuestion>().clickObjects.clickItems[j];
+			ClickItem itemRight = questionRight.GetComponent<FindDifferentQuestion>().clickObjects.clickItems[j];
 			itemLeft.refItem = itemRight;
 			itemRight.refItem = itemLeft;
 		}
 
 		AddQuestion(left, questionLeft, false);
 		// Only the right copy has its items visible; the left copy's items are near transparent.
-		AddQuestion(right, questionRigth, true);
+		AddQuestion(right, questionRight, true);
 		// Reset after creation so the count starts at zero for each question.
 		rightCount = 0;
 

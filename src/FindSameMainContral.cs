@@ -104,10 +104,9 @@ public class FindSameMainContral : GameBaseContral {
 		{	
 			// A fresh table for each load means no left picture repeats within one session.
 			questionNameTable = new Hashtable();
-			questionNameTable.Clear();
 
-			GameObject gameObject = (GameObject) assetBundle.mainAsset;
-			questionList = gameObject.GetComponent<FindSamePrefab>().questionList;
+			GameObject asset = (GameObject) assetBundle.mainAsset;
+			questionList = asset.GetComponent<FindSamePrefab>().questionList;
 			totalStep = questionList.Count;
 			ChangeStep(0);
 		}

@@ -51,11 +51,11 @@ public class GameBaseContral : MonoBehaviour {
 	/// </summary>
 	public virtual void ChangeStep(int i)
 	{
-		StudentStatisticsManager statisticsManger = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent< StudentStatisticsManager >();
+		StudentStatisticsManager statisticsManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent< StudentStatisticsManager >();
 
 		if(i >= totalStep)
 		{
-			statisticsManger.AddAbilityStatistics(StudentStatisticsManager.AbilityCountType.time, type);
+			statisticsManager.AddAbilityStatistics(StudentStatisticsManager.AbilityCountType.time, type);
 			mianContral.scores.GetComponent< ScoresContral >().ShowScoresWindow();
 			return ;
 		}
@@ -63,7 +63,7 @@ public class GameBaseContral : MonoBehaviour {
 		nowStep = i;
 		
 		
-		statisticsManger.AddAbilityStatistics(StudentStatisticsManager.AbilityCountType.answerCount, type);
+		statisticsManager.AddAbilityStatistics(StudentStatisticsManager.AbilityCountType.answerCount, type);
 		
 		// The step shown to the player counts from 1, so step 0 displays as "1/total".
 		SetStep(nowStep + 1);
@@ -75,9 +75,9 @@ public class GameBaseContral : MonoBehaviour {
 	/// </summary>
 	public virtual void Right()
 	{
-		StudentStatisticsManager statisticsManger = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent< StudentStatisticsManager >();
+		StudentStatisticsManager statisticsManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent< StudentStatisticsManager >();
 		
-		statisticsManger.AddAbilityStatistics(StudentStatisticsManager.AbilityCountType.rightCount, type);
+		statisticsManager.AddAbilityStatistics(StudentStatisticsManager.AbilityCountType.rightCount, type);
 
 		mianContral.scores.GetComponent< ScoresContral >().AddAnswerCount();
 		mianContral.scores.GetComponent< ScoresContral >().AddRightCount();
@@ -192,8 +192,8 @@ public class GameBaseContral : MonoBehaviour {
 	/// </summary>
 	public virtual void Wrong()
 	{
-		StudentStatisticsManager statisticsManger = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent< StudentStatisticsManager >();
-		statisticsManger.AddAbilityStatistics(StudentStatisticsManager.AbilityCountType.answerCount, type);
+		StudentStatisticsManager statisticsManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent< StudentStatisticsManager >();
+		statisticsManager.AddAbilityStatistics(StudentStatisticsManager.AbilityCountType.answerCount, type);
 		mianContral.scores.GetComponent< ScoresContral >().AddAnswerCount();
 	}
 
@@ -210,8 +210,8 @@ public class GameBaseContral : MonoBehaviour {
 			assetBundleManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_ASSETBUNDLE).GetComponent< AssetBundleManager >();
 		}
 
-		StudentStatisticsManager statisticsManger = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent< StudentStatisticsManager >();
-		statisticsManger.StartAbilityCountTime();
+		StudentStatisticsManager statisticsManager = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_STATISTICSMANAGER).GetComponent< StudentStatisticsManager >();
+		statisticsManager.StartAbilityCountTime();
 	}
 
 	// Use this for initialization

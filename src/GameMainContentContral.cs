@@ -50,12 +50,13 @@ public class GameMainContentContral : MonoBehaviour {
 
 		// Accuracy rounds up: 7 right of 9 answers is 77.8, shown as 78%. No answers or no right
 		// answers shows 0%.
-		int num = 0;
+		int accuracy = 0;
 		if(sumAnswer!=0 && sumRight !=0){
-			num= Mathf.CeilToInt(float.Parse(sumRight.ToString()) / float.Parse (sumAnswer.ToString() ) *100);
+			accuracy= Mathf.CeilToInt(float.Parse(sumRight.ToString()) / float.Parse (sumAnswer.ToString() ) *100);
 		}
 		
-		accuracyLabel.text = num.ToString() + "%";
+		accuracyLabel.text = accuracy.ToString() + "%";
+
 		gameCountLabel.text = sumGameCount.ToString();
 		Debug.Log(sumGameTime);
 		// Play time is summed as float seconds and rounded up before formatting.

@@ -31,13 +31,13 @@ public class GroupingMainContral : GameBaseContral {
         // The answer is checked only once exactly rightAnswerNum items sit under answerParent;
         // with fewer or more, nothing is scored and nothing is reset.
         if (containers.Length != rightAnswerNum) return;
-        foreach (DragItemType tp in containers) {
+        foreach (DragItemType item in containers) {
             // Items of the wrong type go back to their start positions, so only correctly placed
             // pictures stay in the answer area.
-            if (tp.type == nowAnswer.type) {
+            if (item.type == nowAnswer.type) {
                 rightNum++;
             } else {
-                tp.ResetPosition();
+                item.ResetPosition();
             }
         }
         if (rightNum == rightAnswerNum) {
@@ -45,9 +45,9 @@ public class GroupingMainContral : GameBaseContral {
         }
         // This second pass resets any wrong item still in place; the null check covers an entry
         // that no longer exists.
-        foreach (DragItemType tp in containers) {
-            if (tp != null && tp.type != nowAnswer.type) {
-                tp.ResetPosition();
+        foreach (DragItemType item in containers) {
+            if (item != null && item.type != nowAnswer.type) {
+                item.ResetPosition();
             }
         }
         if (isRight) {
@@ -92,12 +92,11 @@ public class GroupingMainContral : GameBaseContral {
     private void LoadFinish() {
         AssetBundle bundle = assetBundleManager.getAssetBundle(SZUtil.getIntellectGameUrl(miniGame));
         if (bundle != null) {
-            GameObject obj = (GameObject)bundle.mainAsset;
-            questionList = obj.GetComponent<GroupingPrefab>().questionList;
+            GameObject asset = (GameObject)bundle.mainAsset;
+            questionList = asset.GetComponent<GroupingPrefab>().questionList;
             // totalStep equals the number of questions, so ChangeStep(totalStep) is the step past
             // the last question.
             totalStep = questionList.Count;
-            obj = null;
             ChangeStep(0);
         }
     }
@@ -130,20 +129,20 @@ public class GroupingMainContral : GameBaseContral {
     /// </summary>
     private void AddDragItems() {
         RemoveDragItems();
-        string miniGameType = nowAnswer.type;
+        string answerType = nowAnswer.type;
         List<GroupingSprite> answerList = new List<GroupingSprite>();
         foreach (GroupingGroup group in nowAnswer.groupList) {
-            if (group.type.Equals(miniGameType)) {
-                List<GroupingSprite> temp = Util.randomList<GroupingSprite>(group.spriteList);
+            if (group.type.Equals(answerType)) {
+                List<GroupingSprite> shuffled = Util.randomList<GroupingSprite>(group.spriteList);
                 // The matching group must hold at least rightAnswerNum sprites, or the index goes
                 // out of range.
                 for (int i = 0; i < rightAnswerNum; i++) {
-                    answerList.Add(temp[i]);
+                    answerList.Add(shuffled[i]);
                 }
             }
         }
         foreach (GroupingGroup group in nowAnswer.groupList) {
-            if (!group.type.Equals(miniGameType)) {
+            if (!group.type.Equals(answerType)) {
                 group.spriteList.ForEach( ( GroupingSprite sprite ) => {
                     if ( answerList.Count < totalAnswerNum ) {
                         answerList.Add( sprite );

@@ -61,8 +61,8 @@ public class InterestingLiteracyMainContral : GameBaseContral {
     private void LoadFinish() {
         AssetBundle bundle = assetBundleManager.getAssetBundle(SZUtil.getIntellectGameUrl(miniGame));
         if (bundle != null) {
-            GameObject obj = (GameObject)bundle.mainAsset;
-            questionList = obj.GetComponent<InterestingLiteracyPrefab>().questionList;
+            GameObject asset = (GameObject)bundle.mainAsset;
+            questionList = asset.GetComponent<InterestingLiteracyPrefab>().questionList;
             totalStep = questionList.Count;
             ChangeStep(0);
             PlayVoice();
@@ -80,8 +80,8 @@ public class InterestingLiteracyMainContral : GameBaseContral {
         nowQuestion.itemList = Util.randomList<InterestingLiteracyItem>(nowQuestion.itemList);
         nowQuestion.itemList = Util.randomList<InterestingLiteracyItem>(nowQuestion.itemList);
         nowQuestion.itemList = Util.randomList<InterestingLiteracyItem>(nowQuestion.itemList);
-        for (int i2 = 0; i2 < containerList.Count; i2++) {
-            containerList[i2].Item = nowQuestion.itemList[i2];
+        for (int j = 0; j < containerList.Count; j++) {
+            containerList[j].Item = nowQuestion.itemList[j];
         }
         ResetGrid();
         // Stops a sequence still running from the previous step before starting a new one.
@@ -131,13 +131,13 @@ public class InterestingLiteracyMainContral : GameBaseContral {
         tempList = Util.randomList<InterestingLiteracyContainer>(tempList);
         tempList = Util.randomList<InterestingLiteracyContainer>(tempList);
         int count = 0;
-        foreach(InterestingLiteracyContainer item in tempList){
+        foreach(InterestingLiteracyContainer container in tempList){
             // positionList must have at least as many slots as there are containers.
-            item.dragItem.gameObject.transform.parent = positionList[count];
-            item.dragItem.newParent = positionList[count].gameObject;
-            item.dragItem.gameObject.transform.localPosition = Vector3.zero;
-            item.dragItem.ShowToChoose();
-            item.GetComponent<DragContainerCenter>().isReadyToCheck=true;
+            container.dragItem.gameObject.transform.parent = positionList[count];
+            container.dragItem.newParent = positionList[count].gameObject;
+            container.dragItem.gameObject.transform.localPosition = Vector3.zero;
+            container.dragItem.ShowToChoose();
+            container.GetComponent<DragContainerCenter>().isReadyToCheck=true;
             count++;
         }
         // The timer starts only after the cards are dealt, so the listening phase is not timed.

@@ -62,8 +62,8 @@ public class LookingShadowMainContral : GameBaseContral {
         AssetBundle bundle = assetBundleManager.getAssetBundle(SZUtil.getIntellectGameUrl(miniGame));
         Debug.Log(bundle);
         if (bundle != null) {
-            GameObject obj = (GameObject)bundle.mainAsset;
-            questionList = obj.GetComponent<LookingShadowPrefab>().questionList;
+            GameObject asset = (GameObject)bundle.mainAsset;
+            questionList = asset.GetComponent<LookingShadowPrefab>().questionList;
             totalStep = questionList.Count;
             ChangeStep(0);
             PlayVoice();

@@ -99,13 +99,13 @@ public class MemorySortMainContral : GameBaseContral
 		// up and no step starts.
 		AssetBundle ab = this.assetBundleManager.getAssetBundle(SZUtil.getIntellectGameUrl(this.miniGame));
 		if (ab != null) {
-			GameObject gobj = (GameObject)ab.mainAsset;
+			GameObject asset = (GameObject)ab.mainAsset;
 			// A copy, so the loaded asset's own list does not grow on every load.
-			this.questionList = new List<MemorySortQuestion>(gobj.GetComponent<MemorySortPrefab>().questionList);
+			this.questionList = new List<MemorySortQuestion>(asset.GetComponent<MemorySortPrefab>().questionList);
 			// The first question is appended twice. For example, a prefab with one question yields
 			// three steps.
-			this.questionList.Add(gobj.GetComponent<MemorySortPrefab>().questionList[0]);
-			this.questionList.Add(gobj.GetComponent<MemorySortPrefab>().questionList[0]);
+			this.questionList.Add(asset.GetComponent<MemorySortPrefab>().questionList[0]);
+			this.questionList.Add(asset.GetComponent<MemorySortPrefab>().questionList[0]);
 			this.totalStep = this.questionList.Count;
 			this.ChangeStep (0);
 			this.PlayVoice();

@@ -118,8 +118,8 @@ public class MemoryflopMainContral : GameBaseContral
 	void LoadFinish() {
 		AssetBundle ab = this.assetBundleManager.getAssetBundle(SZUtil.getIntellectGameUrl(this.miniGame));
 		if (ab != null) {
-			GameObject gobj = (GameObject)ab.mainAsset;
-			this.spriteList = gobj.GetComponent<MemoryflopPrefab>().spriteList;
+			GameObject asset = (GameObject)ab.mainAsset;
+			this.spriteList = asset.GetComponent<MemoryflopPrefab>().spriteList;
 			cardSpriteList = new List<Sprite>();
 			spriteList = Util.randomList(spriteList);
 			
@@ -157,13 +157,13 @@ public class MemoryflopMainContral : GameBaseContral
 	}
 	
 	private void AddChild(Sprite obj) {
-		GameObject gobj = (GameObject)Instantiate(cardPrefab);
-		gobj.transform.parent = this.grid.gameObject.transform;
-		gobj.transform.localPosition = Vector3.zero;
-		gobj.transform.localScale = Vector3.one;
-		gobj.GetComponent<MemoryflopCard>().ChangeCardSprite(obj);
-		gobj.GetComponent<MemoryflopCard>().eventTarget = this.gameObject;
-		gobj.GetComponent<MemoryflopCard>().eventMethod = "AddToCheck";
+		GameObject card = (GameObject)Instantiate(cardPrefab);
+		card.transform.parent = this.grid.gameObject.transform;
+		card.transform.localPosition = Vector3.zero;
+		card.transform.localScale = Vector3.one;
+		card.GetComponent<MemoryflopCard>().ChangeCardSprite(obj);
+		card.GetComponent<MemoryflopCard>().eventTarget = this.gameObject;
+		card.GetComponent<MemoryflopCard>().eventMethod = "AddToCheck";
 		this.grid.Reposition();
 	}
 	

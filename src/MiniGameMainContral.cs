@@ -79,10 +79,11 @@ public class MiniGameMainContral : MonoBehaviour {
 
 		RemoveNowGame();
 
-		GameObject map = GameObject.FindGameObjectWithTag("MainCamera");
+		GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
 
 		nowGame = GetInitGame(getGameType(miniGame.Type));
-		nowGame.transform.parent = map.transform;
+		nowGame.transform.parent = mainCamera.transform;
+
 		nowGame.transform.localPosition = Vector3.zero;
 		nowGame.transform.localScale = Vector3.one;
 

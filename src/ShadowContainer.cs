@@ -31,8 +31,8 @@ public class ShadowContainer : MonoBehaviour {
     void CenterChild() {
         // A matching child is snapped into place and locked by disabling its collider; any other
         // child is sent to reparentTaget.
-        ShadowDragItem[] childs = GetComponentsInChildren<ShadowDragItem>();
-        foreach (ShadowDragItem child in childs) {
+        ShadowDragItem[] children = GetComponentsInChildren<ShadowDragItem>();
+        foreach (ShadowDragItem child in children) {
             if (child.sprite.sprite2D.name.Equals(sprite.sprite2D.name)) {
                 child.gameObject.transform.localScale = Vector3.one;
                 child.gameObject.transform.localPosition = Vector3.zero;
@@ -51,8 +51,8 @@ public class ShadowContainer : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Polls every frame for dropped children until the slot is solved.
-        ShadowDragItem[] childs = GetComponentsInChildren<ShadowDragItem>();
-        if (childs!= null && childs.Length > 0 && !isRight) {
+        ShadowDragItem[] children = GetComponentsInChildren<ShadowDragItem>();
+        if (children!= null && children.Length > 0 && !isRight) {
             CenterChild();
         }
 	}

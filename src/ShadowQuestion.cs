@@ -42,9 +42,9 @@ public class ShadowQuestion : MonoBehaviour {
             // names, the first match wins.
             for (int i = 0; i < containerList.Count; i++) {
                 containerList[i].GetComponent<UI2DSprite>().MakePixelPerfect();
-                foreach (ShadowDragItem tp in dragItemList) {
-                    if (tp.sprite.sprite2D.name.Equals(containerList[i].sprite.sprite2D.name)) {
-                        tp.container = containerList[i];
+                foreach (ShadowDragItem dragItem in dragItemList) {
+                    if (dragItem.sprite.sprite2D.name.Equals(containerList[i].sprite.sprite2D.name)) {
+                        dragItem.container = containerList[i];
                         break;
                     }
                 }
@@ -59,10 +59,10 @@ public class ShadowQuestion : MonoBehaviour {
             for (int i = 0; i < containerList.Count; i++) {
                 containerList[i].GetComponent<UI2DSprite>().MakePixelPerfect();
                 NGUITools.UpdateWidgetCollider(containerList[i].gameObject);
-                foreach (ShadowDragItem tp in dragItemList) {
-                    if (tp.sprite.sprite2D.name.Equals(containerList[i].sprite.sprite2D.name)) {
-                        tp.container = containerList[i];
-                        NGUITools.UpdateWidgetCollider(tp.gameObject);
+                foreach (ShadowDragItem dragItem in dragItemList) {
+                    if (dragItem.sprite.sprite2D.name.Equals(containerList[i].sprite.sprite2D.name)) {
+                        dragItem.container = containerList[i];
+                        NGUITools.UpdateWidgetCollider(dragItem.gameObject);
                         break;
                     }
                 }
@@ -76,7 +76,6 @@ public class ShadowQuestion : MonoBehaviour {
         a.sprite.MakePixelPerfect();
         b.sprite.sprite2D = tempSprite;
         b.sprite.MakePixelPerfect();
-        tempSprite = null;
     }
 
     /// <summary>

@@ -83,7 +83,7 @@ public class gameCharacterVoiceContral : gameContralBase
         answerList=new List<Character>();
         answerList.Add(nowCharacter);
 
-        int right=0;
+        int distractorCount=0;
         answerTempList=Util.randomList(answerTempList);
         answerTempList=Util.randomList(answerTempList);
         foreach(Character character in answerTempList)
@@ -91,9 +91,9 @@ public class gameCharacterVoiceContral : gameContralBase
             if(character.Id!=nowCharacter.Id)
             {
                 answerList.Add(character);
-                right++;
+                distractorCount++;
                 // Stops after three distractors, so there are at most four answers.
-                if(right>=3)
+                if(distractorCount>=3)
                     return;
             }
         }

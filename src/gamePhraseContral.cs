@@ -87,7 +87,7 @@ public class gamePhraseContral : gameContralBase
         answerList=new List<Character>();
         answerList.Add(nowCharacter);
 
-        int right=0;
+        int distractorCount=0;
         answerTempList=Util.randomList(answerTempList);
         answerTempList=Util.randomList(answerTempList);
         foreach(Character character in answerTempList)
@@ -95,10 +95,10 @@ public class gamePhraseContral : gameContralBase
             if(character.Id!=nowCharacter.Id)
             {
                 answerList.Add(character);
-                right++;
+                distractorCount++;
                 // Four distractors, so there are at most five bubbles; positionList needs at least
                 // six entries, because index 0 is the spawn point.
-                if(right>=4)
+                if(distractorCount>=4)
                     return;
             }
         }

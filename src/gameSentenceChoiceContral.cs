@@ -155,10 +155,10 @@ public class gameSentenceChoiceContral : gameContralBase {
 			
 			List<GameObject> nowSects = voiceButton.GetComponent<SentenceVoiceButtonContral>().sects;
 			
-			// countF follows the position in answerObjList, which matches the fireworksList slot
+			// fireworkIndex follows the position in answerObjList, which matches the fireworksList slot
 			// AddAnswer used for that button. For example, the right answer added third fires
 			// fireworksList[2].
-			int countF = 0;
+			int fireworkIndex = 0;
 			foreach(GameObject obj in answerObjList) {
 				if (obj.GetComponent<SentenceSectButtonContral>().character.Id != nowCharacter.Id) {
 					obj.SetActive(false);
@@ -167,10 +167,10 @@ public class gameSentenceChoiceContral : gameContralBase {
 					Vector3 localPosition = nowSects[nowSentenceSectIndex].transform.localPosition;
 					TweenPosition.Begin(obj, 1, new Vector3(localPosition.x, localPosition.y - 35, localPosition.z));
 					
-					fireworksList[countF].GetComponent<FireworkAnimation>().PlayAnim();
+					fireworksList[fireworkIndex].GetComponent<FireworkAnimation>().PlayAnim();
 					voiceButton.GetComponent<SentenceVoiceButtonContral>().PlayVoice();
 				}
-				countF++;
+				fireworkIndex++;
 			}
 			base.Right();
 		} else {
