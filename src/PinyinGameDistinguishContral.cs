@@ -42,8 +42,8 @@ public class PinyinGameDistinguishContral : PinyinGameBaseContrral {
 		answerList = Util.randomList (answerList);
 		answerList = Util.randomList (answerList);
 
-		List<string> sl = new List<string> ();
-		sl.Add (nowRightAnswer);
+		List<string> choices = new List<string> ();
+		choices.Add (nowRightAnswer);
 
 		foreach (string s in answerList) {
 						// Skips the right answer, already placed first, and the resource's
@@ -53,22 +53,22 @@ public class PinyinGameDistinguishContral : PinyinGameBaseContrral {
 						}
 						// Caps the choices at the number of buttons, so the indexing below never
 						// runs past buttonList.
-						if (sl.Count >= buttonList.Count) {
+						if (choices.Count >= buttonList.Count) {
 								break;
 						} else {
-								sl.Add (s);
+								choices.Add (s);
 						}
 				}
 
 		// Reshuffles so the right answer is not always on the first button.
-		sl = Util.randomList (sl);
-		sl = Util.randomList (sl);
-		sl = Util.randomList (sl);
+		choices = Util.randomList (choices);
+		choices = Util.randomList (choices);
+		choices = Util.randomList (choices);
 
 		int i = 0;
 		// If the pool has fewer usable answers than there are buttons, the remaining buttons keep
 		// their previous Resource.
-		foreach (string s in sl) {
+		foreach (string s in choices) {
 						buttonList [i].Resource = nowContent.GetPinyinResource (s);
 						i++;
 				}

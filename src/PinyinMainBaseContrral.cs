@@ -66,10 +66,10 @@ public class PinyinMainBaseContrral : MonoBehaviour {
     {
         // When no day is stored, pinyinList keeps its inspector value, so InitInDict and InitGrid
         // still need a non-null list.
-        object o = GlobalParameterDict.getValue(GlobalStaticParameter.GLOBAL_NOWPINYINDAY);
-        if (o != null)
+        object nowDay = GlobalParameterDict.getValue(GlobalStaticParameter.GLOBAL_NOWPINYINDAY);
+        if (nowDay != null)
         {
-            PinyinDay pinyinDay = o as PinyinDay;
+            PinyinDay pinyinDay = nowDay as PinyinDay;
             pinyinList = pinyinDay.PinyinList;
         }
     }
@@ -99,16 +99,16 @@ public class PinyinMainBaseContrral : MonoBehaviour {
             InitShengdiaoExceptList();
             foreach (Pinyin p in pinyinList)
             {
-                bool ex = false;
+                bool isExcepted = false;
                 foreach (string s in shengdiaoExceptList)
                 {
                     if (p.Text.Equals(s))
                     {
-                        ex = true;
+                        isExcepted = true;
                         break;
                     }
                 }
-                if (!ex)
+                if (!isExcepted)
                 {
                     i++;
                 }

@@ -26,9 +26,9 @@ public class PinyinStudyStepContral : MonoBehaviour {
 
     void OnEnable()
     {
-        foreach (PinyinMainBaseContrral s in stepList)
+        foreach (PinyinMainBaseContrral step in stepList)
         {
-            s.gameObject.SetActive(false);
+            step.gameObject.SetActive(false);
         }
         ChangeStep(0);
     }
@@ -41,7 +41,7 @@ public class PinyinStudyStepContral : MonoBehaviour {
             // page has an object, and the games never start.
             if (GetComponentInParent<PinyinDictWindowContral>() != null)
             {
-                if (stepList.Exists(s => s.hasObject))
+                if (stepList.Exists(step => step.hasObject))
                 {
                     ChangeStep(0);
                 }

@@ -87,30 +87,30 @@ public class PoemContentContral : MonoBehaviour
 	}
 
 	public void PlaySound(){
-		TextReadContral contral = GetComponentInChildren<TextReadContral>();
-		contral.playSound=true;
-		contral.PlaySound();
+		TextReadContral textRead = GetComponentInChildren<TextReadContral>();
+		textRead.playSound=true;
+		textRead.PlaySound();
 		replayRecordButton.StopPlay();
 		StopCoroutine("WaitRecord");
 		micphone.StopRecord();
 	}
 
 	public void ReadSelf(){
-		TextReadContral contral = GetComponentInChildren<TextReadContral>();
-		contral.playSound=false;
-		contral.PlaySound();
+		TextReadContral textRead = GetComponentInChildren<TextReadContral>();
+		textRead.playSound=false;
+		textRead.PlaySound();
 
 		// Recording lasts the clip length rounded up plus one second: 3.2s gives 5s.
-		micphone.StartRecord(Mathf.CeilToInt(contral.audio.clip.length)+1);
+		micphone.StartRecord(Mathf.CeilToInt(textRead.audio.clip.length)+1);
 		replayRecordButton.StopPlay();
 		StopCoroutine("WaitRecord");
 		StartCoroutine("WaitRecord");
 	}
 
 	public void ReadSelfNoRecord(){
-		TextReadContral contral = GetComponentInChildren<TextReadContral>();
-		contral.playSound=false;
-		contral.PlaySound();
+		TextReadContral textRead = GetComponentInChildren<TextReadContral>();
+		textRead.playSound=false;
+		textRead.PlaySound();
 		StopCoroutine("WaitRecord");
 		micphone.StopRecord();
 	}
@@ -119,8 +119,8 @@ public class PoemContentContral : MonoBehaviour
 	/// The recording is saved only after the reading audio stops, keyed by poem Id.
 	/// </summary>
 	IEnumerator WaitRecord(){
-		TextReadContral contral = GetComponentInChildren<TextReadContral>();
-		while(contral.audio.isPlaying)
+		TextReadContral textRead = GetComponentInChildren<TextReadContral>();
+		while(textRead.audio.isPlaying)
 			yield return null;
 		micphone.SaveClip(poem.Id);
 		replayRecordButton.CheckHasRecord();
@@ -164,7 +164,7 @@ public class PoemContentContral : MonoBehaviour
 		content.transform.localScale = Vector3.one;
 		
 		
-		content.GetComponent<TextReadContral>().eventReciver = this.gameObject;
+		content.GetComponent<TextReadContral>().eventReceiver = this.gameObject;
 		content.GetComponent<TextReadContral>().eventMethod = "ReadCharacterChange";
 
 		replayRecordButton.poem = poem;

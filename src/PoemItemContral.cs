@@ -41,7 +41,6 @@ public class PoemItemContral : MonoBehaviour
 	/// Type "9" requests the poem's download address. The reply arrives by name at StartDownload.
 	/// </summary>
 	public void GetDownloadUrl(){
-		DBManager db = GlobalParameterDict.getGameObjectValue(GlobalStaticParameter.GLOBAL_GAMEOBJECT_DBMANAGER).GetComponent<DBManager>();
 		StartCoroutine(dataRequestAPIImp.getDownloadUrl("9",poem.Id,gameObject,"StartDownload"));
 	}
 

@@ -57,7 +57,7 @@ public class PoemListWindowContral : MonoBehaviour
 	
 	private void Show(){
 		window.transform.localScale=Vector3.zero;
-		TweenScale scale = TweenScale.Begin(window,0.2f,Vector3.one);
+		TweenScale.Begin(window,0.2f,Vector3.one);
 		TweenAlpha.Begin(background,0,0);
 		TweenAlpha.Begin(background,0.2f,1);
 	}	
@@ -118,9 +118,9 @@ public class PoemListWindowContral : MonoBehaviour
 	}
 
 	private void RemoveGrid(){
-		foreach(Transform tran in grid.GetChildList()){
+		foreach(Transform child in grid.GetChildList()){
 
-			DestroyImmediate(tran.gameObject);
+			DestroyImmediate(child.gameObject);
 		}
 	}
 

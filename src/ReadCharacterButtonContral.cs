@@ -72,7 +72,7 @@ public class ReadCharacterButtonContral : MonoBehaviour
 	}
 
 	void CheckAni(){
-		TweenScale ts = TweenScale.Begin(gameObject,0.3f,new Vector3(1.3f,1.3f,1f));
+		TweenScale.Begin(gameObject,0.3f,new Vector3(1.3f,1.3f,1f));
 	}
 
 	void CheckAni1(){

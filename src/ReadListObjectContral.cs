@@ -36,12 +36,12 @@ public class ReadListObjectContral : MonoBehaviour {
 	
 	void OnEnable(){
 		window.transform.localScale = Vector3.zero;
-		TweenScale sc = TweenScale.Begin(window, 0.2f, Vector3.one);
+		TweenScale scale = TweenScale.Begin(window, 0.2f, Vector3.one);
 		TweenAlpha.Begin(background, 0, 0);
 		TweenAlpha.Begin(background, 0.2f, 1);
 		// The tween calls Show by name when it finishes, so that method name must stay.
-		sc.callWhenFinished = "Show";
-		sc.eventReceiver = gameObject;
+		scale.callWhenFinished = "Show";
+		scale.eventReceiver = gameObject;
 	}
 
 	public ReadWithPage ReadWithPage{
@@ -63,10 +63,10 @@ public class ReadListObjectContral : MonoBehaviour {
 	}
 
 	public void Close(){
-		TweenScale sc = TweenScale.Begin(window, 0.2f, Vector3.zero);
+		TweenScale scale = TweenScale.Begin(window, 0.2f, Vector3.zero);
 		TweenAlpha.Begin(background, 0.2f, 0);
-		sc.callWhenFinished = "DestroySelf";
-		sc.eventReceiver = gameObject;
+		scale.callWhenFinished = "DestroySelf";
+		scale.eventReceiver = gameObject;
 	}
 
 	private void DestroySelf(){
@@ -96,10 +96,10 @@ public class ReadListObjectContral : MonoBehaviour {
 	public void ShowPage(){
 		// A null result leaves the shown list untouched, though nowPage has already moved and is
 		// stored globally.
-		ReadWithPage readWithP = remoteDataManager.QueryReadList (nowPage, 6, gameObject, "ShowPage");
+		ReadWithPage queryResult = remoteDataManager.QueryReadList (nowPage, 6, gameObject, "ShowPage");
 		GlobalParameterDict.setValue (GlobalStaticParameter.GLOBAL_NOWREADPAGE, nowPage);
-		if(readWithP != null){
-			ReadWithPage = readWithP;
+		if(queryResult != null){
+			ReadWithPage = queryResult;
 			Show ();
 		}
 	}
@@ -109,12 +109,12 @@ public class ReadListObjectContral : MonoBehaviour {
 	}
 
 	private void AddRead(Read read){
-		GameObject rt = (GameObject)Instantiate (readButtonPrefab);
-		rt.transform.parent = grid.gameObject.transform;
-		rt.transform.localPosition = Vector3.zero;
-		rt.transform.localScale = Vector3.one;
-		rt.GetComponent<ReadBookButtonContral> ().Read = read;
-		buttonList.Add (rt);
+		GameObject button = (GameObject)Instantiate (readButtonPrefab);
+		button.transform.parent = grid.gameObject.transform;
+		button.transform.localPosition = Vector3.zero;
+		button.transform.localScale = Vector3.one;
+		button.GetComponent<ReadBookButtonContral> ().Read = read;
+		buttonList.Add (button);
 
 		grid.Reposition ();
 	}
@@ -124,10 +124,10 @@ public class ReadListObjectContral : MonoBehaviour {
 			buttonList = new List<GameObject>();
 			return;
 		}
-		foreach (GameObject tt in buttonList) {
+		foreach (GameObject button in buttonList) {
 			// DestroyImmediate removes the old buttons at once, so the grid no longer holds them
 			// when AddRead calls Reposition in this same frame.
-			DestroyImmediate(tt);
+			DestroyImmediate(button);
 		}
 		buttonList = new List<GameObject>();
 	}

@@ -78,17 +78,17 @@ public class ShengDiaoLabel : MonoBehaviour {
         // 75-high label gives a scale of 0.5.
         float scale = label.printedSize.y / 150;
         int n = mString.Length;
-        float tmpWidth = label.printedSize.x / n;
+        float charWidth = label.printedSize.x / n;
         // Puts the mark over the center of character shengDiaoIndex. For example, width 90 with 3
         // characters gives -30 + 30*index.
-        float lineX = -label.printedSize.x / 2 + tmpWidth / 2;
-        float tmpX = lineX + tmpWidth * shengDiaoIndex;
+        float lineX = -label.printedSize.x / 2 + charWidth / 2;
+        float markX = lineX + charWidth * shengDiaoIndex;
         int calHeight = Mathf.CeilToInt(shengDiaoSprite.sprite2D.rect.size.y * scale / 2);
         int realHeight = Mathf.CeilToInt(shengDiaoSprite.sprite2D.rect.size.y / 2);
         shengDiaoSprite.transform.localScale = new Vector3(scale, scale);
         if (n != 0)
         {
-            shengDiaoSprite.transform.localPosition = new Vector3(tmpX, shengDiaoSprite.transform.localPosition.y, 0);
+            shengDiaoSprite.transform.localPosition = new Vector3(markX, shengDiaoSprite.transform.localPosition.y, 0);
         }
         // Places the scaled sprite about three quarters up the label. The realHeight term makes up
         // for anchors measured at the unscaled size.

@@ -4,14 +4,14 @@ using System.Collections.Generic;
 /// <summary>
 /// The main asset of a poem bundle: the poem's characters and its reading. PlaySound plays the
 /// reading (silently when playSound is false, for reading along) and sends eventMethod with each
-/// character to eventReciver as the reading reaches it.
+/// character to eventReceiver as the reading reaches it.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
 public class TextReadContral : MonoBehaviour
 {
     public bool playSound = true;
     public List<GameObject> characters;
-    public GameObject eventReciver;
+    public GameObject eventReceiver;
     public string eventMethod;
 
     public void PlaySound()
@@ -28,9 +28,9 @@ public class TextReadContral : MonoBehaviour
         float step = characters.Count == 0 ? 0 : audio.clip.length / characters.Count;
         foreach (GameObject character in characters)
         {
-            if (eventReciver != null)
+            if (eventReceiver != null)
             {
-                eventReciver.SendMessage(eventMethod, character, SendMessageOptions.DontRequireReceiver);
+                eventReceiver.SendMessage(eventMethod, character, SendMessageOptions.DontRequireReceiver);
             }
             yield return new WaitForSeconds(step);
         }

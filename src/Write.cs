@@ -141,11 +141,11 @@ public class Write : MonoBehaviour {
 		if(UICamera.currentCamera!=null){
 			area=UICamera.currentCamera.WorldToScreenPoint(gameObject.transform.TransformPoint(gameObject.GetComponent<BoxCollider>().center));
 
-			float HightRadio=float.Parse(Screen.height.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_HEIGHT;
-			float WidthRadio=float.Parse(Screen.width.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_WIDTH;
+			float heightRatio=float.Parse(Screen.height.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_HEIGHT;
+			float widthRatio=float.Parse(Screen.width.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_WIDTH;
 			// Rect is centred on the collider's screen position: x is the centre minus half the
 			// scaled width, then the full scaled width and height.
-			rect=new Rect(area.x-gameObject.GetComponent<BoxCollider>().size.x/2*WidthRadio*gameObject.transform.localScale.x,area.y-gameObject.GetComponent<BoxCollider>().size.y/2*HightRadio*gameObject.transform.localScale.y,gameObject.GetComponent<BoxCollider>().size.x*WidthRadio*gameObject.transform.localScale.x,gameObject.GetComponent<BoxCollider>().size.y*HightRadio*gameObject.transform.localScale.y);
+			rect=new Rect(area.x-gameObject.GetComponent<BoxCollider>().size.x/2*widthRatio*gameObject.transform.localScale.x,area.y-gameObject.GetComponent<BoxCollider>().size.y/2*heightRatio*gameObject.transform.localScale.y,gameObject.GetComponent<BoxCollider>().size.x*widthRatio*gameObject.transform.localScale.x,gameObject.GetComponent<BoxCollider>().size.y*heightRatio*gameObject.transform.localScale.y);
 			
 
 			isInit=true;
@@ -167,9 +167,9 @@ public class Write : MonoBehaviour {
 		if(UICamera.currentCamera!=null){
 			area=UICamera.currentCamera.WorldToScreenPoint(gameObject.transform.TransformPoint(gameObject.GetComponent<BoxCollider>().center));
 			
-			float HightRadio=float.Parse(Screen.height.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_HEIGHT;
-			float WidthRadio=float.Parse(Screen.width.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_WIDTH;
-			rect=new Rect(area.x-gameObject.GetComponent<BoxCollider>().size.x/2*WidthRadio*gameObject.transform.localScale.x,area.y-gameObject.GetComponent<BoxCollider>().size.y/2*HightRadio*gameObject.transform.localScale.y,gameObject.GetComponent<BoxCollider>().size.x*WidthRadio*gameObject.transform.localScale.x,gameObject.GetComponent<BoxCollider>().size.y*HightRadio*gameObject.transform.localScale.y);
+			float heightRatio=float.Parse(Screen.height.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_HEIGHT;
+			float widthRatio=float.Parse(Screen.width.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_WIDTH;
+			rect=new Rect(area.x-gameObject.GetComponent<BoxCollider>().size.x/2*widthRatio*gameObject.transform.localScale.x,area.y-gameObject.GetComponent<BoxCollider>().size.y/2*heightRatio*gameObject.transform.localScale.y,gameObject.GetComponent<BoxCollider>().size.x*widthRatio*gameObject.transform.localScale.x,gameObject.GetComponent<BoxCollider>().size.y*heightRatio*gameObject.transform.localScale.y);
 			
 			
 			isInit=true;
@@ -186,13 +186,13 @@ public class Write : MonoBehaviour {
 	}
 
 
-	private void RestRect(){
+	private void ResetRect(){
 		if(UICamera.currentCamera!=null){
 			area=UICamera.currentCamera.WorldToScreenPoint(gameObject.transform.TransformPoint(gameObject.GetComponent<BoxCollider>().center));
 			
-			float HightRadio=float.Parse(Screen.height.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_HEIGHT;
-			float WidthRadio=float.Parse(Screen.width.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_WIDTH;
-			rect=new Rect(area.x-gameObject.GetComponent<BoxCollider>().size.x/2*WidthRadio*gameObject.transform.localScale.x,area.y-gameObject.GetComponent<BoxCollider>().size.y/2*HightRadio*gameObject.transform.localScale.y,gameObject.GetComponent<BoxCollider>().size.x*WidthRadio*gameObject.transform.localScale.x,gameObject.GetComponent<BoxCollider>().size.y*HightRadio*gameObject.transform.localScale.y);
+			float heightRatio=float.Parse(Screen.height.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_HEIGHT;
+			float widthRatio=float.Parse(Screen.width.ToString())/GlobalStaticParameter.GLOBAL_RESOLUTION_WIDTH;
+			rect=new Rect(area.x-gameObject.GetComponent<BoxCollider>().size.x/2*widthRatio*gameObject.transform.localScale.x,area.y-gameObject.GetComponent<BoxCollider>().size.y/2*heightRatio*gameObject.transform.localScale.y,gameObject.GetComponent<BoxCollider>().size.x*widthRatio*gameObject.transform.localScale.x,gameObject.GetComponent<BoxCollider>().size.y*heightRatio*gameObject.transform.localScale.y);
 			
 			
 			if(Screen.width<1024){
@@ -292,9 +292,7 @@ public class Write : MonoBehaviour {
 		binFormat.Binder=new LinePointsBinder();
 		stream.Write(data.Data,0,data.Data.Length);
 		stream.Position=0;
-		Vector2Serializable[,] linePointss=(Vector2Serializable[,])binFormat.Deserialize(stream);
-
-		this.linePointss=linePointss;
+		this.linePointss=(Vector2Serializable[,])binFormat.Deserialize(stream);
 
 		this.nowId=data.Id.ToString();
 
@@ -424,9 +422,7 @@ public class Write : MonoBehaviour {
 		binFormat.Binder=new LinePointsBinder();
 		stream.Write(wd.Data,0,wd.Data.Length);
 		stream.Position=0;
-		Vector2Serializable[,] linePointss=(Vector2Serializable[,])binFormat.Deserialize(stream);
-		
-		this.linePointss=linePointss;
+		this.linePointss=(Vector2Serializable[,])binFormat.Deserialize(stream);
 
 		this.nowId=wd.Id.ToString();
 
@@ -497,7 +493,7 @@ public class Write : MonoBehaviour {
 		// Rebuilds the rectangle when the resolution changes, so touches are still tested against
 		// the pad's real position.
 		if(!Screen.currentResolution.width.Equals(lastResolution.width)||!Screen.height.Equals(lastResolution.height)){
-			RestRect();
+			ResetRect();
 		}
 		if(!isInit){
 			return;
@@ -555,8 +551,7 @@ public class Write : MonoBehaviour {
 		}
 
 		if(Input.touchCount>0){
-			Touch touch;
-			touch=Input.GetTouch(0);
+			Touch touch=Input.GetTouch(0);
 			// A touch that starts a stroke goes through the same steps as a mouse press, unless the
 			// press simulated from that touch has already started it.
 			if(touch.phase == TouchPhase.Began && !Input.GetMouseButtonDown(0)){
@@ -573,7 +568,6 @@ public class Write : MonoBehaviour {
 				lineIndex=0;
 				canDraw=true;
 			}else{
-				touch=Input.GetTouch(0);
 				if( touch.phase == TouchPhase.Moved){
 					Vector2 delta=pos-previousPosition;
 					if(delta.sqrMagnitude > sqrMinPixelMove && canDraw){
