@@ -40,7 +40,6 @@ public class CharacterProficiencyItemContral : MonoBehaviour {
 		}
 		
 		float scores=Mathf.Ceil(ratio*10f+obj.Score+obj.StudyCount*20);
-
 		return scores;
 	}
 

@@ -14,7 +14,6 @@ public class CharacterSetStudyFlag : MonoBehaviour {
 			
 			if(nowDay!=null){
 				DayContent dayContent = nowDay as DayContent;
-
 				if(studentInfoManager.StudyTask.DayId.Equals(dayContent.DayId)){
 					GlobalParameterDict.setValue("CharacterStudied",1);
 				}else{

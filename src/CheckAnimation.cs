@@ -27,7 +27,6 @@ public class CheckAnimation : AnimationBase {
     void anim2()
     {
         TweenScale.Begin(this.gameObject, animTime * 0.2f, Vector3.one);
-
     }
 
     // Use this for initialization

@@ -1617,7 +1617,6 @@ public class DBManager : MonoBehaviour {
 		string sql = "delete from AbilityStatistics where AbilityType=? and Sid = ?";
 		try{
 			sqlManager.Execute(sql,data.AbilityType,data.Sid);
-
 		}catch(Exception e){
 			ShowError(e.Message);
 			return;

@@ -65,7 +65,6 @@ public class DataRequestAPIImp : MonoBehaviour
 
     }
 
-
     IEnumerator postData(string fun, String url, WWWForm requestForm)
     {
         if (loadingObjContral != null)

@@ -85,7 +85,6 @@ public class DownloadCachesWindowContral : MonoBehaviour {
 		TweenAlpha.Begin(background, 0.2f, 0);	
 		scale.callWhenFinished = "DestroySelf";
 		scale.eventReceiver = gameObject;	
-
 	}
 	
 	void DestroySelf() {

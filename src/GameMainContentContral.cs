@@ -56,7 +56,6 @@ public class GameMainContentContral : MonoBehaviour {
 		}
 		
 		accuracyLabel.text = accuracy.ToString() + "%";
-
 		gameCountLabel.text = sumGameCount.ToString();
 		Debug.Log(sumGameTime);
 		// Play time is summed as float seconds and rounded up before formatting.

@@ -45,7 +45,6 @@ public class JellyAnimation : AnimationBase {
 	void anim5(){
 		// Last step sets no callback, so nothing is notified when the wobble ends.
 		TweenScale.Begin (gameObject, anim2Time/4, Vector3.one);
-
 	}
 
 	// Use this for initialization

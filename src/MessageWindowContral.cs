@@ -57,7 +57,6 @@ public class MessageWindowContral : MonoBehaviour {
 		if(window!=null){
 			window.transform.localScale = Vector3.zero;
 			TweenScale.Begin(window,0.2f,Vector3.one);
-
 		}
 		if(background!=null){
 			TweenAlpha.Begin(background,0,0);

@@ -83,7 +83,6 @@ public class MiniGameMainContral : MonoBehaviour {
 
 		nowGame = GetInitGame(getGameType(miniGame.Type));
 		nowGame.transform.parent = mainCamera.transform;
-
 		nowGame.transform.localPosition = Vector3.zero;
 		nowGame.transform.localScale = Vector3.one;
 

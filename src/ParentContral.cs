@@ -20,7 +20,6 @@ public class ParentContral : MonoBehaviour {
 		TweenAlpha.Begin(background, 0.2f, 0);	
 		scale.callWhenFinished = "DestroySelf";
 		scale.eventReceiver = gameObject;	
-
 	}
 
 	/// <summary>

@@ -39,7 +39,6 @@ public class RecentGameShow : MonoBehaviour {
 		ServerMessage message = ret["message"] as ServerMessage;
 		if(message.Code.Equals("1")){
 			recentGames = ret["info"] as List<AbilityStatistics>;
-
 			Show();
 		}else{
 		}

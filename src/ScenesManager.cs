@@ -74,7 +74,6 @@ public class ScenesManager : MonoBehaviour {
 		isLoadingScene = true;
 		nowLoadingScene = sceneName;
 		AsyncOperation ao = Application.LoadLevelAsync(sceneName);
-
 		addLoadingScene();
 		yield return ao;
 	}

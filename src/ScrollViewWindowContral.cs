@@ -26,7 +26,6 @@ public class ScrollViewWindowContral :MonoBehaviour
 		window.transform.localScale = Vector3.zero;
 		TweenScale.Begin(window,0.2f,Vector3.one);
 		TweenAlpha.Begin(background,0,0);
-
 		TweenAlpha.Begin(background,0.2f,1);
 	}
 	public void Close(){

@@ -22,7 +22,6 @@ public class UnfoldAnimation : AnimationBase
         this.transform.localScale = new Vector3(0, 1, 1);
         TweenScale.Begin(this.gameObject, animTime, Vector3.one);
 
-
     }
     
 	void Start () {

@@ -87,7 +87,6 @@ public class VIPInfoWindowContral : MonoBehaviour
     {
         window.transform.localScale = Vector3.zero;
         TweenScale.Begin(window, 0.2f, Vector3.one);
-
         // Resets alpha to 0 at once so the fade always starts from transparent.
         TweenAlpha.Begin(background, 0f, 0f);
         TweenAlpha.Begin(background, 0.2f, 1f);

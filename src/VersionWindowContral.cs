@@ -55,7 +55,6 @@ public class VersionWindowContral : MonoBehaviour
         {
             window.transform.localScale = Vector3.zero;
             TweenScale.Begin(window, 0.2f, Vector3.one);
-
         }
         if (background != null)
         {

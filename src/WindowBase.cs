@@ -23,7 +23,6 @@ public class WindowBase : MonoBehaviour
         {
             window.transform.localScale = Vector3.zero;
             TweenScale.Begin(window, 0.2f, Vector3.one);
-
         }
         if (background != null)
         {

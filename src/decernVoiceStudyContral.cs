@@ -198,7 +198,6 @@ public class decernVoiceStudyContral : studyContralBase
 		{
 			GameObject go = (GameObject)bundle.mainAsset;
 			audio.clip = go.GetComponent<CharacterExtend>().voice;
-
 			audio.Play();
 		}
 	}

@@ -108,7 +108,6 @@ public class flashCardStudyContral : studyContralBase
 		{
 			GameObject asset = (GameObject)assetBundleManager.getAssetBundle(SZUtil.getCharacterVoiceUrl(nowCharacter)).mainAsset;
 			flashCard.GetComponentInChildren<UITexture>().mainTexture = asset.GetComponent<CharacterExtend>().card;
-
 		}
 
 		characterCard.SendMessage("PlayAnim");

@@ -158,7 +158,6 @@ public class followReadStudyContral : studyContralBase
 		{
 			GameObject go = (GameObject)assetBundle.mainAsset;
 			audio.clip = go.GetComponent<CharacterExtend>().voice;
-
 			if (isPlayVoice)
 			{
 				audio.Play();

@@ -265,7 +265,6 @@ public class mainSceneContral : MonoBehaviour {
 		
 		GameObject configToVIPWindow = (GameObject)Instantiate (configToVIPPrefab);
 		configToVIPWindow.transform.parent = taggedCamera.transform;
-
 		configToVIPWindow.transform.localPosition = Vector3.zero;
 		configToVIPWindow.transform.localScale = Vector3.one;
 		

@@ -55,7 +55,6 @@ public class studyContralBase : MonoBehaviour {
         {
             findIndex++;
             if (taskCharacter.Id == character.Id)
-
             {
                 return findIndex.ToString();
             }
